@@ -1,0 +1,6 @@
+namespace EmissorMDFe
+{
+    partial class Produto
+    {
+    }
+}
