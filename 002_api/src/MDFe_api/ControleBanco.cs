@@ -15,6 +15,9 @@ namespace MDFe_api
     //Classe para controle da conexão com o banco
     public static class ControleBanco
     {
+        //tipos de banco de dados, na numeração de dadosBD.TipoBD
+        public enum DataBaseType { Firebird = 1, Oracle = 3 }
+
         /// <summary>
         /// Every method and caller shares this one connection, command and reader. Each query
         /// replaces dbCommandDMS and reAux, so finish reading one result before starting the next
@@ -32,7 +35,7 @@ namespace MDFe_api
             try
             {
                 //ler arquivo de ini
-                System.Uri fileDBNFe = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+                System.Uri fileDBNFe = new Uri(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath));
                 // CodeBase is a file URI, so the directory is turned back into a local path before
                 // the INI beside the assembly is looked up.
                 string path = fileDBNFe.LocalPath;
@@ -78,7 +81,7 @@ namespace MDFe_api
         {
             Log.GravaLog("[GravaDadosConexao] ini");
             //ler arquivo de ini
-            System.Uri fileDBNFe = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase));
+            System.Uri fileDBNFe = new Uri(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath));
             string path = fileDBNFe.LocalPath;
             // Stays "?" when UrlErp names none of the three systems. Matching is case-sensitive
             // and the first match wins. UrlErp is read outside the try, so a null value throws to

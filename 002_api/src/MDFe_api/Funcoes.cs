@@ -4,7 +4,7 @@ using System.Text;
 using System.Data;
 using System.Collections;
 using System.Globalization;
-using MDFe_api.Entidades;
+using api.Entidades;
 
 namespace MDFe_api
 {

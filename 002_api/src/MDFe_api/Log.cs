@@ -4,7 +4,7 @@ using System.Text;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Collections;
-using MDFe_api.Entidades;
+using api.Entidades;
 
 namespace MDFe_api
 {
@@ -53,7 +53,7 @@ namespace MDFe_api
         /// </summary>
         public static void AbreLog(String cnpj)
         {
-            String diretorioApp = new Uri(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase)).LocalPath;
+            String diretorioApp = new Uri(System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath)).LocalPath;
             Directory.SetCurrentDirectory(diretorioApp);
             String nomeDiretorio = "";
             String nomeArquivo = "";

@@ -1,5 +1,5 @@
 using System;
-using MDFe_api.ControleBanco;
+using static MDFe_api.ControleBanco;
 
 namespace MDFe_api
 {

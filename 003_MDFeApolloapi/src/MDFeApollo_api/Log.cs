@@ -50,7 +50,7 @@ namespace MDFeApollo_api
 
         public static void AbreLog(string cnpj, string msg)
         {
-            string localPath = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)).LocalPath;
+            string localPath = new Uri(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath)).LocalPath;
             // Makes the relative "log" folder and "..\\Web.config" resolve against the assembly's
             // directory instead of whatever the process started in.
             Directory.SetCurrentDirectory(localPath);

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using MDFe_api.api.Entidades;
+using api.Entidades;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.OracleClient;
 using System.Data.Common;
-using MDFe_api.MDFeAcerto;
-using MDFe_api.bancodados;
 
 namespace MDFe_api.Operacoes
 {

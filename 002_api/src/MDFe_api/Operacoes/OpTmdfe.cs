@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using MDFe_api.api.Entidades;
+using api.Entidades;
 using MDFe_api;
 using bancodados;
 using System.Data.Common;

@@ -1,5 +1,5 @@
 using System;
-using MDFe_api.api.Entidades;
+using api.Entidades;
 using MDFe_api;
 using bancodados;
 

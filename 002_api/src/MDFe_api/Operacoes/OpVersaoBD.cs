@@ -13,8 +13,8 @@ namespace MDFe_api.Operacoes
         /// </summary>
         private static DbTransaction transacao;
         /// <summary>
-        /// Created once when the type initializes, from the connection ControleBanco provides at
-        /// that moment. Every statement except the version query reuses this command, so its
+        /// Created again at each VersaoBD call, on that request's connection. Every statement
+        /// except the version query reuses this command, so its
         /// CommandText is overwritten on each call and its Transaction carries over between calls.
         /// </summary>
         private static DbCommand dbCommandDMS = ControleBanco.retornaConexao.CreateCommand();
@@ -26,6 +26,7 @@ namespace MDFe_api.Operacoes
         {
             int idbd = 0;
             string retorno = "";
+            dbCommandDMS = ControleBanco.retornaConexao.CreateCommand();
             if (ExisteTabelaBD(ref idbd))
             {
                 // Updates run only when the recorded version is below the program's; an equal or

@@ -1,5 +1,5 @@
 using MDFe_api;
-using MDFe_api.ControleBanco;
+using static MDFe_api.ControleBanco;
 using System;
 using System.Collections.Generic;
 

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="MDFe_api.MDFe_api" %>

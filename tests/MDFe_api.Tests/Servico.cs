@@ -1,0 +1,71 @@
+using System;
+using System.Data.Common;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Xml;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MDFe_api.Tests
+{
+    /// <summary>
+    /// Calls the hosted MDFe_api over SOAP 1.1, as a client does, and reads the database it uses.
+    /// </summary>
+    static class Servico
+    {
+        public static readonly string Url = Environment.GetEnvironmentVariable("MDFE_API_URL") ?? "http://127.0.0.1:8088/MDFe_api/MDFe_api.asmx";
+        public const string Cnpj = "12345678000195";
+
+        /// <summary>Calls metodo with the (name, value) pairs; returns its Result text, null when absent.</summary>
+        public static string Chama(string metodo, params object[] nomesValores)
+        {
+            StringBuilder corpo = new StringBuilder();
+            for (int i = 0; i < nomesValores.Length; i += 2)
+                corpo.Append("<" + nomesValores[i] + ">" + System.Security.SecurityElement.Escape(Convert.ToString(nomesValores[i + 1])) + "</" + nomesValores[i] + ">");
+            string envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                + "<" + metodo + " xmlns=\"http://tempuri.org/\">" + corpo + "</" + metodo + "></soap:Body></soap:Envelope>";
+            WebClient web = new WebClient();
+            web.Encoding = Encoding.UTF8;
+            web.Headers["Content-Type"] = "text/xml; charset=utf-8";
+            web.Headers["SOAPAction"] = "\"http://tempuri.org/" + metodo + "\"";
+            XmlDocument resposta = new XmlDocument();
+            resposta.LoadXml(web.UploadString(Url, envelope));
+            XmlNodeList resultado = resposta.GetElementsByTagName(metodo + "Result", "http://tempuri.org/");
+            return resultado.Count == 0 ? null : resultado[0].InnerText;
+        }
+
+        /// <summary>Connection to the database named in the site's MDF-e.ini.</summary>
+        public static DbConnection Banco()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, ".run")))
+                dir = Path.GetDirectoryName(dir);
+            IniFileApi ini = new IniFileApi(Path.Combine(dir, ".run", "sites", "MDFe_api", "bin"), "MDF-e.ini");
+            return bancodados.BancoDados.Conecta("F", ini.IniReadString("CONFIGURACAO", "Host", ""), ini.IniReadString("CONFIGURACAO", "Database", ""),
+                ini.IniReadString("CONFIGURACAO", "Usuario", ""), ini.IniReadString("CONFIGURACAO", "Senha", ""));
+        }
+
+        /// <summary>First column of the first row of sql, or null.</summary>
+        public static object Valor(string sql)
+        {
+            using (DbConnection con = Banco())
+            {
+                DbCommand cmd = con.CreateCommand();
+                cmd.CommandText = sql;
+                object valor = cmd.ExecuteScalar();
+                return valor is DBNull ? null : valor;
+            }
+        }
+
+        public static void Executa(string sql)
+        {
+            using (DbConnection con = Banco())
+            {
+                DbCommand cmd = con.CreateCommand();
+                cmd.CommandText = sql;
+                cmd.ExecuteNonQuery();
+            }
+        }
+    }
+}
