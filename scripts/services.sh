@@ -1,13 +1,18 @@
 #!/usr/bin/env bash
-# Starts the MDF-e services on this machine: Firebird with the MDF-e database, and the MDFe_api
-# site under mono-fastcgi-server4 behind nginx on 127.0.0.1:$MDFE_PORT (default 8088).
-# Installs the Debian packages that are missing, builds and deploys the site, creates the
-# database from 002_api/db/mdfe_firebird.sql when it is absent. "services.sh stop" stops the host.
+# Starts the MDF-e services on this machine: Firebird with the MDF-e database (and the ERP
+# stand-in's), the MDFe_api and MDFeApollo_api sites under mono-fastcgi-server4 behind nginx on
+# 127.0.0.1:$MDFE_PORT (default 8088), and the SEFAZ stand-in on 127.0.0.1:$MDFE_SEFAZ_PORT
+# (default 8090). Installs the Debian packages that are missing, builds and deploys the sites
+# under $MDFE_RUN (default .run), creates each database when it is absent.
+# "services.sh stop" stops the host and the SEFAZ stand-in.
 set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
-RUN=$ROOT/.run
+RUN=${MDFE_RUN:-$ROOT/.run}
 PORT=${MDFE_PORT:-8088}
+SEFAZ_PORT=${MDFE_SEFAZ_PORT:-8090}
 DATA=/var/lib/firebird/3.0/data
+DB=${MDFE_DB:-$DATA/mdfe.fdb}
+APOLLO_DB=${MDFE_APOLLO_DB:-$DATA/apollo.fdb}
 export MONO_IOMAP=all
 # Log.AbreLog rewrites the site's Web.config on every call; with file watching off, Mono's
 # ASP.NET does not restart the application each time.
@@ -15,7 +20,8 @@ export MONO_MANAGED_WATCHER=disabled
 
 stop_host() {
   [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
-  pkill -f "fastcgi-mono-server4.exe.*$RUN" 2>/dev/null || true
+  pkill -f "fastcgi-mono-server4.exe --socket=unix:$RUN/fastcgi.sock" 2>/dev/null || true
+  pkill -f "Sefaz.exe $SEFAZ_PORT" 2>/dev/null || true
   sleep 1
 }
 if [ "$1" = stop ]; then stop_host; exit 0; fi
@@ -35,18 +41,27 @@ cria_banco() { # $1 = database file, $2 = schema script
     CREATE OR ALTER USER MDFE PASSWORD 'mdfe'; GRANT CREATE TABLE TO USER MDFE; COMMIT;" | isql-fb -q -b)
   (cd /tmp && { echo "CONNECT 'localhost:$1' USER 'MDFE' PASSWORD 'mdfe';"; cat "$2"; } | isql-fb -q -b)
 }
-cria_banco $DATA/mdfe.fdb "$ROOT/002_api/db/mdfe_firebird.sql"
+cria_banco "$DB" "$ROOT/002_api/db/mdfe_firebird.sql"
+[ -f "$ROOT/stubs/apollo/apollo_firebird.sql" ] && cria_banco "$APOLLO_DB" "$ROOT/stubs/apollo/apollo_firebird.sql"
 
 # build and deploy the site: markup, Web.config, bin/ with the assemblies and MDF-e.ini
 stop_host
 dotnet build "$ROOT/002_api/MDFe_api.csproj" -c Release -v q -nologo >/dev/null
-deploy() { # $1 = site name, $2 = folder with the markup, $3 = build output
+APOLLO="$ROOT/003_MDFeApolloapi/MDFeApollo_api.csproj"
+[ -f "$APOLLO" ] && dotnet build "$APOLLO" -c Release -v q -nologo >/dev/null
+deploy() { # $1 = site name, $2 = folder with the markup, $3 = build output, $4 = its database
   mkdir -p "$RUN/sites/$1/bin"
   cp "$2"/*.asmx "$2/Web.config" "$RUN/sites/$1/"
   cp "$3"/*.dll "$RUN/sites/$1/bin/"
-  [ -f "$RUN/sites/$1/bin/MDF-e.ini" ] || cp "$2/MDF-e.ini" "$RUN/sites/$1/bin/"
+  [ -f "$RUN/sites/$1/bin/MDF-e.ini" ] || sed "s|^Database=.*|Database=$4|; s|127.0.0.1:8088|127.0.0.1:$PORT|" \
+    "$2/MDF-e.ini" >"$RUN/sites/$1/bin/MDF-e.ini"
 }
-deploy MDFe_api "$ROOT/002_api/site" "$ROOT/002_api/bin/Release/net48"
+deploy MDFe_api "$ROOT/002_api/site" "$ROOT/002_api/bin/Release/net48" "$DB"
+APPS=/MDFe_api:$RUN/sites/MDFe_api
+if [ -f "$APOLLO" ]; then
+  deploy MDFeApollo_api "$ROOT/003_MDFeApolloapi/site" "$ROOT/003_MDFeApolloapi/bin/Release/net48" "$APOLLO_DB"
+  APPS=$APPS,/MDFeApollo_api:$RUN/sites/MDFeApollo_api
+fi
 
 # host: one FastCGI server with the sites as applications, nginx in front
 mkdir -p "$RUN/logs"
@@ -71,7 +86,7 @@ http {
 CONF
 rm -f "$RUN/fastcgi.sock"
 nohup fastcgi-mono-server4 --socket=unix:$RUN/fastcgi.sock \
-  --applications=/MDFe_api:$RUN/sites/MDFe_api \
+  --applications=$APPS \
   >"$RUN/logs/fastcgi.log" 2>&1 &
 for i in $(seq 30); do [ -S "$RUN/fastcgi.sock" ] && break; sleep 1; done
 chmod 777 "$RUN/fastcgi.sock"
@@ -79,3 +94,17 @@ nginx -c "$RUN/nginx.conf"
 # first request compiles the site
 curl -s -o /dev/null --max-time 120 "http://127.0.0.1:$PORT/MDFe_api/MDFe_api.asmx" || true
 echo "MDFe_api: http://127.0.0.1:$PORT/MDFe_api/MDFe_api.asmx"
+if [ -f "$APOLLO" ]; then
+  curl -s -o /dev/null --max-time 120 "http://127.0.0.1:$PORT/MDFeApollo_api/MDFeApollo_api.asmx" || true
+  echo "MDFeApollo_api: http://127.0.0.1:$PORT/MDFeApollo_api/MDFeApollo_api.asmx"
+fi
+
+# SEFAZ stand-in, keeping its state under $RUN/sefaz
+SEFAZ="$ROOT/stubs/sefaz/Sefaz.csproj"
+if [ -f "$SEFAZ" ]; then
+  dotnet build "$SEFAZ" -c Release -v q -nologo >/dev/null
+  mkdir -p "$RUN/sefaz"
+  nohup mono "$ROOT/stubs/sefaz/bin/Release/net48/Sefaz.exe" $SEFAZ_PORT "$RUN/sefaz" >"$RUN/logs/sefaz.log" 2>&1 &
+  for i in $(seq 20); do curl -s -o /dev/null "http://127.0.0.1:$SEFAZ_PORT/" && break; sleep 0.5; done
+  echo "SEFAZ stand-in: http://127.0.0.1:$SEFAZ_PORT/"
+fi

@@ -14,8 +14,20 @@ namespace MDFe_api.Tests
     /// </summary>
     static class Servico
     {
-        public static readonly string Url = Environment.GetEnvironmentVariable("MDFE_API_URL") ?? "http://127.0.0.1:8088/MDFe_api/MDFe_api.asmx";
+        public static readonly string Url = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("MDFE_PORT") ?? "8088") + "/MDFe_api/MDFe_api.asmx";
         public const string Cnpj = "12345678000195";
+
+        /// <summary>The services' run folder: $MDFE_RUN, else .run at the checkout's top.</summary>
+        public static string Run
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, ".run")) && Path.GetDirectoryName(dir) != null)
+                    dir = Path.GetDirectoryName(dir);
+                return Environment.GetEnvironmentVariable("MDFE_RUN") ?? Path.Combine(dir, ".run");
+            }
+        }
 
         /// <summary>Calls metodo with the (name, value) pairs; returns its Result text, null when absent.</summary>
         public static string Chama(string metodo, params object[] nomesValores)
@@ -38,10 +50,7 @@ namespace MDFe_api.Tests
         /// <summary>Connection to the database named in the site's MDF-e.ini.</summary>
         public static DbConnection Banco()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, ".run")))
-                dir = Path.GetDirectoryName(dir);
-            IniFileApi ini = new IniFileApi(Path.Combine(dir, ".run", "sites", "MDFe_api", "bin"), "MDF-e.ini");
+            IniFileApi ini = new IniFileApi(Path.Combine(Run, "sites", "MDFe_api", "bin"), "MDF-e.ini");
             return bancodados.BancoDados.Conecta("F", ini.IniReadString("CONFIGURACAO", "Host", ""), ini.IniReadString("CONFIGURACAO", "Database", ""),
                 ini.IniReadString("CONFIGURACAO", "Usuario", ""), ini.IniReadString("CONFIGURACAO", "Senha", ""));
         }
