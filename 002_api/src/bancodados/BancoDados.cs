@@ -12,6 +12,19 @@ namespace bancodados
     public static class BancoDados
     {
         /// <summary>
+        /// The connection last opened by the six-argument Conecta (MDFeApollo_api's ApolloWeb).
+        /// </summary>
+        public static DbConnection Conexao { get; private set; }
+
+        /// <summary>
+        /// Opens the connection as below and keeps it in Conexao. pComplemento is not used.
+        /// </summary>
+        public static DbConnection Conecta(string tipo, string host, string database, string usuario, string senha, object pComplemento)
+        {
+            return Conexao = Conecta(tipo, host, database, usuario, senha);
+        }
+
+        /// <summary>
         /// Returns the connection already open. tipo: F = Firebird, I = Informix (through ODBC,
         /// with IBM's Informix ODBC driver installed), O = Oracle, S = SQL Server. For Oracle,
         /// host is the TNS name or host:port and database the service name, when given.

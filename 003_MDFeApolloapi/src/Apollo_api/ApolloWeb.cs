@@ -6,7 +6,8 @@ using System.Xml;
 using System.IO;
 using System.Xml.Serialization;
 using System.Data.Common;
-using MDFe.Apollo;
+using ControleBanco = MDFe_api.ControleBanco;
+using DadosConexao = api.Entidades.DadosConexao;
 using MDFeApollo_api.Entidades;
 using MDFeApollo_api;
 
@@ -82,7 +83,7 @@ namespace Apollo_api
                     case 4: tipo = "S"; break; //SQL Server
                 }
 
-                MDFe.Apollo.BancoDados.Conecta(tipo, ControleBanco.dadosBD.Host, ControleBanco.dadosBD.Database,
+                bancodados.BancoDados.Conecta(tipo, ControleBanco.dadosBD.Host, ControleBanco.dadosBD.Database,
                     ControleBanco.dadosBD.Usuario, ControleBanco.dadosBD.Senha, null);
 
                 msgErro = "Conexão estabelecida como BD.";
@@ -93,7 +94,7 @@ namespace Apollo_api
             catch (Exception Ex)
             {
                 Log.GravaLog("ERRO InicializaConexaoBanco(): " + Ex.ToString());
-                FinalizaConexaoBanco(Ex.ToString());
+                msgErro = FinalizaConexaoBanco(Ex.ToString());
 
                 return false;
             }
@@ -102,15 +103,13 @@ namespace Apollo_api
 
         /// <summary>
         /// Closes the shared connection if there is one. For a non-empty error text, the known
-        /// driver messages are mapped to friendly ones, but because the string is passed by value
-        /// the rewritten message stays inside this method and reaches neither the caller nor the
-        /// log.
+        /// driver messages are mapped to friendly ones and the message is returned.
         /// </summary>
-        private static  void FinalizaConexaoBanco(string Erro)
+        private static string FinalizaConexaoBanco(string Erro)
         {
-            if (MDFe.Apollo.BancoDados.Conexao != null)
+            if (bancodados.BancoDados.Conexao != null)
             {
-                MDFe.Apollo.BancoDados.Conexao.Close();
+                bancodados.BancoDados.Conexao.Close();
             }
 
             if (Erro != "")
@@ -121,6 +120,7 @@ namespace Apollo_api
                 
                 Erro = "Erro na conexão!\n\n" + Erro;
             }
+            return Erro;
         }
 
         /// <summary>
@@ -153,8 +153,8 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = MDFe.Apollo.BancoDados.Conexao.CreateCommand();
-                cmd.Connection = MDFe.Apollo.BancoDados.Conexao;
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 // Any reachable ger_revenda table is enough; the count itself is never used, so an
                 // error from the query is the only failure this detects.
                 cmd.CommandText = "select count(*) from ger_revenda";
@@ -197,9 +197,9 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = MDFe.Apollo.BancoDados.Conexao.CreateCommand();
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
 
-                cmd.Connection = MDFe.Apollo.BancoDados.Conexao;
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 cmd.CommandText =
                     "select distinct(COD_MUNICIPIO), MUNICIPIO from FAT_COD_MUNICIPIO " +
                     " where UF = '" + Escapa(UF) + "' " +
@@ -278,9 +278,9 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = MDFe.Apollo.BancoDados.Conexao.CreateCommand();
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
 
-                cmd.Connection = MDFe.Apollo.BancoDados.Conexao;
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 cmd.CommandText =
                     "select f.serie, f.des_formulario " +
                     "  from ger_formulario_capa f," +
@@ -344,8 +344,8 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = MDFe.Apollo.BancoDados.Conexao.CreateCommand();
-                cmd.Connection = MDFe.Apollo.BancoDados.Conexao;
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 cmd.CommandText =
                     "SELECT filial.CNPJ, " +
                     "        filial.INSC_ESTADUAL, " +
@@ -446,7 +446,7 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = MDFe.Apollo.BancoDados.Conexao.CreateCommand();
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
                 string pDataIni = "";
                 string pDataFin = "";
 
@@ -464,10 +464,15 @@ namespace Apollo_api
                     }
                 }
 
-                
-                // Only SQL Server (4) and Oracle (3) build a date expression. For other database
-                // types with a date filled in, pDataIni stays empty and the appended condition
-                // ends in ">=", which fails at execution.
+                if (ControleBanco.dadosBD.TipoBD == 1) //Firebird
+                {
+                    if (!DataEmisIni.Replace("/", "").Trim().Equals("")) pDataIni = ParametroData(cmd, "@DataEmisIni", DataEmisIni);
+                    if (!DataEmisFin.Replace("/", "").Trim().Equals("")) pDataFin = ParametroData(cmd, "@DataEmisFin", DataEmisFin);
+                }
+
+                // Only SQL Server (4), Oracle (3) and Firebird (1) build a date expression. For
+                // Informix (2) with a date filled in, pDataIni stays empty and the appended
+                // condition ends in ">=", which fails at execution.
                 if (ControleBanco.dadosBD.TipoBD == 3) //Oracle
                 {
                     if (!DataEmisIni.Replace("/", "").Trim().Equals(""))
@@ -481,7 +486,7 @@ namespace Apollo_api
                     }
                 }
 
-                cmd.Connection = MDFe.Apollo.BancoDados.Conexao;
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 cmd.CommandText =
                     " select CAPA.NFE_CHAVE_ACESSO, " +
                     "        CAPA.SERIE_NOTA_FISCAL, " +
@@ -562,6 +567,19 @@ namespace Apollo_api
         }
 
         /// <summary>
+        /// Adds to cmd the parameter pNome with the date pData ("dd/MM/yyyy") and returns its name
+        /// for the SQL text.
+        /// </summary>
+        private static string ParametroData(DbCommand cmd, string pNome, string pData)
+        {
+            DbParameter parametro = cmd.CreateParameter();
+            parametro.ParameterName = pNome;
+            parametro.Value = DateTime.ParseExact(pData, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            cmd.Parameters.Add(parametro);
+            return pNome;
+        }
+
+        /// <summary>
         /// Reads the Firebird system tables for four value columns and, when a column's scale is
         /// zero, drops it and adds it again with a decimal scale. Dropping the column discards
         /// every value it held, so this only keeps data when the tables are empty or the values can
@@ -569,9 +587,9 @@ namespace Apollo_api
         /// </summary>
         public static void AcertaCasasDecimais()
         {
-            DbCommand cmd = MDFe.Apollo.BancoDados.Conexao.CreateCommand();
+            DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
 
-            cmd.Connection = MDFe.Apollo.BancoDados.Conexao;
+            cmd.Connection = bancodados.BancoDados.Conexao;
             cmd.CommandText = "select R.RDB$FIELD_NAME AS Nome_Campo,  F.RDB$FIELD_PRECISION AS Precisao_Campo,  F.RDB$FIELD_SCALE AS Escala_Campo  FROM RDB$RELATION_FIELDS R  LEFT JOIN RDB$FIELDS F ON R.RDB$FIELD_SOURCE = F.RDB$FIELD_NAME  WHERE R.RDB$RELATION_NAME = 'MDFENFE' AND  R.RDB$FIELD_NAME = 'VALOR'";
             DbDataReader rdr = cmd.ExecuteReader();
             if (rdr.Read())

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Web;
 using System.Web.Services;
-using ScriptGeralMDFe;
 
 namespace MDFeApollo_api
 {

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="MDFeApollo_api.MDFeApollo_api" %>
