@@ -27,7 +27,7 @@ namespace EmissorMDFe
             {
                 Genericos.GravaLog("[LeDadosConexao] ini: "+ Genericos.DIR_LOCAL + "\\MDF-e.ini");
                 string snhTemp = "";
-                IniFile iniFl = new IniFile(Genericos.DIR_LOCAL, "MDF-e.ini");
+                MDFe_api.IniFileApi iniFl = new MDFe_api.IniFileApi(Genericos.DIR_LOCAL, "MDF-e.ini");
 
                 Genericos.dadosBD.TipoBD =  iniFl.IniReadInt("CONFIGURACAO", "TipoBD", 0);
                 Genericos.dadosBD.DLL =     iniFl.IniReadString("CONFIGURACAO", "DLL", "");
@@ -75,7 +75,7 @@ namespace EmissorMDFe
             try
             {
 
-                IniFile iniFl = new IniFile(Genericos.DIR_LOCAL, "MDF-e.ini");
+                MDFe_api.IniFileApi iniFl = new MDFe_api.IniFileApi(Genericos.DIR_LOCAL, "MDF-e.ini");
 
 
                 iniFl.IniWriteInt("CONFIGURACAO", "TipoBD", Genericos.dadosBD.TipoBD);
@@ -148,8 +148,10 @@ namespace EmissorMDFe
 
                 if (resultAct == System.Windows.Forms.DialogResult.Yes)
                 {
+#if !SEM_FRMPARAMETROSGERAIS // [G] deletes this guard when FrmParametrosGerais joins the build
                     FrmParametrosGerais frmG = new FrmParametrosGerais();
                     frmG.ShowDialog();
+#endif
                     if (abreConexao(ref msgErro)) {
                         return true;
                     } else {

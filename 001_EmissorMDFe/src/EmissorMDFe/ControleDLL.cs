@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Reflection;
-using EmissorMDFe.BancoDados;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -30,7 +29,7 @@ public class ControleDLL
       public ControleDLL()
       {          
           // Makes sure the local directory exists, because plug-ins are loaded from
-          // Genericos.DIR_LOCAL + ARQ_DLL.
+          // Genericos.DIR_LOCAL + "\\" + ARQ_DLL.
           if (!Directory.Exists(Genericos.DIR_LOCAL))
           {
               Directory.CreateDirectory(Genericos.DIR_LOCAL);
@@ -83,7 +82,7 @@ public class ControleDLL
             try {
                 // Loads the assembly again on every call, so a replaced file in the directory is
                 // picked up by later calls in the same way.
-                dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + ARQ_DLL);
+                dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + "\\" + ARQ_DLL);
                 string instancia = MontaInstanciaDll();
 
                 foreach (Type t in dll.GetTypes())
@@ -121,7 +120,7 @@ public class ControleDLL
          {
             try
             {
-                dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + ARQ_DLL);
+                dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + "\\" + ARQ_DLL);
                 string instancia = MontaInstanciaDll();
 
                 foreach (Type t in dll.GetTypes())
@@ -562,7 +561,7 @@ public class ControleDLL
             {
                 // This is the only plug-in call that checks for the file first. A missing file is
                 // reported to the user and returns "", which the caller treats as an empty list.
-                if (!File.Exists(Genericos.DIR_LOCAL + ARQ_DLL))
+                if (!File.Exists(Genericos.DIR_LOCAL + "\\" + ARQ_DLL))
                 {
                     string msg = "Dll " + ARQ_DLL + " não encontrada no diretório de instalação " + Genericos.DIR_LOCAL + ".\n";
                     MessageBox.Show(msg, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -570,7 +569,7 @@ public class ControleDLL
                 }
 
                 // Carrega Dll Informada pelo Cliente
-                dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + ARQ_DLL);
+                dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + "\\" + ARQ_DLL);
                 string instancia = MontaInstanciaDll();
 
                 foreach (Type t in dll.GetTypes())
@@ -614,7 +613,7 @@ public class ControleDLL
 
                 try
                 {
-                    dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + ARQ_DLL);
+                    dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + "\\" + ARQ_DLL);
                 }
                 catch (Exception)
                 {
@@ -715,7 +714,7 @@ public class ControleDLL
          {
              try
              {
-                 dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + ARQ_DLL);
+                 dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + "\\" + ARQ_DLL);
                  string instancia = MontaInstanciaDll();
 
                  foreach (Type t in dll.GetTypes())
@@ -752,7 +751,7 @@ public class ControleDLL
 
                     // This only proves the assembly loads. It does not check that the expected
                     // class or methods exist.
-                    dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + ARQ_DLL);
+                    dll = System.Reflection.Assembly.LoadFrom(Genericos.DIR_LOCAL + "\\" + ARQ_DLL);
             }
             catch (Exception)
             {

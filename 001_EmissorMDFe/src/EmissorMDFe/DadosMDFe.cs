@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using System.Data.OleDb;
-using ControleBanco;
 
 namespace EmissorMDFe
 {

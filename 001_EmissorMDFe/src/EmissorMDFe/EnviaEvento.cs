@@ -470,10 +470,9 @@ namespace EmissorMDFe
                 string retGravaEvento = Genericos.apiMDFe.GravaEvento(dadosEvento.MdfCNPJEmissor, idMDFeEven, 1, dadosEvento.idMDFe, dadosEvento.tpEvento.ToString(), dadosEvento.dhEvento, dadosEvento.EvenSeq);
                 retorno2 = TcRetorno.Deserializa(retGravaEvento);
 
-                // When GravaEvento returns a non-null empty error, none of the block below runs:
-                // the signed XML and the type-specific data are not stored, yet the event is still
-                // sent.
-                if (retorno2.MgsErro != null)
+                // An empty error from GravaEvento means the event row exists: the signed XML and
+                // the type-specific data are stored before the event is sent.
+                if (retorno2.MgsErro != null && !retorno2.MgsErro.Equals(""))
                 {
                     if (!retorno2.MgsErro.Equals(""))
                     {
@@ -488,9 +487,9 @@ namespace EmissorMDFe
                     gravaXML.pxmlMdfe = Genericos.retSQLString(documentoXmlLoad.InnerXml);
                     string XMLsql = TcGravaXML.Serializa(gravaXML);
 
-                    Genericos.GravaLog("api.GravaXMlMdfe()");
+                    Genericos.GravaLog("api.GravaXmlMdfeEvento()");
                     TcRetorno.Retorno retorno3 = new TcRetorno.Retorno();
-                    string retGravaXml = Genericos.apiMDFe.GravaXmlMdfe(Genericos.dadosEmitente.Cnpj, XMLsql);
+                    string retGravaXml = Genericos.apiMDFe.GravaXmlMdfeEvento(Genericos.dadosEmitente.Cnpj, XMLsql);
                     retorno3 = TcRetorno.Deserializa(retGravaXml);
                     if (!retorno3.MgsErro.Equals(""))
                     {
@@ -515,9 +514,8 @@ namespace EmissorMDFe
                     else if (dadosEvento.tpEvento == Genericos.CANCELAMENTO)
                     {
                         string retCancelamento = Genericos.apiMDFe.GravaJustCancelamento(Genericos.dadosEmitente.Cnpj, idMDFeEven, dadosEvento.xJust);
-                        // GravaJustCancelamento's reply is compared as raw text; any non-empty
-                        // reply counts as an error.
-                        if (!retCancelamento.Equals(""))
+                        // GravaJustCancelamento answers a serialized TcRetorno; its MgsErro is the error.
+                        if (!TcRetorno.Deserializa(retCancelamento).MgsErro.Equals(""))
                         {
                             psErro = "Erro na gravação do XML de GravaJustificativaCancelamento(MDFe)";
                             return false;

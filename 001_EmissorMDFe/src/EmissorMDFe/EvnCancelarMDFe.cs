@@ -140,10 +140,10 @@ namespace EmissorMDFe
                 wGravaXML.pidMDFe = wIdEvento;
                 wGravaXML.pxmlMdfe = Genericos.retSQLString(cabXmlDocument.InnerXml); // XML de envio já assinado
                 string wRetGravaXML = TcGravaXML.Serializa(wGravaXML);
-                Genericos.GravaLog("api.GravaXMlMdfe()");
+                Genericos.GravaLog("api.GravaXmlMdfeEvento()");
 
                 TcRetorno.Retorno pRetGravaXML = new TcRetorno.Retorno();
-                string wRetorno1 = Genericos.apiMDFe.GravaXmlMdfe(Genericos.dadosEmitente.Cnpj, wRetGravaXML);
+                string wRetorno1 = Genericos.apiMDFe.GravaXmlMdfeEvento(Genericos.dadosEmitente.Cnpj, wRetGravaXML);
                 pRetGravaXML = TcRetorno.Deserializa(wRetorno1);
                 if (!pRetGravaXML.MgsErro.Equals(""))
                 {

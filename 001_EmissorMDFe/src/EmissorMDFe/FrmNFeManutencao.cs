@@ -103,7 +103,7 @@ namespace EmissorMDFe
 		{
 			if (txtChaveAcesso.Text.Trim().Equals("")) {
 				MessageBox.Show("Obrigatório o preenchimento do Campo '" + lbChaveAcesso.Text + "'!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-			} else if (!Entidades.ChaveAcessoMDFe.ValidaChaveAcesso(txtChaveAcesso.Text.Trim())) {
+			} else if (!TcChaveAcesso.ValidaChaveAcesso(txtChaveAcesso.Text.Trim())) {
 				MessageBox.Show("Chave de Acesso '" + txtChaveAcesso.Text.Trim() + "' inválida!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				txtChaveAcesso.Focus();
 			} else if (!mkbHora.Text.Replace(":","").Trim().Equals("") && dtDataEmissao.Text.Replace("/","").Trim().Equals("")) {

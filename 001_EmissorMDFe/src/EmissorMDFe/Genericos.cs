@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Web;
 using System.Text.RegularExpressions;
-using BarcodeLib;
 
 using AssinaXML;
 using api.Entidades;
@@ -774,8 +773,8 @@ namespace EmissorMDFe
         }
 
         /// <summary>
-        /// "dd/MM/yyyy" becomes "yyyy-MM-dd". The other branch reads indexes 9, 6 and 0, so it
-        /// expects input laid out as in the example 2024-003-015.
+        /// Converts both ways. "dd/MM/yyyy" becomes "yyyy-MM-dd", and "yyyy-MM-dd" becomes
+        /// "dd/MM/yyyy".
         /// </summary>
         public static String ConverteData(String dado)
         {
@@ -787,7 +786,7 @@ namespace EmissorMDFe
                 }
                 else
                 {
-                    return dado.Substring(9, 2) + "/" + dado.Substring(6, 2) + "/" + dado.Substring(0, 4);
+                    return dado.Substring(8, 2) + "/" + dado.Substring(5, 2) + "/" + dado.Substring(0, 4);
                 }
             }
             else

@@ -214,7 +214,7 @@ private bool selecionaMDFe(int pidMdfe)
 	// moves focus back to the box.
 	if(!txtChaveAcessoMDFe.Text.Trim().Equals(""))
 	{
-		if(!Entidades.ChaveAcessoMDFe.ValidaChaveAcesso(txtChaveAcessoMDFe.Text.Trim()))
+		if(!TcChaveAcesso.ValidaChaveAcesso(txtChaveAcessoMDFe.Text.Trim()))
 		{
 			MessageBox.Show("Chave de Acesso '" + txtChaveAcessoMDFe.Text.Trim() + "' da NF-e inválida!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			txtChaveAcessoMDFe.Focus();
@@ -224,7 +224,7 @@ private bool selecionaMDFe(int pidMdfe)
 	}	
 	if(!txtChaveAcessoNFe.Text.Trim().Equals(""))
 	{
-		if(!Entidades.ChaveAcessoMDFe.ValidaChaveAcesso(txtChaveAcessoNFe.Text.Trim()))
+		if(!TcChaveAcesso.ValidaChaveAcesso(txtChaveAcessoNFe.Text.Trim()))
 		{
 			MessageBox.Show("Chave de Acesso '" + txtChaveAcessoNFe.Text.Trim() + "' do MDF-e inválida!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			txtChaveAcessoNFe.Focus();
