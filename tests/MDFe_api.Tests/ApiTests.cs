@@ -1,3 +1,4 @@
+using System.IO;
 using api.Entidades;
 using Xunit;
 
@@ -27,6 +28,53 @@ namespace MDFe_api.Tests
         }
 
         [Fact]
+        public void ConexaoGravaDadosBD_grava_o_ini_do_site_e_do_ERP_e_valida_os_dados_gravados()
+        {
+            string bin = Path.Combine(Servico.Run, "sites", "MDFe_api", "bin");
+            string erp = Path.Combine(Servico.Run, "sites", "MDFeApollo_api", "bin");
+            Directory.CreateDirectory(erp);
+            string ini = Path.Combine(bin, "MDF-e.ini"), iniErp = Path.Combine(erp, "MDF-e.ini");
+            string original = File.ReadAllText(ini), originalErp = File.Exists(iniErp) ? File.ReadAllText(iniErp) : null;
+            IniFileApi atual = new IniFileApi(bin, "MDF-e.ini");
+            DadosConexao.DadosBD dados = new DadosConexao.DadosBD
+            {
+                TipoBD = 1, DLL = "", Host = atual.IniReadString("CONFIGURACAO", "Host", ""),
+                Database = atual.IniReadString("CONFIGURACAO", "Database", ""), Usuario = atual.IniReadString("CONFIGURACAO", "Usuario", ""),
+                Senha = atual.IniReadString("CONFIGURACAO", "Senha", ""), UrlApi = Servico.Url, Arquitetura = 2,
+                UrlErp = Servico.Url.Replace("MDFe_api", "MDFeApollo_api")
+            };
+            try
+            {
+                Assert.Equal("", Servico.Chama("ConexaoGravaDadosBD", "cnpj", Servico.Cnpj, "xml", DadosConexao.Serializa(dados)));
+                IniFileApi gravado = new IniFileApi(erp, "MDF-e.ini");
+                Assert.Equal(dados.Database, gravado.IniReadString("CONFIGURACAO", "Database", ""));
+                Assert.Equal(dados.UrlErp, gravado.IniReadString("CONFIGURACAO", "UrlErp", ""));
+                Assert.Equal(2, new IniFileApi(bin, "MDF-e.ini").IniReadInt("CONFIGURACAO", "Arquitetura", 0));
+
+                // it validates the data it has just written, not the connection opened before them
+                dados.Senha = "errada";
+                Assert.NotEqual("", Servico.Chama("ConexaoGravaDadosBD", "cnpj", Servico.Cnpj, "xml", DadosConexao.Serializa(dados)));
+            }
+            finally
+            {
+                File.WriteAllText(ini, original);
+                if (originalErp == null) File.Delete(iniErp); else File.WriteAllText(iniErp, originalErp);
+            }
+        }
+
+        [Fact]
+        public void VersaoBD_leva_banco_da_versao_3_a_5_e_recusa_sistema_mais_novo()
+        {
+            Servico.Executa("delete from mdfebd");
+            Assert.Equal("", Servico.Chama("VersaoBD", "cnpj", Servico.Cnpj, "versao", 5));
+            Servico.Executa("delete from mdfebd where idbd > 3");
+
+            Assert.Equal("", Servico.Chama("VersaoBD", "cnpj", Servico.Cnpj, "versao", 5));
+            Assert.Equal(5, System.Convert.ToInt32(Servico.Valor("select max(idbd) from mdfebd")));
+            Assert.Contains("versão BD: 5", Servico.Chama("VersaoBD", "cnpj", Servico.Cnpj, "versao", 6));
+        }
+
+        [Fact]
         public void MdfeParamGrava_e_MdfeParamSeleciona_devolvem_os_parametros()
         {
             TmdfeParam.ParamGerais par = new TmdfeParam.ParamGerais
@@ -45,11 +93,32 @@ namespace MDFe_api.Tests
         }
 
         [Fact]
+        public void MdfeParamGrava_atualiza_e_MdfeParamExclui_apaga_os_parametros()
+        {
+            const string cnpj = "11222333000181";
+            TmdfeParam.ParamGerais par = new TmdfeParam.ParamGerais
+            {
+                cnpj = cnpj, tpAmb = 1, proxy = "", porta = 0, usuarioproxy = "", senhaproxy = "",
+                webservice = "http://127.0.0.1:1/", seriecertificado = "a.pfx", senhacert = ""
+            };
+            Assert.Equal("", Servico.Chama("MdfeParamGrava", "cnpj", cnpj, "xml", TmdfeParam.Serializa(par)));
+            par.tpAmb = 2;
+            par.webservice = "http://127.0.0.1:2/";
+            Assert.Equal("", Servico.Chama("MdfeParamGrava", "cnpj", cnpj, "xml", TmdfeParam.Serializa(par)));
+            TmdfeParam.ParamGerais lido = TmdfeParam.Deserializa(Servico.Chama("MdfeParamSeleciona", "cnpj", cnpj));
+            Assert.Equal(2, lido.tpAmb);
+            Assert.Equal("http://127.0.0.1:2/", lido.webservice);
+            Assert.Equal(1, System.Convert.ToInt32(Servico.Valor("select count(*) from mdfeparam where cnpj = '" + cnpj + "'")));
+
+            Assert.Equal("", Servico.Chama("MdfeParamExclui", "cnpj", cnpj));
+            Assert.Null(Servico.Chama("MdfeParamSeleciona", "cnpj", cnpj));
+            Assert.Equal("", Servico.Chama("MdfeParamSeleciona", "cnpj", ""));
+        }
+
+        [Fact]
         public void GravaDadosMdfes_completo_e_SelecionaMdfes_devolve_o_manifesto()
         {
-            int id = int.Parse(TcRetorno.Deserializa(Servico.Chama("TmdfeProxId", "cnpj", Servico.Cnpj)).Codigo);
-            string ret = Servico.Chama("GravaDadosMdfes", "cnpj", Servico.Cnpj, "xml", TcGravaMdfe.Serializa(Manifesto.Completo(id)));
-            Assert.Equal("", TcRetorno.Deserializa(ret).MgsErro);
+            int id = Manifesto.Grava();
 
             TcMdfe lido = TcMdfe.Deserializa(Servico.Chama("SelecionaMdfes", "cnpj", Servico.Cnpj, "numeroMDFeParmetro", id));
             Assert.Equal(Manifesto.Chave(id), lido.mdfe.ChaveAcesso);
@@ -61,11 +130,24 @@ namespace MDFe_api.Tests
             Assert.Equal("RJ", lido.ufperc[0].UF);
             Assert.Equal("Belo Horizonte", lido.mdfemundescarrega[0].MunicipioDes);
             Assert.Equal("João Motorista", lido.condutor[0].Nome);
-            Assert.Equal("35261211222333000181550010000001231000001231", lido.nfe[0].ChaveAcesso);
+            Assert.Equal(Manifesto.ChaveNFe(id, 1), lido.nfe[0].ChaveAcesso);
             Assert.Equal("REB1234", lido.reboque[0].placa);
             Assert.Equal("AP123", lido.segurocarga[0].nApol);
             Assert.Equal("Pecas automotivas", lido.prodpre.desc_prod);
             Assert.Equal("Carga fragil", lido.mdfe.mdfeinfcpl);
+            Assert.Equal(new[] { "AV001", "AV002" }, lido.averbseguro.ConvertAll(a => a.nAverb).ToArray());
+            Assert.Equal("1", lido.nfe.Find(n => n.seq_nfe == "1").qtdUnidTransp);
+            Assert.Equal("0", lido.nfe.Find(n => n.seq_nfe == "2").qtdUnidTransp);
+            Assert.Equal(1200.1234m, System.Convert.ToDecimal(Servico.Valor("select qcarga from mdfe where idmdfe = " + id)));
+
+            // a second save of the same id updates the manifest and replaces its lists
+            TcGravaMdfe m = Manifesto.Completo(id);
+            m.gravatracaomdfe.Placa = "'XYZ9876'";
+            Assert.Equal("", TcRetorno.Deserializa(Servico.Chama("GravaDadosMdfes", "cnpj", Servico.Cnpj, "xml", TcGravaMdfe.Serializa(m))).MgsErro);
+            lido = TcMdfe.Deserializa(Servico.Chama("SelecionaMdfes", "cnpj", Servico.Cnpj, "numeroMDFeParmetro", id));
+            Assert.Equal("XYZ9876", lido.mdfe.Placa);
+            Assert.Equal(2, lido.nfe.Count);
+            Assert.Single(lido.condutor);
         }
     }
 }

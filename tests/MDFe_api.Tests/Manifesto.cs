@@ -14,6 +14,23 @@ namespace MDFe_api.Tests
             return "35261212345678000195580010000" + id.ToString("000000").Substring(0, 6) + "1" + id.ToString("00000000").Substring(0, 7) + "1";
         }
 
+        /// <summary>Access key of the manifest's NF-e number n.</summary>
+        public static string ChaveNFe(int id, int n)
+        {
+            return "35261211222333000181550010" + id.ToString("000000000") + n + "00000000";
+        }
+
+        /// <summary>Saves a new complete manifest through GravaDadosMdfes (after ajuste changes it); returns its id.</summary>
+        public static int Grava(System.Action<TcGravaMdfe> ajuste = null)
+        {
+            int id = int.Parse(TcRetorno.Deserializa(Servico.Chama("TmdfeProxId", "cnpj", Servico.Cnpj)).Codigo);
+            TcGravaMdfe m = Completo(id);
+            if (ajuste != null)
+                ajuste(m);
+            Xunit.Assert.Equal("", TcRetorno.Deserializa(Servico.Chama("GravaDadosMdfes", "cnpj", Servico.Cnpj, "xml", TcGravaMdfe.Serializa(m))).MgsErro);
+            return id;
+        }
+
         public static TcGravaMdfe Completo(int id)
         {
             TcGravaMdfe m = new TcGravaMdfe();
@@ -22,13 +39,13 @@ namespace MDFe_api.Tests
                 idMDFe = id.ToString(), Status = "1", ChaveAcesso = Chave(id), CNPJEmitente = Servico.Cnpj, SerieMDFe = "1",
                 Numero = id.ToString(), dataEmissao = "15/12/2026", horaEmissao = "101500", TipoTransportador = "1",
                 FormaEmissao = "1", TipoEmitente = "2", Ufini = "SP", UfDescarregamento = "MG", dataIniViagem = "16/12/2026",
-                horaIniViagem = "080000", TotalNFe = "1", VlrTotalMercdTransp = "1500,50", CodMedida = "1", PBTMercTrans = "1200,5",
+                horaIniViagem = "080000", TotalNFe = "2", VlrTotalMercdTransp = "1500,50", CodMedida = "1", PBTMercTrans = "1200,1234",
                 indCanalVerde = "0"
             };
             m.gravarodomdfe = new TcRodo { Rntrc = "12345678" };
             m.gravatracaomdfe = new TcTracao
             {
-                CodigoInternoVeiculo = "'V1'", Placa = "'ABC1234'", Renavam = "'123456789'", Tara = "5000", Capacidade = "20000",
+                CodigoInternoVeiculo = "'101'", Placa = "'ABC1234'", Renavam = "'123456789'", Tara = "5000", Capacidade = "20000",
                 CapacidadeM3 = "60", TipoRodado = "'03'", TipoCarroceria = "'02'", UfVeiculoTracao = "'SP'", CodAgPorto = "''", Rntrc = "'12345678'"
             };
             m.gravaprop = new TcProp
@@ -48,8 +65,13 @@ namespace MDFe_api.Tests
             m.gravaautxml.Add(new TcAutXLM { Cpf_Cnpj = "'11222333000181'" });
             m.gravanfe.Add(new TcNfe
             {
-                cMunDescarga = "3106200", ChaveAcesso = "35261211222333000181550010000001231000001231", Emissao = "20261210",
+                cMunDescarga = "3106200", ChaveAcesso = ChaveNFe(id, 1), Emissao = "20261210",
                 Destinatario = "11222333000181", valor = "1500,50", indreentrega = "0"
+            });
+            m.gravanfe.Add(new TcNfe
+            {
+                cMunDescarga = "3106200", ChaveAcesso = ChaveNFe(id, 2), Emissao = "20261211",
+                Destinatario = "11222333000181", valor = "200,00", indreentrega = "0"
             });
             m.gravauntrans.Add(new TcUnidTransp { seq_nfe = "1", seq_unidtranspnfe = "1", tpunidtransp = "1", idunidtransp = "ABC1234", qtdrat = "10,00" });
             m.gravalacrestrans.Add(new TcLacresTransp { seq_nfe = 1, seq_unidtransp = 1, nlacre = "'LT1'" });
@@ -63,6 +85,7 @@ namespace MDFe_api.Tests
             m.gravavalepedagio.Add(new TcValePedagio { cnpjforn = "11222333000181", cpf_cnpjpg = "12345678000195", ncompra = "'777'", vvaleped = "50,00" });
             m.gravaseguracarga.Add(new TcSeguroCargas { respseg = "1", cpf_cnpj_resp = "12345678000195", xseg = "Seguradora X", cnpj_seguradora = "11222333000181", nApol = "AP123" });
             m.gravaaverbseguro.Add(new TcSeguroCarga.AverbacaoSeguro { seq_seguro = 1, seq_averb = 1, nAverb = "AV001" });
+            m.gravaaverbseguro.Add(new TcSeguroCarga.AverbacaoSeguro { seq_seguro = 1, seq_averb = 2, nAverb = "AV002" });
             m.gravapagfrete.Add(new TcPagFrete
             {
                 seq_pagamentos = 1, cpf_cnpj = "11222333000181", nome_resp = "Contratante SA", id_estran = "", valor_contrato = "1000,00",

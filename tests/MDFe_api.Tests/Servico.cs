@@ -29,6 +29,9 @@ namespace MDFe_api.Tests
             }
         }
 
+        /// <summary>The last answer, for the ref parameters a method hands back beside its Result.</summary>
+        static XmlDocument resposta;
+
         /// <summary>Calls metodo with the (name, value) pairs; returns its Result text, null when absent.</summary>
         public static string Chama(string metodo, params object[] nomesValores)
         {
@@ -41,10 +44,22 @@ namespace MDFe_api.Tests
             web.Encoding = Encoding.UTF8;
             web.Headers["Content-Type"] = "text/xml; charset=utf-8";
             web.Headers["SOAPAction"] = "\"http://tempuri.org/" + metodo + "\"";
-            XmlDocument resposta = new XmlDocument();
+            resposta = new XmlDocument();
             resposta.LoadXml(web.UploadString(Url, envelope));
-            XmlNodeList resultado = resposta.GetElementsByTagName(metodo + "Result", "http://tempuri.org/");
-            return resultado.Count == 0 ? null : resultado[0].InnerText;
+            return Campo(metodo + "Result");
+        }
+
+        /// <summary>Calls a method that answers with a serialized Retorno.</summary>
+        public static api.Entidades.TcRetorno.Retorno Retorno(string metodo, params object[] nomesValores)
+        {
+            return api.Entidades.TcRetorno.Deserializa(Chama(metodo, nomesValores));
+        }
+
+        /// <summary>Text of element nome in the last answer (a ref parameter), null when absent.</summary>
+        public static string Campo(string nome)
+        {
+            XmlNodeList campo = resposta.GetElementsByTagName(nome, "http://tempuri.org/");
+            return campo.Count == 0 ? null : campo[0].InnerText;
         }
 
         /// <summary>Connection to the database named in the site's MDF-e.ini.</summary>
@@ -65,6 +80,15 @@ namespace MDFe_api.Tests
                 object valor = cmd.ExecuteScalar();
                 return valor is DBNull ? null : valor;
             }
+        }
+
+        /// <summary>Seeds the status tables through VersaoBD when they are empty.</summary>
+        public static void GaranteStatus()
+        {
+            if (Convert.ToInt32(Valor("select count(*) from mdfestatus")) > 0)
+                return;
+            Executa("delete from mdfebd");
+            Chama("VersaoBD", "cnpj", Cnpj, "versao", 5);
         }
 
         public static void Executa(string sql)

@@ -352,7 +352,8 @@ namespace MDFe_api
         }
 
         //Função para buscar próximo seq
-        public static Int32 BuscaSeq(string pidMDFe, string psNomeTab)
+        //ptransacao: a transação aberta pelo chamador, na qual o comando deve rodar
+        public static Int32 BuscaSeq(string pidMDFe, string psNomeTab, DbTransaction ptransacao = null)
         {
             //Fecha comando dbCommandDMS, se estiver aberto
             if (dbCommandDMS != null)
@@ -360,6 +361,7 @@ namespace MDFe_api
 
             //Cria novo comando
             dbCommandDMS = retornaConexao.CreateCommand();
+            dbCommandDMS.Transaction = ptransacao;
 
             //id do MDFe deve ser numérico
             Int64 idMDFe;
@@ -415,6 +417,11 @@ namespace MDFe_api
             {
                 sql = "select seq_CompPag FROM mdfeCompPag WHERE IDMDFE = " + id + " ORDER BY seq_CompPag DESC";
                 nomecampo = "seq_CompPag";
+            }
+            else if (psNomeTab == "mdfesegurocarga")
+            {
+                sql = "select seq_segurocarga FROM mdfesegurocarga WHERE IDMDFE = " + id + " ORDER BY seq_segurocarga DESC";
+                nomecampo = "seq_segurocarga";
             }
 
             dbCommandDMS.CommandText = sql;

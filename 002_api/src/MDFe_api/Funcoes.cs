@@ -54,6 +54,18 @@ namespace MDFe_api
         }
 
         /// <summary>
+        /// Undoes retSQLString on a value the client sends as a ready SQL literal: 'D''Ávila'
+        /// gives D'Ávila. A value that is not wrapped in single quotes (null included) comes back
+        /// as it is.
+        /// </summary>
+        public static String retiraSQLString(string dado)
+        {
+            if (dado != null && dado.Length >= 2 && dado.StartsWith("'") && dado.EndsWith("'"))
+                return dado.Substring(1, dado.Length - 2).Replace("''", "'");
+            return dado;
+        }
+
+        /// <summary>
         /// Empty input becomes the SQL keyword null. Any other text is passed through trimmed and
         /// is not checked to be numeric.
         /// </summary>

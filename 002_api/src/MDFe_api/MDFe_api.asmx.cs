@@ -627,7 +627,7 @@ namespace MDFe_api
             ControleOp.IniciaOp(cnpj, "RelatorioMDFe");
 
             //executa a operação
-            string retorno = OpRelatorioMDFe.RelatorioMdfe(idMdfe, ParamCodProt, ParamCodDhProt);
+            string retorno = OpRelatorioMDFe.RelatorioMdfe(cnpj, idMdfe, ParamCodProt, ParamCodDhProt);
 
             //finaliza o controle de operação
             ControleOp.FinalizaOp("RelatorioMDFe", retorno);

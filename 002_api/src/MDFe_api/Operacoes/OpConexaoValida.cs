@@ -44,10 +44,13 @@ namespace MDFe_api.Operacoes
                 //deserializar o dados da conexão
                 ControleBanco.dadosBD = DadosConexao.Deserializa(xml);
                 string retorno = ControleBanco.GravaDadosConexao(ControleBanco.dadosBD);
-                if (retorno == "")
-                    return ConexaoValida(cnpj);
-                else
+                if (retorno != "")
                     return retorno;
+                // A conexão aberta no início da operação usa os dados anteriores: valida os gravados
+                ControleBanco.FechaConexao();
+                if (!ControleBanco.AbreConexao(ref retorno))
+                    return retorno;
+                return ConexaoValida(cnpj);
             }
             catch (Exception erro)
             {

@@ -221,14 +221,16 @@ namespace MDFe_api.Operacoes
                     {
                         gravaMdfe.gravaprop = new TcProp();
                         gravaMdfe.gravaprop.idMDFe = gsCodNumerico;
-                        gravaMdfe.gravaprop.CnpjCpfProprietario = atualizaMdfe.prop.CnpjCpfProprietario;
-                        gravaMdfe.gravaprop.IEProprietario = atualizaMdfe.prop.IEProprietario;
-                        gravaMdfe.gravaprop.NomeProprietario = atualizaMdfe.prop.NomeProprietario;
+                        // OpGravaMdfe writes the owner's text columns as given, so they go as
+                        // SQL literals, as tração and condutor do.
+                        gravaMdfe.gravaprop.CnpjCpfProprietario = Funcoes.retSQLString(atualizaMdfe.prop.CnpjCpfProprietario);
+                        gravaMdfe.gravaprop.IEProprietario = Funcoes.retSQLString(atualizaMdfe.prop.IEProprietario);
+                        gravaMdfe.gravaprop.NomeProprietario = Funcoes.retSQLString(atualizaMdfe.prop.NomeProprietario);
                         gravaMdfe.gravaprop.Proprietario = atualizaMdfe.prop.Proprietario;
-                        gravaMdfe.gravaprop.RntrcProprietario = atualizaMdfe.prop.RntrcProprietario;
+                        gravaMdfe.gravaprop.RntrcProprietario = Funcoes.retSQLString(atualizaMdfe.prop.RntrcProprietario);
                         gravaMdfe.gravaprop.seq = atualizaMdfe.prop.seq;
                         gravaMdfe.gravaprop.TipoProprietário = atualizaMdfe.prop.TipoProprietário;
-                        gravaMdfe.gravaprop.UfProprietario = atualizaMdfe.prop.UfProprietario;
+                        gravaMdfe.gravaprop.UfProprietario = Funcoes.retSQLString(atualizaMdfe.prop.UfProprietario);
                     }
                 }
                 #endregion
@@ -296,8 +298,8 @@ namespace MDFe_api.Operacoes
                     {
                         carregaciots = new TcCIOTS();
                         carregaciots.idMDFe = gsCodNumerico;
-                        carregaciots.CIOT = atualizaMdfe.ciots[i].CIOT;
-                        carregaciots.CPF_CNPJ = atualizaMdfe.ciots[i].CPF_CNPJ;
+                        carregaciots.CIOT = Funcoes.retSQLString(atualizaMdfe.ciots[i].CIOT);
+                        carregaciots.CPF_CNPJ = Funcoes.retSQLString(atualizaMdfe.ciots[i].CPF_CNPJ);
                         gravaMdfe.gravaciots.Add(carregaciots);
                     }
                 }
@@ -313,7 +315,7 @@ namespace MDFe_api.Operacoes
                     {
                         carregaContratantes = new TcContratantes();
                         carregaContratantes.idMDFe = gsCodNumerico;
-                        carregaContratantes.CPF_CNPJ = atualizaMdfe.contratantes[i].CPF_CNPJ;
+                        carregaContratantes.CPF_CNPJ = Funcoes.retSQLString(atualizaMdfe.contratantes[i].CPF_CNPJ);
                         gravaMdfe.gravacontratantes.Add(carregaContratantes);
                     }
                 }
@@ -326,7 +328,7 @@ namespace MDFe_api.Operacoes
                     {
                         gravaMdfe.gravainfadfisco = new TcInfAdFisco();
                         gravaMdfe.gravainfadfisco.idMDFe = gsCodNumerico;
-                        gravaMdfe.gravainfadfisco.InfoAdicionais = atualizaMdfe.infadfisco.InfoAdicionais;
+                        gravaMdfe.gravainfadfisco.InfoAdicionais = Funcoes.retSQLString(atualizaMdfe.infadfisco.InfoAdicionais);
                     }
                 }
                 #endregion
@@ -338,7 +340,7 @@ namespace MDFe_api.Operacoes
                     {
                         gravaMdfe.gravainfcpl = new TcInfCPL();
                         gravaMdfe.gravainfcpl.idMDFe = gsCodNumerico;
-                        gravaMdfe.gravainfcpl.InfoCPL = atualizaMdfe.infcpl.InfoCPL;
+                        gravaMdfe.gravainfcpl.InfoCPL = Funcoes.retSQLString(atualizaMdfe.infcpl.InfoCPL);
                     }
                 }
                 #endregion
@@ -389,7 +391,7 @@ namespace MDFe_api.Operacoes
                         valepedagio.idMDFe = gsCodNumerico;
                         valepedagio.cnpjforn = atualizaMdfe.valepedagio[i].cnpjforn.Trim();
                         valepedagio.cpf_cnpjpg = atualizaMdfe.valepedagio[i].cpf_cnpjpg.Trim();
-                        valepedagio.ncompra = atualizaMdfe.valepedagio[i].ncompra.Trim();
+                        valepedagio.ncompra = Funcoes.retSQLString(atualizaMdfe.valepedagio[i].ncompra);
                         valepedagio.vvaleped = atualizaMdfe.valepedagio[i].vvaleped.ToString();
                         gravaMdfe.gravavalepedagio.Add(valepedagio);
                     }
@@ -440,7 +442,8 @@ namespace MDFe_api.Operacoes
                 #endregion
 
                 #region Prodpre
-                if (atualizaMdfe.prodpre != null)
+                // Copied only when the source has a predominant product row (idMDFe is 0 without).
+                if (atualizaMdfe.prodpre != null && atualizaMdfe.prodpre.idMDFe != 0)
                 {
                     gravaMdfe.gravaprodpre = new TcProdPre();
                     TcProdPre pre = new TcProdPre();

@@ -54,8 +54,9 @@ namespace MDFe_api.Operacoes
             th = TcHistEvenRetorno.Deserializa(xml);
 
             int pEvento = th.pidMDFe;
-            string paramcod = th.pParamCod;
-            string paravalor = th.pParam;
+            // Sent as ready SQL literals, as in GravaHistRetorno; quoted once below.
+            string paramcod = Funcoes.retiraSQLString(th.pParamCod);
+            string paravalor = Funcoes.retiraSQLString(th.pParam);
 
             api.Entidades.TcRetorno.Retorno ret = new api.Entidades.TcRetorno.Retorno();
             string retorno = "";

@@ -93,7 +93,7 @@ namespace MDFe_api.Operacoes
 
                 if (GravaEvInfPag.gravapagfrete.Count > 0)
                 {
-                    int iSeqPagFrete = ControleBanco.BuscaSeq(id.ToString(), "MDFEPAGFRETE");
+                    int iSeqPagFrete = ControleBanco.BuscaSeq(id.ToString(), "mdfepagfrete", transacao);
                     for (int i = 0; i < GravaEvInfPag.gravapagfrete.Count; i++)
                     {
                         iSeqPagFrete = iSeqPagFrete + 1;
@@ -197,7 +197,7 @@ namespace MDFe_api.Operacoes
 
                 if (GravaEvInfPag.gravacomppag.Count > 0)
                 {
-                    int iSeqCompPag = ControleBanco.BuscaSeq(id.ToString(), "MDFECOMPPAG");
+                    int iSeqCompPag = ControleBanco.BuscaSeq(id.ToString(), "mdfeCompPag", transacao);
                     for (int i = 0; i < GravaEvInfPag.gravacomppag.Count; i++)
                     {
                         iSeqCompPag = iSeqCompPag + 1;
@@ -270,7 +270,7 @@ namespace MDFe_api.Operacoes
 
                 if (GravaEvInfPag.gravaparcpag.Count > 0)
                 {
-                    int iSeqParcPag = ControleBanco.BuscaSeq(id.ToString(), "MDFEPARCPAG");
+                    int iSeqParcPag = ControleBanco.BuscaSeq(id.ToString(), "mdfeParcPag", transacao);
                     for (int i = 0; i < GravaEvInfPag.gravaparcpag.Count; i++)
                     {
                         iSeqParcPag = iSeqParcPag + 1;

@@ -163,7 +163,7 @@ namespace MDFe_api.Operacoes
                              ", '" + gravamdfe.gravadadosmdfe.Ufini + "', '" +
                             gravamdfe.gravadadosmdfe.UfDescarregamento + "', " + Funcoes.retSQLData(gravamdfe.gravadadosmdfe.dataIniViagem) + ", " +
                             Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.horaIniViagem) + ", " + Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.TotalNFe) + ", " + Funcoes.retSQLDecimal(gravamdfe.gravadadosmdfe.VlrTotalMercdTransp) + ", " +
-                            gravamdfe.gravadadosmdfe.CodMedida + ", " + Funcoes.retSQLDecimal(gravamdfe.gravadadosmdfe.PBTMercTrans) + ", " + Convert.ToInt32(gravamdfe.gravadadosmdfe.indCanalVerde) + " )";
+                            gravamdfe.gravadadosmdfe.CodMedida + ", " + Funcoes.retSQLDecimal4(gravamdfe.gravadadosmdfe.PBTMercTrans) + ", " + Convert.ToInt32(gravamdfe.gravadadosmdfe.indCanalVerde) + " )";
 
                     }
                     DRMDFe.Close();
@@ -192,7 +192,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.CommandText = "DELETE FROM MDFERODO WHERE IDMDFE = " + PsidMdfe;
                 dbCommandDMS.ExecuteNonQuery();
 
-                if (gravamdfe.gravatracaomdfe != null)
+                if (gravamdfe.gravarodomdfe != null)
                 {
 
                     SQlRodo = "INSERT INTO MDFERODO ( IDMDFE, RNTRC ) "
@@ -494,7 +494,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaciots.Count > 0)
                 {
-                    int sequencia = ControleBanco.BuscaSeq(idmdfe.ToString(), "MDFECIOT");
+                    int sequencia = ControleBanco.BuscaSeq(idmdfe.ToString(), "MDFECIOT", transacao);
                     for (int i = 0; i < GravaMdfe.gravaciots.Count; i++)
                     {
                        
@@ -533,7 +533,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravacontratantes.Count > 0)
                 {
-                    nsequencia = ControleBanco.BuscaSeq(idmdfe, "MDFEContratante");
+                    nsequencia = ControleBanco.BuscaSeq(idmdfe, "MDFEContratante", transacao);
                     for (int i = 0; i < GravaMdfe.gravacontratantes.Count; i++)
                     {
 
@@ -784,7 +784,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravanfe.Count > 0)
                 {
-                    int nSequencia = ControleBanco.BuscaSeq(idmdfe, "MDFENFE");
+                    int nSequencia = ControleBanco.BuscaSeq(idmdfe, "MDFENFE", transacao);
 
                     for (int i = 0; i < GravaMdfe.gravanfe.Count; i++)
                     {
@@ -1000,7 +1000,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravareboque.Count > 0)
                 {
-                    int nSequencia = ControleBanco.BuscaSeq(idmdfe, "MDFEVEICREBOQUE");
+                    int nSequencia = ControleBanco.BuscaSeq(idmdfe, "MDFEVEICREBOQUE", transacao);
 
                     for (int i = 0; i < GravaMdfe.gravareboque.Count; i++)
                     {
@@ -1067,7 +1067,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravavalepedagio.Count > 0)
                 {
-                    int nsequencia = ControleBanco.BuscaSeq(idmdfe, "MDFEVALEPED");
+                    int nsequencia = ControleBanco.BuscaSeq(idmdfe, "MDFEVALEPED", transacao);
                     for (int i = 0; i < GravaMdfe.gravavalepedagio.Count; i++)
                     {
                         nsequencia = nsequencia + 1;
@@ -1107,7 +1107,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaseguracarga.Count > 0)
                 {
-                    int nsequencia = ControleBanco.BuscaSeq(idmdfe, "mdfesegurocarga");
+                    int nsequencia = ControleBanco.BuscaSeq(idmdfe, "mdfesegurocarga", transacao);
                     for (int i = 0; i < GravaMdfe.gravaseguracarga.Count; i++)
                     {
                         nsequencia = nsequencia + 1;
@@ -1186,7 +1186,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravapagfrete.Count > 0)
                 {
-                    int nsequencia = ControleBanco.BuscaSeq(idmdfe, "MDFEPAGFRETE");
+                    int nsequencia = ControleBanco.BuscaSeq(idmdfe, "mdfepagfrete", transacao);
                     for (int i = 0; i < GravaMdfe.gravapagfrete.Count; i++)
                     {
                         nsequencia = nsequencia + 1;
@@ -1250,7 +1250,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravacomppag.Count > 0)
                 {
-                    int nsequencia = ControleBanco.BuscaSeq(idmdfe, "MDFECOMPPAG");
+                    int nsequencia = ControleBanco.BuscaSeq(idmdfe, "mdfeCompPag", transacao);
                     for (int i = 0; i < GravaMdfe.gravacomppag.Count; i++)
                     {
                         nsequencia = nsequencia + 1;
@@ -1302,7 +1302,7 @@ namespace MDFe_api.Operacoes
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaparcpag.Count > 0)
                 {
-                    int nsequencia = ControleBanco.BuscaSeq(SqlParcPag, "MDFEPARCPAG");
+                    int nsequencia = ControleBanco.BuscaSeq(SqlParcPag, "mdfeParcPag", transacao);
                     for (int i = 0; i < GravaMdfe.gravaparcpag.Count; i++)
                     {
                         nsequencia = nsequencia + 1;

@@ -86,8 +86,10 @@ namespace MDFe_api.Operacoes
             
             int pidMDFe = dados_hist.pidMDFe;
             int pidhistorico = dados_hist.pidhistorico;
-            string pParamCod = dados_hist.pParamCod; 
-            string pParam = dados_hist.pParam;
+            // The client sends code and value as ready SQL literals ('nRec'); they are stored
+            // without the quoting, so UltParam finds them by the plain code.
+            string pParamCod = Funcoes.retiraSQLString(dados_hist.pParamCod);
+            string pParam = Funcoes.retiraSQLString(dados_hist.pParam);
 
             String sql = "";
 
@@ -107,12 +109,14 @@ namespace MDFe_api.Operacoes
                 {
                     iMax = MaxSeqHistRetorno(pidMDFe, pidhistorico);
                 }
+                // Oracle marks the parameters with ':'; Firebird and SQL Server with '@'
+                string par = ControleBanco.dadosBD.TipoBD == 3 ? ":" : "@";
                 sql = "insert into mdfeHistRetorno (idmdfe, idhistorico, seq, paramcod, paravalor) values (" +
                             pidMDFe + "," + 
                             pidhistorico + "," +
                             iMax + "," +
-                            ":paramcod," +
-                            ":paravalor)";
+                            par + "paramcod," +
+                            par + "paravalor)";
                 
                 comando.CommandText = sql;
 

@@ -58,7 +58,7 @@ namespace MDFe_api.Operacoes
         /// </summary>
         public static string OpRetornaiMDFeComNFe(string chnfe)
         {
-            string sql = "select idMDFe, nfeSeq, chnfe " +
+            string sql = "select idMDFe, seq_nfe as nfeSeq, chnfe " +
                          "from mdfenfe where chnfe = '" + (chnfe ?? "").Replace("'", "''") + "'";
 
             List<TcMdfeNfe> listanfe = new List<TcMdfeNfe>();

@@ -10,7 +10,7 @@ namespace MDFe_api.Operacoes
         /// Builds the report with the manifest, its parts and the last protocol number and date
         /// from the stored return values.
         /// </summary>
-        public static string RelatorioMdfe(int idmdfe, string ParamCodProt, string ParamCodDhProt)
+        public static string RelatorioMdfe(string cnpj, int idmdfe, string ParamCodProt, string ParamCodDhProt)
         {
             // monta o Serializa ************************
             TcMdfe dadosMdfe = new TcMdfe();
@@ -32,7 +32,7 @@ namespace MDFe_api.Operacoes
 
             dadosMdfe.infadfisco = OpSelecionaMdfe.selecionaInfAdFisco(idmdfe.ToString(), ref dadosmsg);
 
-            dadosMdfe.paramgerais = OpSelecionaMdfe.selecionaParam(idmdfe.ToString(), ref dadosmsg);
+            dadosMdfe.paramgerais = OpSelecionaMdfe.selecionaParam(cnpj, ref dadosmsg);
 
             dadosMdfe.reboque = OpSelecionaMdfe.selecionaReboque(idmdfe.ToString(), ref dadosmsg);
 

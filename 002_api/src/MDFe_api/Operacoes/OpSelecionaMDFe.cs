@@ -47,17 +47,15 @@ namespace MDFe_api.Operacoes
             DadosMDFeRetorno.mdfemundescarrega = selecionaMunDeDescarregamento(numeroMDFeParmetro, ref msgerro);
             DadosMDFeRetorno.lacre = selecionaLacres(numeroMDFeParmetro, ref msgerro);
             DadosMDFeRetorno.nfe = selecionaNFe(numeroMDFeParmetro, ref msgerro);
-            // Each pass replaces the four unit and seal lists instead of adding to them. After the
-            // loop they hold what the last query returned. The count written into each invoice
-            // comes from the query made during that invoice's pass.
+            // Each pass replaces the four unit and seal lists instead of adding to them. The
+            // queries filter only on the manifest id, so each pass returns the units and seals of
+            // every invoice in the manifest; each invoice's count keeps only its own seq_nfe.
             if (DadosMDFeRetorno.nfe.Count > 0)
             {
                 for (int i = 0; i < DadosMDFeRetorno.nfe.Count; i++)
                 {
-                    // The query filters only on the manifest id, so it returns the transport units
-                    // of every invoice in the manifest, not only those with this seq_nfe.
                     DadosMDFeRetorno.unidtransp = BuscaUnidTransp(numeroMDFeParmetro, DadosMDFeRetorno.nfe[i].seq_nfe, ref msgerro);
-                    DadosMDFeRetorno.nfe[i].qtdUnidTransp = DadosMDFeRetorno.unidtransp.Count.ToString();
+                    DadosMDFeRetorno.nfe[i].qtdUnidTransp = DadosMDFeRetorno.unidtransp.Count(u => u.seq_nfe == DadosMDFeRetorno.nfe[i].seq_nfe).ToString();
                     DadosMDFeRetorno.lacrestransp = BuscaLacresUnidTransp(numeroMDFeParmetro, DadosMDFeRetorno.nfe[i].seq_nfe, ref msgerro);
                     DadosMDFeRetorno.unidcarga = BuscaUnidCargaTransp(numeroMDFeParmetro, DadosMDFeRetorno.nfe[i].seq_nfe, ref msgerro);
                     DadosMDFeRetorno.lacrescarga = BuscaLacresUnidCarga(numeroMDFeParmetro, DadosMDFeRetorno.nfe[i].seq_nfe, ref msgerro);
@@ -1100,6 +1098,9 @@ namespace MDFe_api.Operacoes
                     mdfe.prop.TipoProprietário = leitor["tpprop"].ToString().Trim();
                     mdfe.prop.UfProprietario = leitor["uf"].ToString().Trim();
                     mdfe.prop.seq = leitor["seq"].ToString().Trim();
+                    // An owner row means the vehicle has an owner; "1" is what gates the owner
+                    // write in OpGravaMdfe (used by DuplicaMDfe).
+                    mdfe.prop.Proprietario = "1";
                 }
                 leitor.Close();
                 return mdfe.prop;
@@ -1128,9 +1129,8 @@ namespace MDFe_api.Operacoes
                 Comando.CommandText = SQL;
                 DbDataReader leitor = Comando.ExecuteReader();
 
-                // Uses if rather than while, so at most one endorsement row is returned even when
-                // several exist for the manifest.
-                if (leitor.Read())
+                // Every endorsement row of the manifest is returned.
+                while (leitor.Read())
                 {
                     n = new TcAverbSeguro();
                     n.idMDFe = leitor["idmdfe"].ToString().Trim();

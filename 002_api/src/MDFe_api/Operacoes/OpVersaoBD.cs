@@ -27,6 +27,7 @@ namespace MDFe_api.Operacoes
             int idbd = 0;
             string retorno = "";
             dbCommandDMS = ControleBanco.retornaConexao.CreateCommand();
+            transacao = null;
             if (ExisteTabelaBD(ref idbd))
             {
                 // Updates run only when the recorded version is below the program's; an equal or

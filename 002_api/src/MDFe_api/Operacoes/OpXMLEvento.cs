@@ -38,7 +38,8 @@ namespace MDFe_api.Operacoes
             String retorno_serializado = "";
 
             Int32 idMdfe = gravaXML.pidMDFe; ;
-            string xmlMdfe = gravaXML.pxmlMdfe.Replace("&lt;", "<").Replace("&gt;", ">");
+            // The client's SQL quoting is undone as in OpXml.
+            string xmlMdfe = Funcoes.retiraSQLString(gravaXML.pxmlMdfe).Replace("&lt;", "<").Replace("&gt;", ">");
 
             string sql = "";
             Boolean temRegistro = TemRegistroXmlMdfe(idMdfe);
@@ -152,7 +153,7 @@ namespace MDFe_api.Operacoes
             gravaXMLRet = api.Entidades.TcGravaXML.Deserializa(xml);
 
             Int32 idMdfe = gravaXMLRet.pidMDFe; ;
-            string xmlRet = gravaXMLRet.pxmlMdfe.Replace("&lt;", "<").Replace("&gt;", ">");
+            string xmlRet = Funcoes.retiraSQLString(gravaXMLRet.pxmlMdfe).Replace("&lt;", "<").Replace("&gt;", ">");
 
             string sql = "";
             Boolean temRegistro = TemRegistroXmlMdfe(idMdfe);

@@ -42,9 +42,10 @@ namespace MDFe_api.Operacoes
             // error.
             gravaXML = api.Entidades.TcGravaXML.Deserializa(xml);
             Int32 idMdfe = gravaXML.pidMDFe;
-            // Only &lt; and &gt; are turned back into angle brackets; other entities such as &amp;
-            // or &quot; are stored as received.
-            string xmlMdfe = gravaXML.pxmlMdfe.Replace("&lt;", "<").Replace("&gt;", ">");
+            // The client sends the XML as a ready SQL literal; its quoting is undone before the
+            // XML is stored. Only &lt; and &gt; are turned back into angle brackets; other
+            // entities such as &amp; or &quot; are stored as received.
+            string xmlMdfe = Funcoes.retiraSQLString(gravaXML.pxmlMdfe).Replace("&lt;", "<").Replace("&gt;", ">");
 
             string sql = "";
 
@@ -192,9 +193,9 @@ namespace MDFe_api.Operacoes
 
             gravaXML = api.Entidades.TcGravaXML.Deserializa(xml);
             Int32 idMdfe = gravaXML.pidMDFe;
-            // Reads pxmlProt rather than pxmlMdfe from the same TcGravaXML message, applying the
-            // same &lt;/&gt; unescaping.
-            string xmlProt = gravaXML.pxmlProt.Replace("&lt;", "<").Replace("&gt;", ">");
+            // Reads pxmlProt rather than pxmlMdfe from the same TcGravaXML message, undoing the
+            // same SQL quoting and applying the same &lt;/&gt; unescaping.
+            string xmlProt = Funcoes.retiraSQLString(gravaXML.pxmlProt).Replace("&lt;", "<").Replace("&gt;", ">");
 
             string sql = "";
 

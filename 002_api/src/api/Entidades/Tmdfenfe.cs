@@ -14,7 +14,7 @@ namespace api.Entidades
         /// </summary>
         public static List<MDFe_NFe> retornaiMDFeComNFe(String chnfe)
         {
-            string sSelect = @"select idMDFe, nfeSeq, chnfe from mdfenfe where chnfe = '" + (chnfe ?? "").Replace("'", "''") + "'";
+            string sSelect = @"select idMDFe, seq_nfe as nfeSeq, chnfe from mdfenfe where chnfe = '" + (chnfe ?? "").Replace("'", "''") + "'";
 
             List<MDFe_NFe> lista = new List<MDFe_NFe>();
 
