@@ -148,6 +148,12 @@ namespace MDFe_api.Tests
             Assert.Equal("XYZ9876", lido.mdfe.Placa);
             Assert.Equal(2, lido.nfe.Count);
             Assert.Single(lido.condutor);
+
+            // a failing child row (seal longer than its column) undoes the whole save
+            m.gravatracaomdfe.Placa = "'AAA0000'";
+            m.gravalacrestrans[0].nlacre = "'" + new string('9', 30) + "'";
+            Assert.NotEqual("", TcRetorno.Deserializa(Servico.Chama("GravaDadosMdfes", "cnpj", Servico.Cnpj, "xml", TcGravaMdfe.Serializa(m))).MgsErro);
+            Assert.Equal("XYZ9876", Servico.Valor("select placa from mdfetracao where idmdfe = " + id));
         }
     }
 }

@@ -31,8 +31,8 @@ namespace MDFe_api.Tests
             Assert.Equal("Pecas automotivas", copia.prodpre.desc_prod);
             Assert.Empty(copia.nfe);
 
-            // a manifest without predominant product, owner or RNTRC is copied too; an unknown id is an error
-            int simples = Manifesto.Grava(m => { m.gravaprodpre = null; m.gravaprop = null; m.gravarodomdfe = null; });
+            // a manifest without predominant product, owner, RNTRC or endorsement is copied too; an unknown id is an error
+            int simples = Manifesto.Grava(m => { m.gravaprodpre = null; m.gravaprop = null; m.gravarodomdfe = null; m.gravaaverbseguro.Clear(); });
             Assert.Null(TcDuplicaMdfe.Deserializa(Servico.Chama("DuplicaMDfe", "cnpj", Cnpj, "serieMdfe", 1, "idMdfe", simples, "Uf", "SP", "FormaEmissao", "1")).MsgErro);
             Assert.NotNull(TcDuplicaMdfe.Deserializa(Servico.Chama("DuplicaMDfe", "cnpj", Cnpj, "serieMdfe", 1, "idMdfe", -1, "Uf", "SP", "FormaEmissao", "1")).MsgErro);
         }

@@ -72,7 +72,8 @@ namespace MDFe_api.Operacoes
                 if (!gravaMdfeCompPag(oGravaMdfe, ref MsgErro)) return MsgErro;
                 if (!gravaMdfeParcelaPagFrete(oGravaMdfe, ref MsgErro)) return MsgErro;
                 if (!gravaMdfeProdPredominante(oGravaMdfe, ref MsgErro)) return MsgErro;
-                return "";
+                // the unit, seal, driver and endorsement helpers only report through MsgErro
+                return MsgErro;
             }
             catch (Exception ex)
             {
@@ -1144,7 +1145,7 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;                
-                if (GravaMdfe.gravaaverbseguro[0].seq_seguro == piSeq_Seguro)
+                if (GravaMdfe.gravaaverbseguro.Count > 0 && GravaMdfe.gravaaverbseguro[0].seq_seguro == piSeq_Seguro)
                 {
                     dbCommandDMS.CommandText = "DELETE FROM mdfeaverbseg WHERE IDMDFE = " + idmdfe + " and SEQ_SEGUROCARGA = " + piSeq_Seguro;
                     dbCommandDMS.ExecuteNonQuery();
