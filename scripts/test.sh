@@ -9,4 +9,5 @@ if [ -z "$DISPLAY" ]; then
   Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
   export DISPLAY=:99
 fi
-dotnet test "$ROOT/MDFe.sln"
+# the test projects share the running services, so they run one after another
+dotnet test "$ROOT/MDFe.sln" -m:1
