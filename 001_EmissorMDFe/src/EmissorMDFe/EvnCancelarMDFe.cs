@@ -53,7 +53,9 @@ namespace EmissorMDFe
             xmlWriter.WriteLine("<tpAmb>" + dadosEvento.tpAmb + "</tpAmb>");
             xmlWriter.WriteLine("<CNPJ>" + dadosEvento.MdfCNPJEmissor + "</CNPJ>");
             xmlWriter.WriteLine("<chMDFe>" + dadosEvento.chMDFe + "</chMDFe>");
-            xmlWriter.WriteLine("<dhEvento>" + dadosEvento.dhEvento + "</dhEvento>");
+            // dhEvento comes as GravaEvento stores it ("dd/MM/yyyy HH:mm:ss"); the event carries it
+            // with the UTC offset, as EnviaEvento writes it.
+            xmlWriter.WriteLine("<dhEvento>" + Genericos.ConverteDataHoradh(dadosEvento.dhEvento) + Genericos.CalculaUTC() + "</dhEvento>");
             xmlWriter.WriteLine("<tpEvento>" + dadosEvento.tpEvento + "</tpEvento>");
             xmlWriter.WriteLine("<nSeqEvento>" + dadosEvento.EvenSeq.ToString() + "</nSeqEvento>");
             xmlWriter.WriteLine("<detEvento versaoEvento=\"" + dadosEvento.Versao + "\">");
@@ -293,11 +295,11 @@ namespace EmissorMDFe
                             return false;
                         }
                     }
-                    if (aux.LocalName.Equals("dhRecbto"))
+                    if (aux.LocalName.Equals("dhRegEvento"))
                     {
                         TcHistEvenRetorno wHistEvenRetorno = new TcHistEvenRetorno();
                         wHistEvenRetorno.pidMDFe = wIdEvento;
-                        wHistEvenRetorno.pParamCod = Genericos.retSQLString("dhRecbto");
+                        wHistEvenRetorno.pParamCod = Genericos.retSQLString("dhRegEvento");
                         wHistEvenRetorno.pParam = Genericos.retSQLString(aux.InnerText);
                         string wJsonHistEvenRetorno = TcHistEvenRetorno.Serializa(wHistEvenRetorno);
 
