@@ -25,9 +25,9 @@ namespace EmissorMDFe.Tests
         static List<string> mensagens;
 
         /// <summary>A new manifest sent by enviaMDFe (as the manage screen's TRANSMITIR) and authorized.</summary>
-        static int Autorizado()
+        static int Autorizado(Action<TcGravaMdfe> pajuste = null)
         {
-            int id = Manifesto.Grava();
+            int id = Manifesto.Grava(pajuste);
             int status = 0;
             Cliente.Mensagens();
             bool ok = new enviaMDFe(id).enviaSefaz(ref status);
@@ -131,7 +131,20 @@ namespace EmissorMDFe.Tests
         [Fact]
         public void MDFe_enviado_e_autorizado()
         {
-            int id = Autorizado();
+            // two NF-es, each with a transport unit holding a seal and a sealed load unit
+            int id = Autorizado(m =>
+            {
+                m.gravadadosmdfe.TotalNFe = "2";
+                m.gravanfe.Add(new TcNfe { cMunDescarga = "3550308", ChaveAcesso = m.gravanfe[0].ChaveAcesso.Substring(0, 35) + "200000000",
+                    Emissao = m.gravanfe[0].Emissao, Destinatario = "11222333000181", valor = "200,00", indreentrega = "0" });
+                for (int n = 1; n <= 2; n++)
+                {
+                    m.gravauntrans.Add(new TcUnidTransp { seq_nfe = n.ToString(), seq_unidtranspnfe = "1", tpunidtransp = "1", idunidtransp = "UT" + n, qtdrat = "10,00" });
+                    m.gravalacrestrans.Add(new TcLacresTransp { seq_nfe = n, seq_unidtransp = 1, nlacre = "'LT" + n + "'" });
+                    m.gravaunicarga.Add(new TcUnidadeCarga.UnidCarga { seq_nfe = n, seq_unidtransp = 1, seq_unidcarga = 1, tpUnidCarga = 1, idUnidCarga = "UC" + n, qtdRat = 5 });
+                    m.gravaunilaccarga.Add(new TcUnidadeCarga.LacresCarga { seq_nfe = n, seq_unidtransp = 1, seq_UnidCarga = 1, nlacre = "LC" + n });
+                }
+            });
 
             Assert.Contains(mensagens, m => m.StartsWith("Consulta SEFAZ: Status MDF-e: 4 - "));
             Assert.Equal(4, Manifesto.Status(id));
@@ -149,6 +162,12 @@ namespace EmissorMDFe.Tests
             Assert.StartsWith("<enviMDFe xmlns=\"http://www.portalfiscal.inf.br/mdfe\" versao=\"3.00\">", xml[0]);
             Assert.Contains("<infMDFe Id=\"MDFe" + Manifesto.Chave(id) + "\"", xml[0]);
             Assert.Contains("<Signature xmlns=\"http://www.w3.org/2000/09/xmldsig#\">", xml[0]);
+            Assert.Contains("<RNTRC>12345678</RNTRC>", xml[0]);
+            string[] documentos = System.Text.RegularExpressions.Regex.Matches(xml[0], "<infNFe>.*?</infNFe>").Cast<System.Text.RegularExpressions.Match>().Select(d => d.Value).ToArray();
+            Assert.Equal(2, documentos.Length);
+            for (int n = 1; n <= 2; n++)
+                Assert.Matches("<idUnidTransp>UT" + n + "</idUnidTransp><lacUnidTransp><nLacre>LT" + n + "</nLacre></lacUnidTransp><infUnidCarga><tpUnidCarga>1</tpUnidCarga>"
+                    + "<idUnidCarga>UC" + n + "</idUnidCarga><lacUnidCarga><nLacre>LC" + n + "</nLacre></lacUnidCarga><qtdRat>5\\.000</qtdRat></infUnidCarga><qtdRat>10\\.000</qtdRat>", documentos[n - 1]);
             Assert.Contains("<nProt>" + autorizacao["nProt"] + "</nProt>", xml[1]);
         }
 

@@ -261,9 +261,8 @@ namespace EmissorMDFe
 
                 DataWriter.WriteLine("<rodo xmlns=\"http://www.portalfiscal.inf.br/mdfe\">");
                 DataWriter.WriteLine("<infANTT>");
-                //Se RNTRC não preenchido, enviar vazio -> '<RNTRC/>'
-                if (dadosMDFe.rodo.Rntrc.ToString().Trim().Equals(""))
-                    DataWriter.WriteLine("<RNTRC>" + dadosMDFe.rodo.Rntrc.ToString().Trim().PadLeft(8, '0') + "</RNTRC>");
+                //RNTRC sempre enviado com 8 dígitos; se não preenchido, vai zerado
+                DataWriter.WriteLine("<RNTRC>" + dadosMDFe.rodo.Rntrc.ToString().Trim().PadLeft(8, '0') + "</RNTRC>");
 
                 if (dadosMDFe.ciots != null)
                 {
@@ -868,7 +867,7 @@ namespace EmissorMDFe
                                                         {
                                                             for (int Contador4 = 0; Contador4 < dadosMDFe.lacrestransp.Count; Contador4++)
                                                             {
-                                                                if (dadosMDFe.unidtransp[Contador3].seq_nfe.ToString().Trim() == dadosMDFe.nfe[Contador2].seq_nfe.ToString().Trim())
+                                                                if (dadosMDFe.lacrestransp[Contador4].seq_nfe.ToString().Trim() == dadosMDFe.nfe[Contador2].seq_nfe.ToString().Trim())
                                                                 {
                                                                     DataWriter.WriteLine("<lacUnidTransp>");
                                                                     DataWriter.WriteLine("<nLacre>" + dadosMDFe.lacrestransp[Contador4].nlacre.ToString().Trim() + "</nLacre>");
@@ -876,7 +875,7 @@ namespace EmissorMDFe
                                                                 }
                                                                 else
                                                                 {
-                                                                    break;
+                                                                    continue;
                                                                 }
                                                             }
                                                         }
@@ -909,9 +908,8 @@ namespace EmissorMDFe
                                                                             }
                                                                             else
                                                                             {
-                                                                                // Cargo seals likewise stop at the first row
-                                                                                // belonging to another document.
-                                                                                break;
+                                                                                // Cargo seals of another document are skipped.
+                                                                                continue;
                                                                             }
                                                                         }
                                                                     }
@@ -936,10 +934,8 @@ namespace EmissorMDFe
                                                                 }
                                                                 else
                                                                 {
-                                                                    // Cargo units stop at the first row whose seq_nfe
-                                                                    // does not match, so each document's rows must lead
-                                                                    // the list.
-                                                                    break;
+                                                                    // Cargo units of another document are skipped.
+                                                                    continue;
                                                                 }
 
                                                             } // - Unid Carga
@@ -962,11 +958,8 @@ namespace EmissorMDFe
                                                 } // - seq_nfe == seq_nfe
                                                 else
                                                 {
-                                                    // The loop stops at the first transport unit whose
-                                                    // seq_nfe differs from the current document's. The
-                                                    // rows for this document must therefore come first
-                                                    // in the list, or they are not written at all.
-                                                    break;
+                                                    // Transport units of another document are skipped.
+                                                    continue;
                                                 }
 
                                             } // - for do Unid Transp
