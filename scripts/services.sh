@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
-# Starts the MDF-e services on this machine: Firebird with the MDF-e database (and the ERP
-# stand-in's), the MDFe_api and MDFeApollo_api sites under mono-fastcgi-server4 behind nginx on
+# Starts the MDF-e services on this machine: Firebird with the database (the MDF-e tables beside
+# the ERP stand-in's, as the code keeps them in one database), the MDFe_api and MDFeApollo_api sites under mono-fastcgi-server4 behind nginx on
 # 127.0.0.1:$MDFE_PORT (default 8088), and the SEFAZ stand-in on 127.0.0.1:$MDFE_SEFAZ_PORT
 # (default 8090). Installs the Debian packages that are missing, builds and deploys the sites
 # under $MDFE_RUN (default .run), creates each database when it is absent.
@@ -12,7 +12,6 @@ PORT=${MDFE_PORT:-8088}
 SEFAZ_PORT=${MDFE_SEFAZ_PORT:-8090}
 DATA=/var/lib/firebird/3.0/data
 DB=${MDFE_DB:-$DATA/mdfe.fdb}
-APOLLO_DB=${MDFE_APOLLO_DB:-$DATA/apollo.fdb}
 export MONO_IOMAP=all
 # Log.AbreLog rewrites the site's Web.config on every call; with file watching off, Mono's
 # ASP.NET does not restart the application each time.
@@ -35,14 +34,14 @@ fi
 service firebird3.0 start >/dev/null
 . /etc/firebird/3.0/SYSDBA.password
 for i in $(seq 20); do echo quit | isql-fb -q -user SYSDBA -password "$ISC_PASSWORD" localhost:employee 2>&1 | grep -q "refused" || break; sleep 1; done
-cria_banco() { # $1 = database file, $2 = schema script
-  [ -f "$1" ] && return 0
-  (cd /tmp && echo "CREATE DATABASE 'localhost:$1' USER 'SYSDBA' PASSWORD '$ISC_PASSWORD' DEFAULT CHARACTER SET UTF8;
+cria_banco() { # $1 = database file, then the scripts that fill it
+  local banco=$1; shift
+  [ -f "$banco" ] && return 0
+  (cd /tmp && echo "CREATE DATABASE 'localhost:$banco' USER 'SYSDBA' PASSWORD '$ISC_PASSWORD' DEFAULT CHARACTER SET UTF8;
     CREATE OR ALTER USER MDFE PASSWORD 'mdfe'; GRANT CREATE TABLE TO USER MDFE; COMMIT;" | isql-fb -q -b)
-  (cd /tmp && { echo "CONNECT 'localhost:$1' USER 'MDFE' PASSWORD 'mdfe';"; cat "$2"; } | isql-fb -q -b)
+  (cd /tmp && { echo "CONNECT 'localhost:$banco' USER 'MDFE' PASSWORD 'mdfe';"; cat "$@"; } | isql-fb -q -b)
 }
-cria_banco "$DB" "$ROOT/002_api/db/mdfe_firebird.sql"
-[ -f "$ROOT/stubs/apollo/apollo_firebird.sql" ] && cria_banco "$APOLLO_DB" "$ROOT/stubs/apollo/apollo_firebird.sql"
+cria_banco "$DB" "$ROOT/002_api/db/mdfe_firebird.sql" "$ROOT/stubs/apollo/apollo_firebird.sql"
 
 # build and deploy the site: markup, Web.config, bin/ with the assemblies and MDF-e.ini
 stop_host
@@ -59,7 +58,7 @@ deploy() { # $1 = site name, $2 = folder with the markup, $3 = build output, $4 
 deploy MDFe_api "$ROOT/002_api/site" "$ROOT/002_api/bin/Release/net48" "$DB"
 APPS=/MDFe_api:$RUN/sites/MDFe_api
 if [ -f "$APOLLO" ]; then
-  deploy MDFeApollo_api "$ROOT/003_MDFeApolloapi/site" "$ROOT/003_MDFeApolloapi/bin/Release/net48" "$APOLLO_DB"
+  deploy MDFeApollo_api "$ROOT/003_MDFeApolloapi/site" "$ROOT/003_MDFeApolloapi/bin/Release/net48" "$DB"
   APPS=$APPS,/MDFeApollo_api:$RUN/sites/MDFeApollo_api
 fi
 
