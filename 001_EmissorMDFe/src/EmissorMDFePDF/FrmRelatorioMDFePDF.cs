@@ -5,7 +5,6 @@ using EmissorMDFe;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using BarcodeLib;
-using iTextSharp.text.pdf.qrcode;
 
 namespace EmissorMDFePDF
 {
@@ -73,7 +72,7 @@ namespace EmissorMDFePDF
            
             #region DADOS EMI
             Paragraph paragraphD = new Paragraph();
-            paragraphD.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 12, iTextSharp.text.Font.BOLD);
+            paragraphD.Font = new iTextSharp.text.Font(Font.COURIER, 12, iTextSharp.text.Font.BOLD);
             paragraphD.Alignment = Element.ALIGN_JUSTIFIED;
             // The leading tabs shift the issuer lines to the right, leaving room for the logo
             // drawn at the left.
@@ -81,19 +80,19 @@ namespace EmissorMDFePDF
             hDocument.Add(paragraphD);
 
             Paragraph paragraphD1 = new Paragraph();
-            paragraphD1.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraphD1.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraphD1.Alignment = Element.ALIGN_JUSTIFIED;
             paragraphD1.Add("\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t" + Genericos.dadosEmitente.Endereco + " nº " + Genericos.dadosEmitente.Numero + " - " + Genericos.dadosEmitente.Bairro);
             hDocument.Add(paragraphD1);
 
             Paragraph paragraphD2 = new Paragraph();
-            paragraphD2.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraphD2.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraphD2.Alignment = Element.ALIGN_JUSTIFIED;
             paragraphD2.Add("\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t" + Genericos.dadosEmitente.MunicipioDes + " - " + Genericos.dadosEmitente.Uf + " CEP " + Genericos.dadosEmitente.Cep);
             hDocument.Add(paragraphD2);
 
             Paragraph paragraphD3 = new Paragraph();
-            paragraphD3.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraphD3.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraphD3.Alignment = Element.ALIGN_JUSTIFIED;
             paragraphD3.Add("\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tCNPJ: " + Genericos.dadosEmitente.Cnpj + " IE: " + Genericos.dadosEmitente.InscricaoEstadual
                                                                                                                  + " RNTRC: " + tcMdfe.rodo.Rntrc);
@@ -108,7 +107,7 @@ namespace EmissorMDFePDF
 
             #region FIXOS TÍTULO
             Paragraph paragraph = new Paragraph();
-            paragraph.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph.Alignment = Element.ALIGN_LEFT;
             paragraph.Add("DAMFE - Documento Auxiliar de Manifesto Eletrônico de Documentos");
             hDocument.Add(paragraph);
@@ -119,13 +118,13 @@ namespace EmissorMDFePDF
             hDocument.Add(paragraph6);
 
             Paragraph paragraph1 = new Paragraph();
-            paragraph1.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraph1.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraph1.Alignment = Element.ALIGN_LEFT;
             paragraph1.Add("Modelo\t\t\tSérie\t\t\tNúmero\t\t\tFL\t\t\tData e Hora de Emissão\t\t\tUF Carreg.\t\t\tUF Descarreg.");
             hDocument.Add(paragraph1);
 
             Paragraph paragraph2 = new Paragraph();
-            paragraph2.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraph2.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraph2.Alignment = Element.ALIGN_LEFT;
             // The number of tabs in this row sets each value under its heading in the row above.
             // Changing either row's spacing misaligns the columns.
@@ -138,19 +137,19 @@ namespace EmissorMDFePDF
             hDocument.Add(paragraph3);
 
             Paragraph paragraph4 = new Paragraph();
-            paragraph4.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph4.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph4.Alignment = Element.ALIGN_LEFT;
             paragraph4.Add("Modelo Rodoviário de Carga\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tCONTROLE DO FISCO");
             hDocument.Add(paragraph4);
 
             Paragraph paragraph5 = new Paragraph();
-            paragraph5.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraph5.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraph5.Alignment = Element.ALIGN_LEFT;
             paragraph5.Add("Qtd CTe\t\t\tQtd NFe\t\t\tPeso Total kg");
             hDocument.Add(paragraph5);
 
             Paragraph paragraph7 = new Paragraph();
-            paragraph7.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraph7.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraph7.Alignment = Element.ALIGN_LEFT;
             paragraph7.Add(tcMdfe.mdfe.qCTe + "\t\t\t\t\t\t\t\t\t\t\t\t\t" + tcMdfe.mdfe.qNFe + "\t\t\t\t\t\t\t\t\t" + tcMdfe.mdfe.qCarga);
             hDocument.Add(paragraph7);
@@ -161,7 +160,7 @@ namespace EmissorMDFePDF
             hDocument.Add(paragraph8);
 
             Paragraph paragraph9 = new Paragraph();
-            paragraph9.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph9.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph9.Alignment = Element.ALIGN_LEFT;
             paragraph9.Add("Protocolo de Autorização\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tChave de Acesso");
             hDocument.Add(paragraph9);
@@ -179,7 +178,7 @@ namespace EmissorMDFePDF
             if (tcMdfe.mdfe.tpEmis.Trim() == "2")
             {
                 Paragraph paragraph10 = new Paragraph();
-                paragraph10.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 8, iTextSharp.text.Font.BOLD);
+                paragraph10.Font = new iTextSharp.text.Font(Font.COURIER, 8, iTextSharp.text.Font.BOLD);
                 paragraph10.Alignment = Element.ALIGN_LEFT;
                 paragraph10.Add(acertaParam(protocolo) + "\n - " + Genericos.ConverteDataHoraAs(acertaParam(dhProtocolo)));
 
@@ -199,7 +198,7 @@ namespace EmissorMDFePDF
                 #region PROTOCOLO
 
                 Paragraph paragraph10 = new Paragraph();
-                paragraph10.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 8, iTextSharp.text.Font.BOLD);
+                paragraph10.Font = new iTextSharp.text.Font(Font.COURIER, 8, iTextSharp.text.Font.BOLD);
                 paragraph10.Alignment = Element.ALIGN_LEFT;
                 // In normal issue the protocol, its date and the masked key all fit on one line,
                 // separated by tabs.
@@ -214,25 +213,25 @@ namespace EmissorMDFePDF
 
             #region FIXOS RODAPE
             Paragraph paragraph11 = new Paragraph();
-            paragraph11.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 8, iTextSharp.text.Font.BOLD);
+            paragraph11.Font = new iTextSharp.text.Font(Font.COURIER, 8, iTextSharp.text.Font.BOLD);
             paragraph11.Alignment = Element.ALIGN_LEFT;
             paragraph11.Add("\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tConsulte em: https/dfe-portal.svrs.rs.gov.br/MDFE/Consulta");
             hDocument.Add(paragraph11);
 
             Paragraph paragraph12 = new Paragraph();
-            paragraph12.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph12.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph12.Alignment = Element.ALIGN_LEFT;
             paragraph12.Add("Veículo\t\t\t\t\t\t\t\t\t\t\t\t\tReboque\t\t\t\t\t\t\t \t\t\t\t\t\t\t\t\t\t\t\t\t\tCondutor");
             hDocument.Add(paragraph12);
 
             Paragraph paragraph13 = new Paragraph();
-            paragraph13.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraph13.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraph13.Alignment = Element.ALIGN_LEFT;
             paragraph13.Add("Placa\t\t\t\t\t\tRNTC\t\t\t\t\tPlaca\t\t\t \t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tCPF\t\t\t\t\t\t\t\t\t\t\t\t\t\t\tNome");
             hDocument.Add(paragraph13);
 
             Paragraph paragraph14 = new Paragraph();
-            paragraph14.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph14.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph14.Alignment = Element.ALIGN_LEFT;
             paragraph14.Add("____________________________________\t\t\t\t\t\t\t\t\t\t\t\t\t___________________________________");
             hDocument.Add(paragraph14);
@@ -244,7 +243,7 @@ namespace EmissorMDFePDF
                 placaReboque = tcMdfe.reboque[0].placa;
 
             Paragraph paragraph15 = new Paragraph();
-            paragraph15.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraph15.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraph15.Alignment = Element.ALIGN_LEFT;
             paragraph15.Add(tcMdfe.mdfe.Placa + "\t\t\t\t" + tcMdfe.mdfe.RNTRC + "\t\t\t\t     " + placaReboque);
             hDocument.Add(paragraph15);
@@ -401,13 +400,13 @@ namespace EmissorMDFePDF
             
 
             Paragraph paragraph24 = new Paragraph();
-            paragraph24.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph24.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph24.Alignment = Element.ALIGN_LEFT;
             paragraph24.Add("Vale Pedágio");
             hDocument.Add(paragraph24);
 
             Paragraph paragraph25 = new Paragraph();
-            paragraph25.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph25.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph25.Alignment = Element.ALIGN_LEFT;
             paragraph25.Add("Responsável CNPJ\t\t\t\tFornecedor CNPJ\t\t\t\tNº Comprovante");
             hDocument.Add(paragraph25);
@@ -428,13 +427,13 @@ namespace EmissorMDFePDF
             hDocument.Add(paragraph30);
 
             Paragraph paragraph31 = new Paragraph();
-            paragraph31.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph31.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph31.Alignment = Element.ALIGN_LEFT;
             paragraph31.Add("Observação");
             hDocument.Add(paragraph31);
 
             Paragraph paragraph32 = new Paragraph();
-            paragraph32.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9, iTextSharp.text.Font.BOLD);
+            paragraph32.Font = new iTextSharp.text.Font(Font.COURIER, 9, iTextSharp.text.Font.BOLD);
             paragraph32.Alignment = Element.ALIGN_LEFT;
             paragraph32.Add("___________________________________________________________________________");
             hDocument.Add(paragraph32);
@@ -478,7 +477,7 @@ namespace EmissorMDFePDF
             obs = acertaParam(sInfAdFisco.Replace("'", "")) + " " + acertaParam(sInfcpl.Replace("'", ""));
 
             Paragraph paragraph33 = new Paragraph();
-            paragraph33.Font = new iTextSharp.text.Font(Font.FontFamily.COURIER, 9);
+            paragraph33.Font = new iTextSharp.text.Font(Font.COURIER, 9);
             paragraph33.Alignment = Element.ALIGN_LEFT;
             paragraph33.Add(obs);
             hDocument.Add(paragraph33);
@@ -489,8 +488,8 @@ namespace EmissorMDFePDF
             // type. Any failure is only logged, and the PDF is still produced without the code.
             try
             {
-                BarcodeQRCode qrcodeNfe = new BarcodeQRCode(Genericos.QrCodMDFe(chaveAcesso, tcMdfe.paramgerais.tpAmb.Trim(), tcMdfe.mdfe.tpEmis.Trim()), 100, 100, null);
-                iTextSharp.text.Image imgQrcode = qrcodeNfe.GetImage();
+                QRCoder.QRCodeData qrcodeNfe = new QRCoder.QRCodeGenerator().CreateQrCode(Genericos.QrCodMDFe(chaveAcesso, tcMdfe.paramgerais.tpAmb.ToString().Trim(), tcMdfe.mdfe.tpEmis.Trim()), QRCoder.QRCodeGenerator.ECCLevel.L);
+                iTextSharp.text.Image imgQrcode = iTextSharp.text.Image.GetInstance(new QRCoder.PngByteQRCode(qrcodeNfe).GetGraphic(2));
                 // Sets the QR code position in the top-right area, level with the logo.
                 imgQrcode.SetAbsolutePosition(450f, 715f);
                 hDocument.Add(imgQrcode);
@@ -556,8 +555,16 @@ namespace EmissorMDFePDF
             // Close writes the PDF and releases the file stream. It must come before
             // Process.Start, or the viewer could open an incomplete or locked file.
             hDocument.Close();
-            // This opens the file with whatever program the system associates with .pdf.
-            System.Diagnostics.Process.Start(path);
+            // This opens the file with whatever program the system associates with .pdf. Where
+            // there is none (Mono with no viewer) that failure is logged and the file is the result.
+            try
+            {
+                System.Diagnostics.Process.Start(path);
+            }
+            catch (Exception ex)
+            {
+                Genericos.GravaLog("Erro ao abrir o PDF: " + ex.ToString());
+            }
             
         }
 
@@ -593,5 +600,14 @@ namespace EmissorMDFePDF
         }
 
 
+    }
+
+    /// <summary>
+    /// Paragraph.Add(text) as iTextSharp has it (a Chunk in the paragraph's font); the served port,
+    /// iTextSharp.LGPLv2.Core, adds elements only.
+    /// </summary>
+    static class ParagrafoTexto
+    {
+        public static bool Add(this Phrase pfrase, string ptexto) { return pfrase.Add(new Chunk(ptexto, pfrase.Font)); }
     }
 }
