@@ -603,11 +603,12 @@ namespace EmissorMDFePDF
     }
 
     /// <summary>
-    /// Paragraph.Add(text) as iTextSharp has it (a Chunk in the paragraph's font); the served port,
-    /// iTextSharp.LGPLv2.Core, adds elements only.
+    /// Paragraph.Add(text) as iTextSharp has it: a Chunk in the paragraph's font, each tab one
+    /// Courier character wide, the width the report's rows are spaced for (the served port,
+    /// iTextSharp.LGPLv2.Core, adds elements only and gives a tab no width).
     /// </summary>
     static class ParagrafoTexto
     {
-        public static bool Add(this Phrase pfrase, string ptexto) { return pfrase.Add(new Chunk(ptexto, pfrase.Font)); }
+        public static bool Add(this Phrase pfrase, string ptexto) { return pfrase.Add(new Chunk(ptexto.Replace('\t', ' '), pfrase.Font)); }
     }
 }
