@@ -211,7 +211,7 @@ namespace EmissorMDFe
 
 						dgvUnidTransp.Rows.Add(
 							new object[]{
-								plistaUnidTransp[i].tpunidtransp,
+								plistaUnidTransp[i].tpUnidTransp_des,
 								plistaUnidTransp[i].idunidtransp,
 								plistaUnidTransp[i].qtdrat,
 								qtd,
@@ -312,7 +312,8 @@ namespace EmissorMDFe
 			if (!frm_FrmUnidTransporte.bFechouTransp) {
 				if (frm_FrmUnidTransporte.listaUnidTransp != null && frm_FrmUnidTransporte.listaUnidTransp.Count > 0) {
 					bool teveAlteracao = false;
-					int qtd = frm_FrmUnidTransporte.listaUnidCarga.Count;
+					// listaUnidCarga holds the load units of every document; the grid counts this unit's
+					int qtd = frm_FrmUnidTransporte.listaUnidCarga.Count(r => r.idMDFe == gidMDFe && r.seq_nfe == giSeqNfe && r.seq_unidtransp == frm_FrmUnidTransporte.listaUnidTransp[0].seq_unidtransp);
 					int qtdLacre = frm_FrmUnidTransporte.listaLacreUnidTransp.Count;
 					
 					for (int i = 0; i < dgvUnidTransp.Rows.Count; i++) {
