@@ -74,6 +74,36 @@ namespace mdfe_api
             return (string)this.Invoke("SelecionaMdfes", new object[] { cnpj, numeroMDFeParmetro })[0];
         }
 
+        [SoapDocumentMethod("http://tempuri.org/TmdfeProxId", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string TmdfeProxId(string cnpj)
+        {
+            return (string)this.Invoke("TmdfeProxId", new object[] { cnpj })[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/TmdfeProxNumeroMDFe", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string TmdfeProxNumeroMDFe(string cnpj, string serie)
+        {
+            return (string)this.Invoke("TmdfeProxNumeroMDFe", new object[] { cnpj, serie })[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/TmdfeRetornaSituacao", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string TmdfeRetornaSituacao(string cnpj, int pidmdfe)
+        {
+            return (string)this.Invoke("TmdfeRetornaSituacao", new object[] { cnpj, pidmdfe })[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/SelecionaDadosMdfes", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string SelecionaDadosMdfes(string cnpj, string numeroMDFeParmetro)
+        {
+            return (string)this.Invoke("SelecionaDadosMdfes", new object[] { cnpj, numeroMDFeParmetro })[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GravaDadosMdfes", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string GravaDadosMdfes(string cnpj, string xml)
+        {
+            return (string)this.Invoke("GravaDadosMdfes", new object[] { cnpj, xml })[0];
+        }
+
         [SoapDocumentMethod("http://tempuri.org/GravaJustCancelamento", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public string GravaJustCancelamento(string cnpj, int pidEvento, string xJust)
         {
