@@ -446,7 +446,7 @@ namespace EmissorMDFe
                     if (enviar.enviaSefaz(evento, ref msgSefaz, listaPagFrete, listaParcelaPag, listaCompPag) == true)
                     {
                         this.Cursor = Cursors.Default;
-                        MessageBox.Show("Condutor incluído com Sucesso!", "Inclusão de Condutor",
+                        MessageBox.Show("Operação Pagamento incluída com Sucesso!", "Inclusão de Operação Pagamento",
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                         this.Cursor = Cursors.WaitCursor;
 

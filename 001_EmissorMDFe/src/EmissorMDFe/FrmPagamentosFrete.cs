@@ -458,9 +458,9 @@ namespace EmissorMDFe
         }
 
         /// <summary>
-        /// Returns a new list without the installments of the given payment. It returns null, not
-        /// an empty list, when the input is null or empty. The argument itself is not modified; the
-        /// caller must use the return value.
+        /// Returns a new list without the installments of the given payment (empty when the input
+        /// is null or empty). The argument itself is not modified; the caller must use the return
+        /// value.
         /// </summary>
         public static List<TcParcPag> ExcluirParcelaPagamento(int seq_pagamentoFrete, List<TcParcPag> listaparcelapag)
         {
@@ -486,12 +486,12 @@ namespace EmissorMDFe
                     return listaparcelapag;
                 }
             }
-            return null;
+            return listaParcelaPag;
         }
 
         /// <summary>
         /// Same as above for components. The input must not be null, because Count is read before
-        /// any check. An empty input returns null.
+        /// any check.
         /// </summary>
         public static List<TcCompPag> ExcluirCompPagamento(int seq_pagamentoFrete, List<TcCompPag> listacomppag)
         {
@@ -516,7 +516,7 @@ namespace EmissorMDFe
                 return listacomppag;
             }
 
-            return null;
+            return listaCompPag;
         }
 
         /// <summary>
@@ -594,10 +594,10 @@ namespace EmissorMDFe
                     {
                         if ((int)dgvCompPag.Rows[y].Cells["Seq_Comp"].Value == frm_FrmComponentesPagamento.listaCompPag[x].seq_comppag)
                         {
-                            dgvParcela.Rows[y].Cells["Seq_Comp"].Value = frm_FrmComponentesPagamento.listaCompPag[x].seq_comppag;
-                            dgvParcela.Rows[y].Cells["Tp_Comp"].Value = frm_FrmComponentesPagamento.listaCompPag[x].tpcomp_desc;
-                            dgvParcela.Rows[y].Cells["V_Componente"].Value = frm_FrmComponentesPagamento.listaCompPag[x].desc_outros;
-                            dgvParcela.Rows[y].Cells["Valor_Comp"].Value = frm_FrmComponentesPagamento.listaCompPag[x].valor_comp;
+                            dgvCompPag.Rows[y].Cells["Seq_Comp"].Value = frm_FrmComponentesPagamento.listaCompPag[x].seq_comppag;
+                            dgvCompPag.Rows[y].Cells["Tp_Comp"].Value = frm_FrmComponentesPagamento.listaCompPag[x].tpcomp_desc;
+                            dgvCompPag.Rows[y].Cells["Desc_Outros"].Value = frm_FrmComponentesPagamento.listaCompPag[x].desc_outros;
+                            dgvCompPag.Rows[y].Cells["V_Componente"].Value = frm_FrmComponentesPagamento.listaCompPag[x].valor_comp;
 
                             listaCompPag[y].seq_comppag = frm_FrmComponentesPagamento.listaCompPag[x].seq_comppag;
                             listaCompPag[y].tpcomp_desc = frm_FrmComponentesPagamento.listaCompPag[x].tpcomp_desc;
