@@ -490,6 +490,7 @@ namespace EmissorMDFePDF
             {
                 QRCoder.QRCodeData qrcodeNfe = new QRCoder.QRCodeGenerator().CreateQrCode(Genericos.QrCodMDFe(chaveAcesso, tcMdfe.paramgerais.tpAmb.ToString().Trim(), tcMdfe.mdfe.tpEmis.Trim()), QRCoder.QRCodeGenerator.ECCLevel.L);
                 iTextSharp.text.Image imgQrcode = iTextSharp.text.Image.GetInstance(new QRCoder.PngByteQRCode(qrcodeNfe).GetGraphic(2));
+                imgQrcode.ScaleAbsolute(100, 100);
                 // Sets the QR code position in the top-right area, level with the logo.
                 imgQrcode.SetAbsolutePosition(450f, 715f);
                 hDocument.Add(imgQrcode);
