@@ -2,14 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ADODB;
-using BancoDados;
-using EmissorMDFe.Componentes;
-using VendasWeb;
-using Ciot.cielo;
-using CTeClasses.ModalRodoviario;
-using MDFeClasses;
-using BrariTor.TabelasParametros;
 
 namespace EmissorMDFe
 {

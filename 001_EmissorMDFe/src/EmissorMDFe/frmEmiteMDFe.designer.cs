@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using BarcodeLib;
-using EmissorMDFe.movimento;
-using BancoDados;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System;
