@@ -2,10 +2,8 @@ namespace EmissorMDFe
 {
 	public partial class frmEmiteMDFe
 	{
-		/// <summary>
-		/// The controls InitializeComponent and its parts 2 to 6 create, in the order they create them.
-		/// </summary>
 		#region Controles
+		// The controls InitializeComponent and its parts 2 to 6 create, in the order they create them.
 		private System.Windows.Forms.GroupBox gbManifesto;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.TabControl tbcPrincipal;

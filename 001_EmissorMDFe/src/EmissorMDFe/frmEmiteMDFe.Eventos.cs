@@ -49,6 +49,7 @@ namespace EmissorMDFe
         public FrmNFeDms frm_FrmNFeDms = null;
         public FrmNFeManutencao frm_FrmNFeManutencao = null;
         public FrmPagamentosFrete frm_FrmPagamentosFrete = null;
+        /// <summary>Which tab (NF-e or CT-e) opened FrmNFeManutencao, and whether to edit.</summary>
         private bool bDocNFe = true;
         private bool bEditandoDoc = false;
         #endregion
@@ -360,9 +361,9 @@ namespace EmissorMDFe
         /// </summary>
         private void CbTipoEmitenteSelectedIndexChanged(object sender, EventArgs e)
         {
-            bDocNFe = !"1".Equals(Convert.ToString(cbTipoEmitente.SelectedValue));
-            gbNFe.Enabled = bDocNFe;
-            groupBox16.Enabled = !bDocNFe;
+            bool bNFe = !"1".Equals(Convert.ToString(cbTipoEmitente.SelectedValue));
+            gbNFe.Enabled = bNFe;
+            groupBox16.Enabled = !bNFe;
             DesabilitarTransmitir(sender, e);
         }
 
