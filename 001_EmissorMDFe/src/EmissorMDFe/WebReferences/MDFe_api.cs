@@ -224,6 +224,27 @@ namespace mdfe_api
             return (string)this.Invoke("GravaEvInfPag", new object[] { cnpj, idMdfe, xml })[0];
         }
 
+        [SoapDocumentMethod("http://tempuri.org/RetornaXmlMdfeProc", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string RetornaXmlMdfeProc(string cnpj, int pidMDFe, ref string pxmlMdfe, ref string pxmlProt)
+        {
+            object[] results = this.Invoke("RetornaXmlMdfeProc", new object[] { cnpj, pidMDFe, pxmlMdfe, pxmlProt });
+            pxmlMdfe = (string)results[1];
+            pxmlProt = (string)results[2];
+            return (string)results[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/OpRetornaXmlMdfe", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string OpRetornaXmlMdfe(string cnpj, int pidMdfe)
+        {
+            return (string)this.Invoke("OpRetornaXmlMdfe", new object[] { cnpj, pidMdfe })[0];
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/DuplicaMDfe", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string DuplicaMDfe(string cnpj, int serieMdfe, int idMdfe, string Uf, string FormaEmissao)
+        {
+            return (string)this.Invoke("DuplicaMDfe", new object[] { cnpj, serieMdfe, idMdfe, Uf, FormaEmissao })[0];
+        }
+
         #endregion
     }
 }
