@@ -245,6 +245,12 @@ namespace mdfe_api
             return (string)this.Invoke("DuplicaMDfe", new object[] { cnpj, serieMdfe, idMdfe, Uf, FormaEmissao })[0];
         }
 
+        [SoapDocumentMethod("http://tempuri.org/GravaCondutor", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string GravaCondutor(string cnpj, int idmdfe, string CPF, string Nome)
+        {
+            return (string)this.Invoke("GravaCondutor", new object[] { cnpj, idmdfe, CPF, Nome })[0];
+        }
+
         #endregion
     }
 }
