@@ -71,7 +71,7 @@ namespace EmissorMDFe
 
 				string arquivos = "";
 				string arquivo = Path.Combine(pasta, chaveMDFe + "-mdfe.xml");
-				montaProc("mdfeProc", xmlMdfe, "MDFe", xmlProt, "protMDFe").Save(arquivo);
+				montaProc("mdfeProc", xmlMdfe, "MDFe", xmlProt, "protMDFe", null).Save(arquivo);
 				arquivos += arquivo + "\n";
 
 				Genericos.GravaLog("[FrmExportaXml] api.OpRetornaXmlMdfe() idMDFe " + idMDFe);
@@ -79,7 +79,7 @@ namespace EmissorMDFe
 				if (evento.msgerro == null && evento.xmlMdfe != null && evento.xmlMdfe.Trim() != "")
 				{
 					arquivo = Path.Combine(pasta, chaveMDFe + "-" + evento.tpevento + "-procEventoMDFe.xml");
-					montaProc("procEventoMDFe", evento.xmlMdfe, "eventoMDFe", evento.xmlret, "retEventoMDFe").Save(arquivo);
+					montaProc("procEventoMDFe", evento.xmlMdfe, "eventoMDFe", evento.xmlret, "infEvento", "retEventoMDFe").Save(arquivo);
 					arquivos += arquivo + "\n";
 				}
 
@@ -99,26 +99,28 @@ namespace EmissorMDFe
 		}
 
 		/// <summary>
-		/// Joins the signed document (psTagDoc, taken out of the stored request) and its reply
-		/// (psTagRet, taken out of the stored answer) under psTagProc. Without a reply holding
-		/// psTagRet the stored request is returned as it is.
+		/// Joins the signed document (psTagDoc, taken out of the stored request) and the psTagRet
+		/// element of its stored answer under psTagProc; psTagEnvolve, when given, is the answer's
+		/// root put back around it. Without psTagRet in the answer the stored request is returned
+		/// as it is.
 		/// </summary>
-		private XmlDocument montaProc(string psTagProc, string psXml, string psTagDoc, string psXmlRet, string psTagRet)
+		private XmlDocument montaProc(string psTagProc, string psXml, string psTagDoc, string psXmlRet, string psTagRet, string psTagEnvolve)
 		{
 			XmlDocument docEnvio = new XmlDocument();
 			docEnvio.PreserveWhitespace = true;
 			docEnvio.LoadXml(psXml);
+			XmlNode noDoc = docEnvio.DocumentElement.LocalName == psTagDoc ? docEnvio.DocumentElement : docEnvio.GetElementsByTagName(psTagDoc, NS_MDFE)[0];
 
+			// the SEFAZ's answers are kept without their root (InnerXml), so they are read as a fragment
 			XmlNode noRet = null;
-			if (psXmlRet != null && psXmlRet.Trim() != "")
+			if (noDoc != null && psXmlRet != null && psXmlRet.Trim() != "")
 			{
 				XmlDocument docRet = new XmlDocument();
 				docRet.PreserveWhitespace = true;
-				docRet.LoadXml(psXmlRet);
-				noRet = docRet.DocumentElement.LocalName == psTagRet ? docRet.DocumentElement : docRet.GetElementsByTagName(psTagRet, NS_MDFE)[0];
+				docRet.LoadXml("<retorno>" + psXmlRet + "</retorno>");
+				noRet = docRet.GetElementsByTagName(psTagRet, NS_MDFE)[0];
 			}
-			XmlNode noDoc = docEnvio.DocumentElement.LocalName == psTagDoc ? docEnvio.DocumentElement : docEnvio.GetElementsByTagName(psTagDoc, NS_MDFE)[0];
-			if (noRet == null || noDoc == null)
+			if (noRet == null)
 				return docEnvio;
 
 			XmlDocument docProc = new XmlDocument();
@@ -127,7 +129,17 @@ namespace EmissorMDFe
 			XmlElement proc = docProc.CreateElement(psTagProc, NS_MDFE);
 			proc.SetAttribute("versao", "3.00");
 			proc.AppendChild(docProc.ImportNode(noDoc, true));
-			proc.AppendChild(docProc.ImportNode(noRet, true));
+			if (psTagEnvolve == null)
+			{
+				proc.AppendChild(docProc.ImportNode(noRet, true));
+			}
+			else
+			{
+				XmlElement envolve = docProc.CreateElement(psTagEnvolve, NS_MDFE);
+				envolve.SetAttribute("versao", "3.00");
+				envolve.AppendChild(docProc.ImportNode(noRet, true));
+				proc.AppendChild(envolve);
+			}
 			docProc.AppendChild(proc);
 			return docProc;
 		}
