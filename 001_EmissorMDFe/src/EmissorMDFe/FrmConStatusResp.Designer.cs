@@ -58,14 +58,14 @@ namespace EmissorMDFe
 			this.lbStatus.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
 			this.lbStatus.Location = new System.Drawing.Point(8, 24);
 			this.lbStatus.Name = "lbStatus";
-			this.lbStatus.Size = new System.Drawing.Size(110, 15);
+			this.lbStatus.Size = new System.Drawing.Size(130, 15);
 			this.lbStatus.Text = "Status";
 			this.lbStatus.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
 			// txtStatus
 			// 
 			this.txtStatus.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.txtStatus.Location = new System.Drawing.Point(122, 21);
+			this.txtStatus.Location = new System.Drawing.Point(142, 21);
 			this.txtStatus.Name = "txtStatus";
 			this.txtStatus.Size = new System.Drawing.Size(60, 20);
 			this.txtStatus.ReadOnly = true;
@@ -76,16 +76,16 @@ namespace EmissorMDFe
 			this.lbMotivo.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
 			this.lbMotivo.Location = new System.Drawing.Point(8, 52);
 			this.lbMotivo.Name = "lbMotivo";
-			this.lbMotivo.Size = new System.Drawing.Size(110, 15);
+			this.lbMotivo.Size = new System.Drawing.Size(130, 15);
 			this.lbMotivo.Text = "Motivo";
 			this.lbMotivo.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
 			// txtMotivo
 			// 
 			this.txtMotivo.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.txtMotivo.Location = new System.Drawing.Point(122, 49);
+			this.txtMotivo.Location = new System.Drawing.Point(142, 49);
 			this.txtMotivo.Name = "txtMotivo";
-			this.txtMotivo.Size = new System.Drawing.Size(286, 20);
+			this.txtMotivo.Size = new System.Drawing.Size(266, 20);
 			this.txtMotivo.ReadOnly = true;
 			this.txtMotivo.TabStop = false;
 			// 
@@ -94,14 +94,14 @@ namespace EmissorMDFe
 			this.lbDataHora.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
 			this.lbDataHora.Location = new System.Drawing.Point(8, 80);
 			this.lbDataHora.Name = "lbDataHora";
-			this.lbDataHora.Size = new System.Drawing.Size(110, 15);
+			this.lbDataHora.Size = new System.Drawing.Size(130, 15);
 			this.lbDataHora.Text = "Data/Hora Recebimento";
 			this.lbDataHora.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
 			// txtDataHora
 			// 
 			this.txtDataHora.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.txtDataHora.Location = new System.Drawing.Point(122, 77);
+			this.txtDataHora.Location = new System.Drawing.Point(142, 77);
 			this.txtDataHora.Name = "txtDataHora";
 			this.txtDataHora.Size = new System.Drawing.Size(180, 20);
 			this.txtDataHora.ReadOnly = true;

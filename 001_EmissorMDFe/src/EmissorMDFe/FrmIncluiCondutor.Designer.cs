@@ -107,25 +107,25 @@ namespace EmissorMDFe
 			// lbChave
 			// 
 			this.lbChave.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.lbChave.Location = new System.Drawing.Point(250, 24);
+			this.lbChave.Location = new System.Drawing.Point(8, 54);
 			this.lbChave.Name = "lbChave";
-			this.lbChave.Size = new System.Drawing.Size(50, 15);
+			this.lbChave.Size = new System.Drawing.Size(60, 15);
 			this.lbChave.Text = "Chave";
 			this.lbChave.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
 			// txtChaveAcesso
 			// 
 			this.txtChaveAcesso.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.txtChaveAcesso.Location = new System.Drawing.Point(304, 21);
+			this.txtChaveAcesso.Location = new System.Drawing.Point(72, 51);
 			this.txtChaveAcesso.Name = "txtChaveAcesso";
-			this.txtChaveAcesso.Size = new System.Drawing.Size(248, 20);
+			this.txtChaveAcesso.Size = new System.Drawing.Size(480, 20);
 			this.txtChaveAcesso.ReadOnly = true;
 			this.txtChaveAcesso.TabStop = false;
 			// 
 			// lbProtocolo
 			// 
 			this.lbProtocolo.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.lbProtocolo.Location = new System.Drawing.Point(8, 54);
+			this.lbProtocolo.Location = new System.Drawing.Point(250, 24);
 			this.lbProtocolo.Name = "lbProtocolo";
 			this.lbProtocolo.Size = new System.Drawing.Size(60, 15);
 			this.lbProtocolo.Text = "Protocolo";
@@ -134,25 +134,25 @@ namespace EmissorMDFe
 			// txtProtocolo
 			// 
 			this.txtProtocolo.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.txtProtocolo.Location = new System.Drawing.Point(72, 51);
+			this.txtProtocolo.Location = new System.Drawing.Point(314, 21);
 			this.txtProtocolo.Name = "txtProtocolo";
-			this.txtProtocolo.Size = new System.Drawing.Size(120, 20);
+			this.txtProtocolo.Size = new System.Drawing.Size(110, 20);
 			this.txtProtocolo.ReadOnly = true;
 			this.txtProtocolo.TabStop = false;
 			// 
 			// lbNumSequencia
 			// 
 			this.lbNumSequencia.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.lbNumSequencia.Location = new System.Drawing.Point(200, 54);
+			this.lbNumSequencia.Location = new System.Drawing.Point(430, 24);
 			this.lbNumSequencia.Name = "lbNumSequencia";
-			this.lbNumSequencia.Size = new System.Drawing.Size(100, 15);
-			this.lbNumSequencia.Text = "Seq. do Evento";
+			this.lbNumSequencia.Size = new System.Drawing.Size(70, 15);
+			this.lbNumSequencia.Text = "Seq. Evento";
 			this.lbNumSequencia.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
 			// txtNumSequencia
 			// 
 			this.txtNumSequencia.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.txtNumSequencia.Location = new System.Drawing.Point(304, 51);
+			this.txtNumSequencia.Location = new System.Drawing.Point(504, 21);
 			this.txtNumSequencia.Name = "txtNumSequencia";
 			this.txtNumSequencia.Size = new System.Drawing.Size(40, 20);
 			this.txtNumSequencia.ReadOnly = true;

@@ -44,7 +44,7 @@ namespace EmissorMDFe
 			this.lbTitulo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(45)))), ((int)(((byte)(145)))));
 			this.lbTitulo.Location = new System.Drawing.Point(12, 9);
 			this.lbTitulo.Name = "lbTitulo";
-			this.lbTitulo.Size = new System.Drawing.Size(700, 23);
+			this.lbTitulo.Size = new System.Drawing.Size(780, 23);
 			this.lbTitulo.Text = "NF-E DO MDF-E";
 			// 
 			// gbMDFe
@@ -58,7 +58,7 @@ namespace EmissorMDFe
 			this.gbMDFe.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.gbMDFe.Location = new System.Drawing.Point(12, 40);
 			this.gbMDFe.Name = "gbMDFe";
-			this.gbMDFe.Size = new System.Drawing.Size(700, 56);
+			this.gbMDFe.Size = new System.Drawing.Size(780, 84);
 			this.gbMDFe.TabStop = false;
 			this.gbMDFe.Text = "MDF-e";
 			// 
@@ -101,18 +101,18 @@ namespace EmissorMDFe
 			// lbChave
 			// 
 			this.lbChave.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.lbChave.Location = new System.Drawing.Point(250, 24);
+			this.lbChave.Location = new System.Drawing.Point(8, 54);
 			this.lbChave.Name = "lbChave";
-			this.lbChave.Size = new System.Drawing.Size(50, 15);
+			this.lbChave.Size = new System.Drawing.Size(60, 15);
 			this.lbChave.Text = "Chave";
 			this.lbChave.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 
 			// txtChaveAcesso
 			// 
 			this.txtChaveAcesso.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
-			this.txtChaveAcesso.Location = new System.Drawing.Point(304, 21);
+			this.txtChaveAcesso.Location = new System.Drawing.Point(72, 51);
 			this.txtChaveAcesso.Name = "txtChaveAcesso";
-			this.txtChaveAcesso.Size = new System.Drawing.Size(388, 20);
+			this.txtChaveAcesso.Size = new System.Drawing.Size(700, 20);
 			this.txtChaveAcesso.ReadOnly = true;
 			this.txtChaveAcesso.TabStop = false;
 			// 
@@ -120,9 +120,9 @@ namespace EmissorMDFe
 			// 
 			this.gbNFe.Controls.Add(this.dgvNFe);
 			this.gbNFe.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.gbNFe.Location = new System.Drawing.Point(12, 106);
+			this.gbNFe.Location = new System.Drawing.Point(12, 134);
 			this.gbNFe.Name = "gbNFe";
-			this.gbNFe.Size = new System.Drawing.Size(700, 260);
+			this.gbNFe.Size = new System.Drawing.Size(780, 260);
 			this.gbNFe.TabStop = false;
 			this.gbNFe.Text = "NF-e do MDF-e";
 			// 
@@ -146,7 +146,7 @@ namespace EmissorMDFe
 			this.dgvNFe.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.dgvNFe.Location = new System.Drawing.Point(8, 20);
 			this.dgvNFe.Name = "dgvNFe";
-			this.dgvNFe.Size = new System.Drawing.Size(684, 232);
+			this.dgvNFe.Size = new System.Drawing.Size(764, 232);
 			this.dgvNFe.TabIndex = 0;
 			// 
 			// ChaveAcessoNFe
@@ -192,7 +192,7 @@ namespace EmissorMDFe
 			this.btFechar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.btFechar.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
 			this.btFechar.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(45)))), ((int)(((byte)(145)))));
-			this.btFechar.Location = new System.Drawing.Point(12, 376);
+			this.btFechar.Location = new System.Drawing.Point(12, 404);
 			this.btFechar.Name = "btFechar";
 			this.btFechar.Size = new System.Drawing.Size(90, 28);
 			this.btFechar.TabIndex = 1;
@@ -204,7 +204,7 @@ namespace EmissorMDFe
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.White;
-			this.ClientSize = new System.Drawing.Size(724, 416);
+			this.ClientSize = new System.Drawing.Size(804, 444);
 			this.Controls.Add(this.lbTitulo);
 			this.Controls.Add(this.gbMDFe);
 			this.Controls.Add(this.gbNFe);
