@@ -158,6 +158,8 @@ namespace EmissorMDFe.Tests
             Aba(ptela, "tbpTotalizadores");
             Tela.Digita(ptela, "txtNroLacre", "4321");
             Tela.Clica(ptela, "btIncluirLacre");
+            Tela.Digita(ptela, "mktCNPJAutorizXML", "11222333000181");
+            Tela.Clica(ptela, "btIncluirAutDownXML");
             Tela.Digita(ptela, "txtInfoCPL", "Entrega agendada");
         }
 
@@ -238,7 +240,8 @@ namespace EmissorMDFe.Tests
             Assert.Equal(new[] { true, false, false, true, false, true, false, true },
                 new[] { Aceita(tela, "txtNumero", '7'), Aceita(tela, "txtNumero", 'a'), Aceita(tela, "txtChaveAcesso", 'x'), Aceita(tela, "txtPBTMercTrans", ','),
                     Aceita(tela, "txtPBTMercTrans", '.'), Aceita(tela, "txtInfoCPL", 'a'), Aceita(tela, "txtInfoCPL", '\r'), Aceita(tela, "txtNroLacre", '9') });
-            tela.Close();
+            Tela.Clica(tela, "btSair");
+            Assert.True(tela.IsDisposed);
         }
 
         [Fact]
@@ -281,6 +284,7 @@ namespace EmissorMDFe.Tests
             Assert.Equal(new[] { "1.105,00", "KG", "1.200,5000", "2" }, new[] { C<MaskedTextBox>(tela, "txtVlrTotalMercdTransp").Text, C<ComboBox>(tela, "cbCodMedida").Text,
                 C<TextBox>(tela, "txtPBTMercTrans").Text, C<TextBox>(tela, "txtTotalNFe").Text });
             Assert.Equal("4321", Linha(Grade(tela, "dgvLacre"), 0, "nLacre")[0]);
+            Assert.Equal("11222333000181", Linha(Grade(tela, "dgvNroDocumento"), 0, "cpf_cnpj")[0]);
             Assert.Equal("Entrega agendada", C<TextBox>(tela, "txtInfoCPL").Text);
             // a change must be saved before transmitting
             Tela.Digita(tela, "txtTara", "5100");
@@ -302,6 +306,7 @@ namespace EmissorMDFe.Tests
             Assert.Contains("<veicReboque><placa>REB1234</placa><tara>3000</tara><capKG>25000</capKG><tpCar>01</tpCar><UF>MG</UF></veicReboque>", xml);
             Assert.Contains("<valePed><disp><CNPJForn>11222333000181</CNPJForn><CNPJPg>" + Cliente.Cnpj + "</CNPJPg><nCompra>777</nCompra><vValePed>50.00</vValePed></disp></valePed>", xml);
             Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(xml, "<infNFe><chNFe>312403123456780002765500300000020[12]1000002[0-9]{3}</chNFe></infNFe>").Count);
+            Assert.Contains("<autXML><CNPJ>11222333000181</CNPJ></autXML>", xml);
             Assert.Contains("<seg><infResp><respSeg>1</respSeg><CNPJ>" + Cliente.Cnpj + "</CNPJ></infResp><infSeg><xSeg>Seguradora X</xSeg>", xml);
 
             // reopened: authorized, its history and the SEFAZ answers of each step
