@@ -767,9 +767,9 @@ namespace EmissorMDFe
                     }
                 }
 
-                // indCanalVerde is written only when it is "1"; any other value omits the tag.
-                if (dadosMDFe.mdfe.indcanalverde.ToString().Trim() == "1")
-                    DataWriter.WriteLine("<indCanalVerde>" + dadosMDFe.mdfe.indcanalverde.ToString().Trim() + "</indCanalVerde>");
+                // MDFe_api gives indcanalverde as "True"/"False"; the tag is written, as 1, only for "True".
+                if (dadosMDFe.mdfe.indcanalverde.ToString().Trim() == "True")
+                    DataWriter.WriteLine("<indCanalVerde>1</indCanalVerde>");
 
                 DataWriter.WriteLine("</ide>");
                 DataWriter.WriteLine("<emit>");
