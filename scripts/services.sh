@@ -40,6 +40,7 @@ cria_banco() { # $1 = database file, then the scripts that fill it
   (cd /tmp && echo "CREATE DATABASE 'localhost:$banco' USER 'SYSDBA' PASSWORD '$ISC_PASSWORD' DEFAULT CHARACTER SET UTF8;
     CREATE OR ALTER USER MDFE PASSWORD 'mdfe'; GRANT CREATE TABLE TO USER MDFE; COMMIT;" | isql-fb -q -b)
   (cd /tmp && { echo "CONNECT 'localhost:$banco' USER 'MDFE' PASSWORD 'mdfe';"; cat "$@"; } | isql-fb -q -b)
+  NOVO=1
 }
 cria_banco "$DB" "$ROOT/002_api/db/mdfe_firebird.sql" "$ROOT/stubs/apollo/apollo_firebird.sql"
 
@@ -93,6 +94,10 @@ nginx -c "$RUN/nginx.conf"
 # first request compiles the site
 curl -s -o /dev/null --max-time 120 "http://127.0.0.1:$PORT/MDFe_api/MDFe_api.asmx" || true
 echo "MDFe_api: http://127.0.0.1:$PORT/MDFe_api/MDFe_api.asmx"
+# a new database gets its status tables from VersaoBD, as the service seeds them
+[ -n "$NOVO" ] && curl -s -o /dev/null -H 'Content-Type: text/xml; charset=utf-8' -H 'SOAPAction: "http://tempuri.org/VersaoBD"' \
+  --data '<soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"><soap:Body><VersaoBD xmlns="http://tempuri.org/"><cnpj></cnpj><versao>5</versao></VersaoBD></soap:Body></soap:Envelope>' \
+  "http://127.0.0.1:$PORT/MDFe_api/MDFe_api.asmx"
 if [ -f "$APOLLO" ]; then
   curl -s -o /dev/null --max-time 120 "http://127.0.0.1:$PORT/MDFeApollo_api/MDFeApollo_api.asmx" || true
   echo "MDFeApollo_api: http://127.0.0.1:$PORT/MDFeApollo_api/MDFeApollo_api.asmx"

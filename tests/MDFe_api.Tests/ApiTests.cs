@@ -82,7 +82,9 @@ namespace MDFe_api.Tests
                 cnpj = Servico.Cnpj, tpAmb = 2, proxy = "", porta = 8080, usuarioproxy = "", senhaproxy = "",
                 webservice = "http://127.0.0.1:8090/", seriecertificado = "12345678000195.pfx", senhacert = "segredo"
             };
-            Assert.Equal("", Servico.Chama("MdfeParamGrava", "cnpj", Servico.Cnpj, "xml", TmdfeParam.Serializa(par)));
+            // it opens the connection a second time: more saves than the pool holds must all pass
+            for (int i = 0; i < 110; i++)
+                Assert.Equal("", Servico.Chama("MdfeParamGrava", "cnpj", Servico.Cnpj, "xml", TmdfeParam.Serializa(par)));
 
             TmdfeParam.ParamGerais lido = TmdfeParam.Deserializa(Servico.Chama("MdfeParamSeleciona", "cnpj", Servico.Cnpj));
             Assert.Equal(2, lido.tpAmb);

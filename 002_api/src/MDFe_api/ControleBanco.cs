@@ -190,6 +190,9 @@ namespace MDFe_api
                 msgErro = "[AbreConexao] Erro AbreConexao(): " + msgErro;
                 return false;
             }
+            // The connection this one replaces is closed first, so opening twice in one request
+            // (OpMdfeParam does) leaves none out of the pool.
+            FechaConexao();
             try
             {
                 //FIREBIRD tipo 1
