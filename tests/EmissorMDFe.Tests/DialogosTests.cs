@@ -52,6 +52,44 @@ namespace EmissorMDFe.Tests
             return pgrade.Rows[plinha].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
         }
 
+        /// <summary>The manage screen with the manifest found by its key and selected, as the user leaves it before pressing a button.</summary>
+        static frmGerenciaMDFe Gerencia(int pid)
+        {
+            frmGerenciaMDFe tela = Tela.Abre(new frmGerenciaMDFe());
+            Tela.Digita(tela, "txtChaveAcessoMDFe", Manifesto.Chave(pid));
+            Tela.Clica(tela, "btPesquisaMDF");
+            Assert.Equal(pid.ToString(), Convert.ToString(Tela.Campo<DataGridView>(tela, "dgvMDFe").CurrentRow.Cells["idMDFe"].Value));
+            return tela;
+        }
+
+        /// <summary>
+        /// Clicks pbotao of pform, which opens the dialog T modally, and runs pacoes on the dialog
+        /// once it is shown; the dialog is closed if pacoes leaves it open.
+        /// </summary>
+        static void ClicaDialogo<T>(Form pform, string pbotao, Action<T> pacoes) where T : Form
+        {
+            Exception falha = null;
+            bool aberto = false;
+            Timer relogio = new Timer { Interval = 200 };
+            relogio.Tick += delegate
+            {
+                T dialogo = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialogo == null)
+                    return;
+                relogio.Stop();
+                aberto = true;
+                try { pacoes(dialogo); }
+                catch (Exception e) { falha = e; }
+                if (!dialogo.IsDisposed) dialogo.Close();
+            };
+            relogio.Start();
+            Tela.Clica(pform, pbotao);
+            relogio.Dispose();
+            Assert.True(aberto, typeof(T).Name + " não abriu");
+            if (falha != null)
+                throw new Exception(falha.Message, falha);
+        }
+
         #endregion
 
         [Fact]
@@ -167,6 +205,63 @@ namespace EmissorMDFe.Tests
             Assert.Equal(1, grade.RowCount);
             Assert.Equal(new[] { nfes[0].ChaveAcesso, DateTime.Now.ToString("dd/MM/yyyy"), "11222333000181", "1500,5", "Não" }, Grade(grade, 0));
             Assert.Equal(Manifesto.Chave(id), Tela.Campo<TextBox>(tela, "txtChaveAcesso").Text);
+        }
+
+        [Fact]
+        public void MDFe_cancelado_com_justificativa()
+        {
+            int id = Autorizado();
+            frmGerenciaMDFe gerencia = Gerencia(id);
+            ClicaDialogo<FrmCancela>(gerencia, "btCancelarMDFe", d =>
+            {
+                Assert.Equal(new[] { Protocolo(id), "1" }, new[] { "txtProtocolo", "txtNumSequencia" }.Select(c => Tela.Campo<Control>(d, c).Text));
+                Tela.Digita(d, "txtJustificativa", "Erro de MDF-e");
+                Tela.Clica(d, "btCancelar");
+                Tela.Digita(d, "txtJustificativa", "Erro na placa do veiculo");
+                Tela.Clica(d, "btCancelar");
+            });
+            Assert.Equal(new[] { "Alerta: Obrigatório o preenchimento do Campo Justificativa com no mínimo 15 caracteres!",
+                "Cancelamento de MDF-e: MDF-e cancelado com Sucesso!" }, Cliente.Mensagens());
+            Assert.Equal(5, Manifesto.Status(id));
+            Assert.Equal("5", Tela.Campo<DataGridView>(gerencia, "dgvMDFe").CurrentRow.Cells["idstatus"].Value);
+            string[] ev = Eventos(id, 110111).Single();
+            Assert.Equal("4", ev[1]);
+            Assert.Contains("<nProt>" + Protocolo(id) + "</nProt><xJust>Erro na placa do veiculo</xJust>", ev[2]);
+            Assert.Equal("Erro na placa do veiculo", Cliente.Linhas("select xjust from mdfeevcancelamento where idevento = @p0", ev[0])[0][0]);
+
+            // a second cancel: the SEFAZ refuses it and the dialog says why
+            FrmCancela outra = Tela.Abre(new FrmCancela(id, Manifesto.Chave(id), id.ToString(), "3"));
+            Tela.Digita(outra, "txtJustificativa", "Erro na placa do veiculo");
+            Tela.Clica(outra, "btCancelar");
+            Assert.Equal(new[] { "Cancelamento de MDF-e: Erro no Cancelamento do MDF-e!\n\n218 - Rejeição: MDF-e já está cancelado na base de dados da SEFAZ" }, Cliente.Mensagens());
+            Assert.False(frmGerenciaMDFe.cancelouMDFe);
+        }
+
+        [Fact]
+        public void MDFe_encerrado_no_municipio_e_data_escolhidos()
+        {
+            int id = Autorizado();
+            frmGerenciaMDFe gerencia = Gerencia(id);
+            ClicaDialogo<FrmEncerramento>(gerencia, "btEncerrarMDe", d =>
+            {
+                Assert.Equal(new[] { Protocolo(id), "1", "SP", DateTime.Now.ToString("dd/MM/yyyy") },
+                    new[] { "txtProtocolo", "txtNumSequencia", "cbUfEncerramento", "mkbDataEncerramento" }.Select(c => Tela.Campo<Control>(d, c).Text));
+                ComboBox municipio = Tela.Campo<ComboBox>(d, "cbMunicipio");
+                Assert.Contains("SAO PAULO", municipio.Items.Cast<MunicipioIBGE>().Select(m => m.MunicipioDes));
+                municipio.SelectedValue = 3550308;
+                Tela.Digita(d, "mkbDataEncerramento", "31/02/2026");
+                Tela.Clica(d, "btEncerrar");
+                Tela.Digita(d, "mkbDataEncerramento", DateTime.Now.ToString("dd/MM/yyyy"));
+                Tela.Clica(d, "btEncerrar");
+            });
+            Assert.Equal(new[] { "Erro no Preenchimento da Data: Data de Encerramento '31/02/2026', inválida!",
+                "Encerramento de MDF-e: MDF-e encerrado com Sucesso!" }, Cliente.Mensagens());
+            Assert.Equal(3, Manifesto.Status(id));
+            Assert.Equal("3", Tela.Campo<DataGridView>(gerencia, "dgvMDFe").CurrentRow.Cells["idstatus"].Value);
+            string[] ev = Eventos(id, 110112).Single();
+            Assert.Equal("4", ev[1]);
+            Assert.Contains("<dtEnc>" + DateTime.Now.ToString("yyyy-MM-dd") + "</dtEnc><cUF>35</cUF><cMun>3550308</cMun>", ev[2]);
+            Assert.Equal(new[] { "35", "3550308" }, Cliente.Linhas("select cuf, cmun from mdfeevencerramento where idevento = @p0", ev[0]).Single());
         }
     }
 }

@@ -340,7 +340,9 @@ void BtnEditarClick(object sender, EventArgs e)
 			}
 
 			// The selected id is passed as a string. It is "" when no row value was read.
+#if !SEM_FRMPRINCIPAL // [K] deletes this guard when frmPrincipal joins the build
 			frmPrincipal.FecharFormulariosFilhos(numRow);
+#endif
 		}
         finally
         {

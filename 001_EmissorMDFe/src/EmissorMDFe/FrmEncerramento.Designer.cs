@@ -1,0 +1,311 @@
+namespace EmissorMDFe
+{
+	partial class FrmEncerramento
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) {
+				if (components != null) {
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows Forms Designer generated code
+		private void InitializeComponent()
+		{
+			this.lbTitulo = new System.Windows.Forms.Label();
+			this.gbMDFe = new System.Windows.Forms.GroupBox();
+			this.lbNumero = new System.Windows.Forms.Label();
+			this.txtNumero = new System.Windows.Forms.TextBox();
+			this.lbSerie = new System.Windows.Forms.Label();
+			this.txtSerie = new System.Windows.Forms.TextBox();
+			this.lbChave = new System.Windows.Forms.Label();
+			this.txtChaveAcesso = new System.Windows.Forms.TextBox();
+			this.lbProtocolo = new System.Windows.Forms.Label();
+			this.txtProtocolo = new System.Windows.Forms.TextBox();
+			this.lbNumSequencia = new System.Windows.Forms.Label();
+			this.txtNumSequencia = new System.Windows.Forms.TextBox();
+			this.gbEncerramento = new System.Windows.Forms.GroupBox();
+			this.lbUfEncerramento = new System.Windows.Forms.Label();
+			this.cbUfEncerramento = new System.Windows.Forms.ComboBox();
+			this.lbMunicipio = new System.Windows.Forms.Label();
+			this.cbMunicipio = new System.Windows.Forms.ComboBox();
+			this.lbDataEncerramento = new System.Windows.Forms.Label();
+			this.mkbDataEncerramento = new System.Windows.Forms.MaskedTextBox();
+			this.btEncerrar = new System.Windows.Forms.Button();
+			this.btFechar = new System.Windows.Forms.Button();
+			this.gbMDFe.SuspendLayout();
+			this.gbEncerramento.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// lbTitulo
+			// 
+			this.lbTitulo.Font = new System.Drawing.Font("Dosis", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lbTitulo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(45)))), ((int)(((byte)(145)))));
+			this.lbTitulo.Location = new System.Drawing.Point(12, 9);
+			this.lbTitulo.Name = "lbTitulo";
+			this.lbTitulo.Size = new System.Drawing.Size(560, 23);
+			this.lbTitulo.Text = "ENCERRAMENTO DE MDF-E";
+			// 
+			// gbMDFe
+			// 
+			this.gbMDFe.Controls.Add(this.lbNumero);
+			this.gbMDFe.Controls.Add(this.txtNumero);
+			this.gbMDFe.Controls.Add(this.lbSerie);
+			this.gbMDFe.Controls.Add(this.txtSerie);
+			this.gbMDFe.Controls.Add(this.lbChave);
+			this.gbMDFe.Controls.Add(this.txtChaveAcesso);
+			this.gbMDFe.Controls.Add(this.lbProtocolo);
+			this.gbMDFe.Controls.Add(this.txtProtocolo);
+			this.gbMDFe.Controls.Add(this.lbNumSequencia);
+			this.gbMDFe.Controls.Add(this.txtNumSequencia);
+			this.gbMDFe.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.gbMDFe.Location = new System.Drawing.Point(12, 40);
+			this.gbMDFe.Name = "gbMDFe";
+			this.gbMDFe.Size = new System.Drawing.Size(560, 84);
+			this.gbMDFe.TabStop = false;
+			this.gbMDFe.Text = "MDF-e";
+			// 
+			// lbNumero
+			// 
+			this.lbNumero.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.lbNumero.Location = new System.Drawing.Point(8, 24);
+			this.lbNumero.Name = "lbNumero";
+			this.lbNumero.Size = new System.Drawing.Size(60, 15);
+			this.lbNumero.Text = "Número";
+			this.lbNumero.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// txtNumero
+			// 
+			this.txtNumero.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.txtNumero.Location = new System.Drawing.Point(72, 21);
+			this.txtNumero.Name = "txtNumero";
+			this.txtNumero.Size = new System.Drawing.Size(80, 20);
+			this.txtNumero.ReadOnly = true;
+			this.txtNumero.TabStop = false;
+			// 
+			// lbSerie
+			// 
+			this.lbSerie.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.lbSerie.Location = new System.Drawing.Point(160, 24);
+			this.lbSerie.Name = "lbSerie";
+			this.lbSerie.Size = new System.Drawing.Size(40, 15);
+			this.lbSerie.Text = "Série";
+			this.lbSerie.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// txtSerie
+			// 
+			this.txtSerie.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.txtSerie.Location = new System.Drawing.Point(204, 21);
+			this.txtSerie.Name = "txtSerie";
+			this.txtSerie.Size = new System.Drawing.Size(40, 20);
+			this.txtSerie.ReadOnly = true;
+			this.txtSerie.TabStop = false;
+			// 
+			// lbChave
+			// 
+			this.lbChave.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.lbChave.Location = new System.Drawing.Point(8, 54);
+			this.lbChave.Name = "lbChave";
+			this.lbChave.Size = new System.Drawing.Size(60, 15);
+			this.lbChave.Text = "Chave";
+			this.lbChave.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// txtChaveAcesso
+			// 
+			this.txtChaveAcesso.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.txtChaveAcesso.Location = new System.Drawing.Point(72, 51);
+			this.txtChaveAcesso.Name = "txtChaveAcesso";
+			this.txtChaveAcesso.Size = new System.Drawing.Size(480, 20);
+			this.txtChaveAcesso.ReadOnly = true;
+			this.txtChaveAcesso.TabStop = false;
+			// 
+			// lbProtocolo
+			// 
+			this.lbProtocolo.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.lbProtocolo.Location = new System.Drawing.Point(250, 24);
+			this.lbProtocolo.Name = "lbProtocolo";
+			this.lbProtocolo.Size = new System.Drawing.Size(60, 15);
+			this.lbProtocolo.Text = "Protocolo";
+			this.lbProtocolo.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// txtProtocolo
+			// 
+			this.txtProtocolo.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.txtProtocolo.Location = new System.Drawing.Point(314, 21);
+			this.txtProtocolo.Name = "txtProtocolo";
+			this.txtProtocolo.Size = new System.Drawing.Size(110, 20);
+			this.txtProtocolo.ReadOnly = true;
+			this.txtProtocolo.TabStop = false;
+			// 
+			// lbNumSequencia
+			// 
+			this.lbNumSequencia.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.lbNumSequencia.Location = new System.Drawing.Point(430, 24);
+			this.lbNumSequencia.Name = "lbNumSequencia";
+			this.lbNumSequencia.Size = new System.Drawing.Size(70, 15);
+			this.lbNumSequencia.Text = "Seq. Evento";
+			this.lbNumSequencia.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// txtNumSequencia
+			// 
+			this.txtNumSequencia.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.txtNumSequencia.Location = new System.Drawing.Point(504, 21);
+			this.txtNumSequencia.Name = "txtNumSequencia";
+			this.txtNumSequencia.Size = new System.Drawing.Size(40, 20);
+			this.txtNumSequencia.ReadOnly = true;
+			this.txtNumSequencia.TabStop = false;
+			// 
+			// gbEncerramento
+			// 
+			this.gbEncerramento.Controls.Add(this.lbUfEncerramento);
+			this.gbEncerramento.Controls.Add(this.cbUfEncerramento);
+			this.gbEncerramento.Controls.Add(this.lbMunicipio);
+			this.gbEncerramento.Controls.Add(this.cbMunicipio);
+			this.gbEncerramento.Controls.Add(this.lbDataEncerramento);
+			this.gbEncerramento.Controls.Add(this.mkbDataEncerramento);
+			this.gbEncerramento.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.gbEncerramento.Location = new System.Drawing.Point(12, 134);
+			this.gbEncerramento.Name = "gbEncerramento";
+			this.gbEncerramento.Size = new System.Drawing.Size(560, 84);
+			this.gbEncerramento.TabStop = false;
+			this.gbEncerramento.Text = "Local e Data do Encerramento";
+			// 
+			// lbUfEncerramento
+			// 
+			this.lbUfEncerramento.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.lbUfEncerramento.Location = new System.Drawing.Point(8, 24);
+			this.lbUfEncerramento.Name = "lbUfEncerramento";
+			this.lbUfEncerramento.Size = new System.Drawing.Size(60, 15);
+			this.lbUfEncerramento.Text = "UF";
+			this.lbUfEncerramento.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// cbUfEncerramento
+			// 
+			this.cbUfEncerramento.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.cbUfEncerramento.Location = new System.Drawing.Point(72, 21);
+			this.cbUfEncerramento.Name = "cbUfEncerramento";
+			this.cbUfEncerramento.Size = new System.Drawing.Size(60, 21);
+			this.cbUfEncerramento.TabIndex = 0;
+			this.cbUfEncerramento.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cbUfEncerramento.SelectedIndexChanged += new System.EventHandler(this.CbUfEncerramentoSelectedIndexChanged);
+			// 
+			// lbMunicipio
+			// 
+			this.lbMunicipio.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.lbMunicipio.Location = new System.Drawing.Point(140, 24);
+			this.lbMunicipio.Name = "lbMunicipio";
+			this.lbMunicipio.Size = new System.Drawing.Size(60, 15);
+			this.lbMunicipio.Text = "Município";
+			this.lbMunicipio.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// cbMunicipio
+			// 
+			this.cbMunicipio.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.cbMunicipio.Location = new System.Drawing.Point(204, 21);
+			this.cbMunicipio.Name = "cbMunicipio";
+			this.cbMunicipio.Size = new System.Drawing.Size(340, 21);
+			this.cbMunicipio.TabIndex = 1;
+			this.cbMunicipio.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			// 
+			// lbDataEncerramento
+			// 
+			this.lbDataEncerramento.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.lbDataEncerramento.Location = new System.Drawing.Point(8, 54);
+			this.lbDataEncerramento.Name = "lbDataEncerramento";
+			this.lbDataEncerramento.Size = new System.Drawing.Size(60, 15);
+			this.lbDataEncerramento.Text = "Data";
+			this.lbDataEncerramento.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// mkbDataEncerramento
+			// 
+			this.mkbDataEncerramento.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.mkbDataEncerramento.Location = new System.Drawing.Point(72, 51);
+			this.mkbDataEncerramento.Name = "mkbDataEncerramento";
+			this.mkbDataEncerramento.Size = new System.Drawing.Size(80, 20);
+			this.mkbDataEncerramento.TabIndex = 2;
+			this.mkbDataEncerramento.Mask = "00/00/0000";
+			// 
+			// btEncerrar
+			// 
+			this.btEncerrar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(185)))), ((int)(((byte)(0)))));
+			this.btEncerrar.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.btEncerrar.FlatAppearance.BorderSize = 0;
+			this.btEncerrar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.btEncerrar.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.btEncerrar.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(45)))), ((int)(((byte)(145)))));
+			this.btEncerrar.Location = new System.Drawing.Point(12, 228);
+			this.btEncerrar.Name = "btEncerrar";
+			this.btEncerrar.Size = new System.Drawing.Size(120, 28);
+			this.btEncerrar.TabIndex = 3;
+			this.btEncerrar.Text = "ENCERRAR MDF-E";
+			this.btEncerrar.UseVisualStyleBackColor = false;
+			this.btEncerrar.Click += new System.EventHandler(this.BtEncerrarClick);
+			// 
+			// btFechar
+			// 
+			this.btFechar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(185)))), ((int)(((byte)(0)))));
+			this.btFechar.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.btFechar.FlatAppearance.BorderSize = 0;
+			this.btFechar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.btFechar.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
+			this.btFechar.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(45)))), ((int)(((byte)(145)))));
+			this.btFechar.Location = new System.Drawing.Point(138, 228);
+			this.btFechar.Name = "btFechar";
+			this.btFechar.Size = new System.Drawing.Size(90, 28);
+			this.btFechar.TabIndex = 4;
+			this.btFechar.Text = "FECHAR";
+			this.btFechar.UseVisualStyleBackColor = false;
+			this.btFechar.Click += new System.EventHandler(this.BtFecharClick);
+			// 
+			// FrmEncerramento
+			// 
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.BackColor = System.Drawing.Color.White;
+			this.ClientSize = new System.Drawing.Size(584, 268);
+			this.Controls.Add(this.lbTitulo);
+			this.Controls.Add(this.gbMDFe);
+			this.Controls.Add(this.gbEncerramento);
+			this.Controls.Add(this.btEncerrar);
+			this.Controls.Add(this.btFechar);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "FrmEncerramento";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "Evento de Encerramento do MDF-e";
+			this.gbMDFe.ResumeLayout(false);
+			this.gbMDFe.PerformLayout();
+			this.gbEncerramento.ResumeLayout(false);
+			this.gbEncerramento.PerformLayout();
+			this.ResumeLayout(false);
+		}
+		#endregion
+
+		private System.Windows.Forms.Label lbTitulo;
+		private System.Windows.Forms.GroupBox gbMDFe;
+		private System.Windows.Forms.Label lbNumero;
+		private System.Windows.Forms.TextBox txtNumero;
+		private System.Windows.Forms.Label lbSerie;
+		private System.Windows.Forms.TextBox txtSerie;
+		private System.Windows.Forms.Label lbChave;
+		private System.Windows.Forms.TextBox txtChaveAcesso;
+		private System.Windows.Forms.Label lbProtocolo;
+		private System.Windows.Forms.TextBox txtProtocolo;
+		private System.Windows.Forms.Label lbNumSequencia;
+		private System.Windows.Forms.TextBox txtNumSequencia;
+		private System.Windows.Forms.GroupBox gbEncerramento;
+		private System.Windows.Forms.Label lbUfEncerramento;
+		private System.Windows.Forms.ComboBox cbUfEncerramento;
+		private System.Windows.Forms.Label lbMunicipio;
+		private System.Windows.Forms.ComboBox cbMunicipio;
+		private System.Windows.Forms.Label lbDataEncerramento;
+		private System.Windows.Forms.MaskedTextBox mkbDataEncerramento;
+		private System.Windows.Forms.Button btEncerrar;
+		private System.Windows.Forms.Button btFechar;
+	}
+}
