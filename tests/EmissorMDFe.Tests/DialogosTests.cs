@@ -174,6 +174,7 @@ namespace EmissorMDFe.Tests
             evento.Load(Path.Combine(pasta, chave + "-110114-procEventoMDFe.xml"));
             Assert.Equal(new[] { "eventoMDFe", "retEventoMDFe" }, evento.DocumentElement.ChildNodes.Cast<XmlNode>().Select(n => n.LocalName));
             Assert.Equal("135", evento.GetElementsByTagName("cStat", "*")[0].InnerText);
+            Directory.Delete(pasta, true);
         }
 
         [Fact]
