@@ -11,12 +11,16 @@ namespace MDFe_api.Tests
         public void DuplicaMDfe_copia_o_manifesto_com_proprietario_sob_novo_numero()
         {
             int id = Manifesto.Grava();
-            TcDuplicaMdfe dup = TcDuplicaMdfe.Deserializa(Servico.Chama("DuplicaMDfe", "cnpj", Cnpj, "serieMdfe", 1, "idMdfe", id, "Uf", "SP", "FormaEmissao", "1"));
+            TcDuplicaMdfe dup = TcDuplicaMdfe.Deserializa(Servico.Chama("DuplicaMDfe", "cnpj", Cnpj, "serieMdfe", 2, "idMdfe", id, "Uf", "SP", "FormaEmissao", "2"));
             Assert.Null(dup.MsgErro);
             Assert.NotEqual(id.ToString(), dup.CodigoId);
 
             TcMdfe copia = TcMdfe.Deserializa(Servico.Chama("SelecionaMdfes", "cnpj", Cnpj, "numeroMDFeParmetro", dup.CodigoId));
             Assert.Equal(dup.NumeroMdfe, copia.mdfe.Numero);
+            // the copy takes the series and forma de emissão asked for, as its key does
+            Assert.Equal("2", copia.mdfe.Serie);
+            Assert.Equal("2", copia.mdfe.tpEmis);
+            Assert.Equal("2", copia.mdfe.ChaveAcesso.Substring(34, 1));
             Assert.Equal("1", copia.mdfe.idStatus);
             Assert.Equal("ABC1234", copia.mdfe.Placa);
             Assert.Equal("Dono Ltda", copia.prop.NomeProprietario);

@@ -69,7 +69,7 @@ namespace EmissorMDFe
 				frmGerenciaMDFe.cancelouMDFe = true;
 				this.Cursor = Cursors.Default;
 				MessageBox.Show("MDF-e cancelado com Sucesso!", "Cancelamento de MDF-e", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
-				Dispose();
+				Close();
 			}
 			finally
 			{
@@ -84,7 +84,7 @@ namespace EmissorMDFe
 
 		void BtFecharClick(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 	}
 }

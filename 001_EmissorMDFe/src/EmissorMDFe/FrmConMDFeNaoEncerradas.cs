@@ -54,7 +54,7 @@ namespace EmissorMDFe
 
 		void BtFecharClick(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 	}
 }

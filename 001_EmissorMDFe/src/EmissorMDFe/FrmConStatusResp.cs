@@ -20,7 +20,7 @@ namespace EmissorMDFe
 
 		void BtFecharClick(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 	}
 }

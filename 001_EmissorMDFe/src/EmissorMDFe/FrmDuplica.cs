@@ -60,7 +60,7 @@ namespace EmissorMDFe
 					return;
 				}
 				MessageBox.Show("MDF-e duplicado com Sucesso!\n\nNovo número: " + duplicado.NumeroMdfe, "Duplicação de MDF-e", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				Dispose();
+				Close();
 			}
 			finally
 			{
@@ -75,7 +75,7 @@ namespace EmissorMDFe
 
 		void BtFecharClick(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 	}
 }

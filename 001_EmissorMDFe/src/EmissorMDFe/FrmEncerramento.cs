@@ -90,7 +90,7 @@ namespace EmissorMDFe
 				frmGerenciaMDFe.encerrouMDFe = true;
 				this.Cursor = Cursors.Default;
 				MessageBox.Show("MDF-e encerrado com Sucesso!", "Encerramento de MDF-e", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
-				Dispose();
+				Close();
 			}
 			finally
 			{
@@ -105,7 +105,7 @@ namespace EmissorMDFe
 
 		void BtFecharClick(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 	}
 }

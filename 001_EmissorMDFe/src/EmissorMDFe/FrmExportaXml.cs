@@ -85,7 +85,7 @@ namespace EmissorMDFe
 
 				Genericos.GravaLog("[FrmExportaXml] XML exportado: " + arquivos);
 				MessageBox.Show("XML exportado com sucesso!\n\n" + arquivos, "Exportação de XML", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				Dispose();
+				Close();
 			}
 			catch (Exception ex)
 			{
@@ -147,7 +147,7 @@ namespace EmissorMDFe
 
 		void BtFecharClick(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 	}
 }

@@ -79,7 +79,7 @@ namespace EmissorMDFe
 				if (retCondutor.MgsErro != null && retCondutor.MgsErro != "")
 					MessageBox.Show("Erro ao gravar o Condutor no MDF-e '" + retCondutor.MgsErro + "'!", "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 				MessageBox.Show("Condutor incluído com Sucesso!", "Inclusão de Condutor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
-				Dispose();
+				Close();
 			}
 			finally
 			{
@@ -102,7 +102,7 @@ namespace EmissorMDFe
 
 		void BtFecharClick(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 	}
 }

@@ -121,14 +121,14 @@ namespace MDFe_api.Operacoes
                         if (!atualizaMdfe.mdfe.dIniViagem.Equals(""))
                             gravaMdfe.gravadadosmdfe.dataIniViagem = Funcoes.ConvertData(atualizaMdfe.mdfe.dIniViagem);
                         gravaMdfe.gravadadosmdfe.horaIniViagem = atualizaMdfe.mdfe.hIniViagem;
-                        gravaMdfe.gravadadosmdfe.FormaEmissao = atualizaMdfe.mdfe.tpEmis;
+                        gravaMdfe.gravadadosmdfe.FormaEmissao = FormaEmissao;
                         // Any value other than the exact text "False" maps to "1". That includes
                         // null, which throws here.
                         if (!atualizaMdfe.mdfe.indcanalverde.Equals("False"))
                             gravaMdfe.gravadadosmdfe.indCanalVerde = "1";
                         else
                             gravaMdfe.gravadadosmdfe.indCanalVerde = "0";
-                        gravaMdfe.gravadadosmdfe.SerieMDFe = atualizaMdfe.mdfe.Serie;
+                        gravaMdfe.gravadadosmdfe.SerieMDFe = serieMdfe.ToString();
                         gravaMdfe.gravadadosmdfe.TipoEmitente = atualizaMdfe.mdfe.tpEmit;
                         // The copy starts with no documents: NFe count, goods value and gross
                         // weight are zeroed, and the unit code is fixed at "1".
