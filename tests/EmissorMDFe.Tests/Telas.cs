@@ -1,4 +1,7 @@
+using System;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace EmissorMDFe.Tests
@@ -22,6 +25,56 @@ namespace EmissorMDFe.Tests
         public static void Clica(Form pform, string pbotao)
         {
             Campo<Button>(pform, pbotao).PerformClick();
+        }
+
+        /// <summary>
+        /// Shows the form modally, as its opener does, and runs pacoes once it is shown; the form
+        /// is closed if pacoes leaves it open, and a failure in pacoes is thrown here.
+        /// </summary>
+        public static void Modal(Form pform, Action pacoes)
+        {
+            Exception falha = null;
+            pform.Shown += delegate
+            {
+                pform.BeginInvoke(new MethodInvoker(delegate
+                {
+                    try { pacoes(); }
+                    catch (Exception e) { falha = e; }
+                    if (!pform.IsDisposed) pform.Close();
+                }));
+            };
+            pform.ShowDialog();
+            if (falha != null)
+                throw new Exception(falha.Message, falha);
+        }
+
+        static Thread dialogos;
+
+        /// <summary>
+        /// Closes each file dialog the client opens, as a user pressing Cancel would, so the file
+        /// name set on the dialog beforehand is the one the form reads.
+        /// </summary>
+        public static void FechaDialogos()
+        {
+            if (dialogos != null)
+                return;
+            dialogos = new Thread(delegate ()
+            {
+                while (true)
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && f.Visible).ToList())
+                            f.BeginInvoke(new MethodInvoker(f.Close));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // the form list changed while it was read: look again
+                    }
+                }
+            }) { IsBackground = true };
+            dialogos.Start();
         }
 
         /// <summary>Shows the form and returns it.</summary>

@@ -148,10 +148,8 @@ namespace EmissorMDFe
 
                 if (resultAct == System.Windows.Forms.DialogResult.Yes)
                 {
-#if !SEM_FRMPARAMETROSGERAIS // [G] deletes this guard when FrmParametrosGerais joins the build
                     FrmParametrosGerais frmG = new FrmParametrosGerais();
                     frmG.ShowDialog();
-#endif
                     if (abreConexao(ref msgErro)) {
                         return true;
                     } else {

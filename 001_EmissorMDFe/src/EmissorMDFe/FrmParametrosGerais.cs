@@ -560,9 +560,10 @@ namespace EmissorMDFe
 
                 try
                 {
-                    // Any failure to load or read the certificate falls into the catch below. The
-                    // catch shows a red "not found or invalid password" message.
-                    X509Certificate2 rs = Genericos.carregaCertificado();
+                    // The certificate named in the form, with the password typed there. Any failure
+                    // to load or read it falls into the catch below, which shows a red "not found
+                    // or invalid password" message.
+                    X509Certificate2 rs = AssinaXML.AssinadorXml.CarregaCertificado(Genericos.PASTA_CER + txtCertificado.Text.Trim(), txtSenhaCertificado.Text.Trim());
                   
 
                     String data = rs.GetExpirationDateString();
@@ -1147,6 +1148,7 @@ namespace EmissorMDFe
             this.button1.TabIndex = 3;
             this.button1.Text = "...";
             this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.Button1Click);
             // 
             // label4
             // 
@@ -1218,7 +1220,7 @@ namespace EmissorMDFe
             this.rbArquivo.TabStop = true;
             this.rbArquivo.Text = "Arquivo";
             this.rbArquivo.UseVisualStyleBackColor = true;
-            this.rbArquivo.CheckedChanged += new System.EventHandler(this.RbArquivoCheckedChanged);
+            this.rbArquivo.CheckedChanged += new System.EventHandler(this.RbClick);
             // 
             // rbSerie
             // 
@@ -1231,7 +1233,7 @@ namespace EmissorMDFe
             this.rbSerie.TabStop = true;
             this.rbSerie.Text = "Série";
             this.rbSerie.UseVisualStyleBackColor = true;
-            this.rbSerie.CheckedChanged += new System.EventHandler(this.RbSerieCheckedChanged);
+            this.rbSerie.CheckedChanged += new System.EventHandler(this.RbClick);
             // 
             // btCertificado
             // 
