@@ -89,6 +89,15 @@ namespace EmissorMDFe.Tests
             Tela.Clica(pag, "btConfirma");
             Assert.True(pag.IsDisposed);
 
+            // EDITAR shows the payment with its document, components and instalments
+            Tela.Clica(evento, "btEditarInfPag");
+            pag = evento.frm_FrmPagamentosFrete;
+            Application.DoEvents();
+            Assert.True(Tela.Campo<Control>(pag, "mktCNPJPagamentosFrete").Visible);
+            Assert.Equal(new[] { "11.222.333/0001-81", "Pagamento à Prazo", "100,00" }, new[] { "mktCNPJPagamentosFrete", "cbFormaPagamento", "txtValorAdiantamento" }.Select(c => Tela.Campo<Control>(pag, c).Text));
+            Assert.Equal(new[] { 1, 1 }, new[] { "dgvCompPag", "dgvParcela" }.Select(g => Tela.Campo<DataGridView>(pag, g).RowCount));
+            Tela.Clica(pag, "btSair");
+
             Tela.Clica(evento, "btConfirma");
             Assert.Equal(new[] { "Inclusão de Operação Pagamento: Operação Pagamento incluída com Sucesso!" }, Cliente.Mensagens());
             string[] ev = Cliente.Linhas("select e.idevento, e.idstatus, x.xmlmdfe from mdfeevento e join mdfexmlevento x on x.idevento = e.idevento where e.idmdfe = @p0 and e.tpevento = 110116", id).Single();

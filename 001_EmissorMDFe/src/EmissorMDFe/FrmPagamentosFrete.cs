@@ -100,13 +100,13 @@ namespace EmissorMDFe
                 {
                     mktCNPJPagamentosFrete.Text = dadosPagamentosFrete.cpf_cnpj;
                     rbCNPJ.Checked = true;
-                    mktCNPJPagamentosFrete.Visible = false;
+                    mktCPFPagamentosFrete.Visible = false;
                 }
                 else if (Genericos.ValidaCPF(dadosPagamentosFrete.cpf_cnpj))
                 {
                     mktCPFPagamentosFrete.Text = dadosPagamentosFrete.cpf_cnpj;
                     rbCpf.Checked = true;
-                    mktCPFPagamentosFrete.Visible = false;
+                    mktCNPJPagamentosFrete.Visible = false;
                 }
                 else
                 {
