@@ -111,5 +111,21 @@ namespace EmissorMDFe.Tests
             Assert.Equal(new[] { "1", "1", "20270115", "900", ev[0] }, Cliente.Linhas("select seq_pagfrete, num_parc, dt_vencimento, vparcpag, idevento from mdfeparcpag where idmdfe = @p0", id).Single());
             Tela.Clica(evento, "btSair");
         }
+
+        [Fact]
+        public void Pagamentos_nao_enviados_descartados_ao_fechar()
+        {
+            FrmEventoPag evento = Tela.Abre(new FrmEventoPag(Manifesto.Grava(), "1", "", "3", ""));
+            for (int i = 0; i < 2; i++)
+            {
+                Tela.Clica(evento, "btIncluirInfPag");
+                Pagamento(evento.frm_FrmPagamentosFrete, 0, "", "500,00");
+                Tela.Clica(evento.frm_FrmPagamentosFrete, "btConfirma");
+            }
+            Assert.Equal(2, FrmEventoPag.listaPagFrete.Count);
+            Tela.Clica(evento, "btSair");
+            Assert.Empty(FrmEventoPag.listaPagFrete);
+            Assert.Empty(FrmEventoPag.listaCompPag);
+        }
     }
 }

@@ -611,11 +611,10 @@ namespace EmissorMDFe
         /// <param name="e"></param>
         private void BtSairClick(object sender, EventArgs e)
         {
-            // Exclui pagamentos incluídos durante o evento
-
-            BtExcluirInfPagClick(null, null);
-            // Only the currently selected payment is removed by the call above, so any other
-            // payments stay in the static lists after the form closes.
+            // Exclui pagamentos incluídos durante o evento, one row after the other, so none
+            // stays in the static lists after the form closes.
+            while (dgvEvenPagamentosFrete.CurrentRow != null)
+                BtExcluirInfPagClick(null, null);
             Dispose();
         }
 
