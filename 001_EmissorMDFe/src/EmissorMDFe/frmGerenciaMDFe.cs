@@ -216,7 +216,7 @@ private bool selecionaMDFe(int pidMdfe)
 	{
 		if(!TcChaveAcesso.ValidaChaveAcesso(txtChaveAcessoMDFe.Text.Trim()))
 		{
-			MessageBox.Show("Chave de Acesso '" + txtChaveAcessoMDFe.Text.Trim() + "' da NF-e inválida!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show("Chave de Acesso '" + txtChaveAcessoMDFe.Text.Trim() + "' do MDF-e inválida!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			txtChaveAcessoMDFe.Focus();
 			return false;			
 		}
@@ -226,7 +226,7 @@ private bool selecionaMDFe(int pidMdfe)
 	{
 		if(!TcChaveAcesso.ValidaChaveAcesso(txtChaveAcessoNFe.Text.Trim()))
 		{
-			MessageBox.Show("Chave de Acesso '" + txtChaveAcessoNFe.Text.Trim() + "' do MDF-e inválida!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show("Chave de Acesso '" + txtChaveAcessoNFe.Text.Trim() + "' da NF-e inválida!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			txtChaveAcessoNFe.Focus();
 			return false;			
 		}
@@ -340,9 +340,7 @@ void BtnEditarClick(object sender, EventArgs e)
 			}
 
 			// The selected id is passed as a string. It is "" when no row value was read.
-#if !SEM_FRMPRINCIPAL // [K] deletes this guard when frmPrincipal joins the build
 			frmPrincipal.FecharFormulariosFilhos(numRow);
-#endif
 		}
         finally
         {
@@ -598,7 +596,7 @@ void BtStatusServicoClick(object sender, EventArgs e)
 	{
 		int vcStatus = 0;
 		string xMotivo = "";
-		string cUF = "";
+		string dhRecbto = "";
 		string tMed = ""; 
 		try
 		{
@@ -607,11 +605,11 @@ void BtStatusServicoClick(object sender, EventArgs e)
 
 			this.Cursor = Cursors.WaitCursor;
 			ConsultarSatus statusServico = new ConsultarSatus();
-			// On success the status, reason and state code are shown in a dialog. On failure tMed
-			// holds the message shown.
-			if(statusServico.ConsultarStatus(ref vcStatus, ref xMotivo, ref cUF, ref tMed))
+			// On success the status, reason and reception time are shown in a dialog. On failure
+			// tMed holds the message shown.
+			if(statusServico.ConsultarStatus(ref vcStatus, ref xMotivo, ref dhRecbto, ref tMed))
 			{
-				FrmConStatusResp frmRetornoStatus = new FrmConStatusResp(vcStatus,xMotivo,cUF);
+				FrmConStatusResp frmRetornoStatus = new FrmConStatusResp(vcStatus,xMotivo,dhRecbto);
 				frmRetornoStatus.ShowDialog();
 			}
 			else
@@ -636,6 +634,7 @@ void BtLimpaMDFeClick(object sender, EventArgs e)
 		txtNumeroInicio.Text = "";
 		txtNumeroFim.Text = "";
 		txtChaveAcessoMDFe.Text = "";
+		txtChaveAcessoNFe.Text = "";
 		cbTipoEmissao.Text = "Todas";
 		cbSituacaoMDFe.Text = "Todas";
 		cbUFCarregamento.Text = "TODAS";

@@ -14,7 +14,7 @@ namespace EmissorMDFe
         bool chamaFrmEmitentes =  false;
         public frmEmiteMDFe frm_emiteMDFe = null;
         public frmEmitentes frm_emitentes = null;
-        public frmParametros frm_parametros = null;
+        public FrmParametrosGerais frm_parametros = null;
         public frmGerenciaMDFe frm_gerenciaMDFe = null;
         public FrmMensagemHint frm_mensagemhint = null;
 
