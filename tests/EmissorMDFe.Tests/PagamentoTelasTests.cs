@@ -115,15 +115,18 @@ namespace EmissorMDFe.Tests
         [Fact]
         public void Pagamentos_nao_enviados_descartados_ao_fechar()
         {
-            FrmEventoPag evento = Tela.Abre(new FrmEventoPag(Manifesto.Grava(), "1", "", "3", ""));
-            for (int i = 0; i < 2; i++)
+            FrmEventoPag evento = new FrmEventoPag(Manifesto.Grava(), "1", "", "3", "");
+            Tela.Modal(evento, delegate
             {
-                Tela.Clica(evento, "btIncluirInfPag");
-                Pagamento(evento.frm_FrmPagamentosFrete, 0, "", "500,00");
-                Tela.Clica(evento.frm_FrmPagamentosFrete, "btConfirma");
-            }
-            Assert.Equal(2, FrmEventoPag.listaPagFrete.Count);
-            Tela.Clica(evento, "btSair");
+                for (int i = 0; i < 2; i++)
+                {
+                    Tela.Clica(evento, "btIncluirInfPag");
+                    Pagamento(evento.frm_FrmPagamentosFrete, 0, "", "500,00");
+                    Tela.Clica(evento.frm_FrmPagamentosFrete, "btConfirma");
+                }
+                Assert.Equal(2, FrmEventoPag.listaPagFrete.Count);
+                Tela.Clica(evento, "btSair");
+            });
             Assert.Empty(FrmEventoPag.listaPagFrete);
             Assert.Empty(FrmEventoPag.listaCompPag);
         }

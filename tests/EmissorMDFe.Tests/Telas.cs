@@ -28,12 +28,15 @@ namespace EmissorMDFe.Tests
         }
 
         /// <summary>
-        /// Shows the form modally, as its opener does, and runs pacoes once it is shown; the form
-        /// is closed if pacoes leaves it open, and a failure in pacoes is thrown here.
+        /// Shows the form modally over a window, as its opener does, and runs pacoes once it is
+        /// shown; the form is closed if pacoes leaves it open, a failure in pacoes is thrown here,
+        /// and so is a window left disabled once the form has closed.
         /// </summary>
         public static void Modal(Form pform, Action pacoes)
         {
             Exception falha = null;
+            Form dono = new Form();
+            dono.Show();
             pform.Shown += delegate
             {
                 pform.BeginInvoke(new MethodInvoker(delegate
@@ -43,9 +46,14 @@ namespace EmissorMDFe.Tests
                     if (!pform.IsDisposed) pform.Close();
                 }));
             };
-            pform.ShowDialog();
+            pform.ShowDialog(dono);
+            Application.DoEvents();
+            bool liberado = dono.Enabled;
+            dono.Dispose();
             if (falha != null)
                 throw new Exception(falha.Message, falha);
+            if (!liberado)
+                throw new Exception(pform.Name + " left the window under it disabled");
         }
 
         static Thread dialogos;

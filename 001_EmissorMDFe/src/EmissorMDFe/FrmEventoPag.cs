@@ -615,7 +615,9 @@ namespace EmissorMDFe
             // stays in the static lists after the form closes.
             while (dgvEvenPagamentosFrete.CurrentRow != null)
                 BtExcluirInfPagClick(null, null);
-            Dispose();
+            // Close, not Dispose: frmGerenciaMDFe shows this form modally, and under Mono a modal
+            // form that disposes itself leaves its owner disabled.
+            Close();
         }
 
         /// <summary>

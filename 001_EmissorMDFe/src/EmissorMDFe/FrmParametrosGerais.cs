@@ -348,7 +348,7 @@ namespace EmissorMDFe
                     if (txtCNPJ.Text.Trim().Equals(""))
                     {
                         MessageBox.Show("Dados gravados com sucesso! \r\rFavor realizar a Seleção de Emitente!", "", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
-                        this.Dispose();
+                        this.Close();
                         return;
                     }
 
@@ -432,7 +432,7 @@ namespace EmissorMDFe
                                 MessageBox.Show("Parâmetros gravados com sucesso!", "Gravação dos Parâmetros Gerais", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                 btDuplicaParametros.Enabled = true;
                                 btDuplicaParametros.BackColor = cor(this.btDuplicaParametros.Enabled);
-                                this.Dispose();
+                                this.Close();
                             }
                         else
                         {
@@ -486,7 +486,9 @@ namespace EmissorMDFe
          */
         private void BtCancelaClick(object sender, EventArgs e)
         {
-             this.Dispose();
+             // Close, not Dispose, here and after saving: frmPrincipal and ControleBanco show this
+             // form modally, and under Mono a modal form that disposes itself leaves its owner disabled.
+             this.Close();
         }
 
 
