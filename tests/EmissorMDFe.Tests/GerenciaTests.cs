@@ -183,6 +183,7 @@ namespace EmissorMDFe.Tests
             Principal.Responde(() => Tela.Clica(tela, "btExcluir"), DialogResult.Yes);
             Assert.Empty(Cliente.Linhas("select idmdfe from mdfe where idmdfe = @p0", id));
             Assert.Contains("Exclusão de MDF-e: MDF-e excluído com Sucesso!", Cliente.Mensagens());
+            Assert.Empty(Ids(tela));
         }
 
         [Fact]

@@ -888,9 +888,9 @@ void BtExcluirClick(object sender, EventArgs e)
 				{
 					int registro = dgvMDFe.RowCount;
 					
-					// The row is removed only when the grid has more than one row. A single
-					// remaining row stays on screen.
-					if (registro > 1)
+					// The deleted row leaves the grid, also when it is the only one (the grid has
+					// no new-row line), so no button acts on an MDF-e that no longer exists.
+					if (registro > 0)
 					{
 						if (!dgvMDFe.CurrentRow.IsNewRow)
 						{
