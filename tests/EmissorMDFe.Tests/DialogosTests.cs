@@ -64,12 +64,13 @@ namespace EmissorMDFe.Tests
 
         /// <summary>
         /// Clicks pbotao of pform, which opens the dialog T modally, and runs pacoes on the dialog
-        /// once it is shown; the dialog is closed if pacoes leaves it open.
+        /// once it is shown; the dialog is closed if pacoes leaves it open, and must be disposed by
+        /// its opener (see Principal.Dialogo).
         /// </summary>
         static void ClicaDialogo<T>(Form pform, string pbotao, Action<T> pacoes) where T : Form
         {
             Exception falha = null;
-            bool aberto = false;
+            T aberto = null;
             Timer relogio = new Timer { Interval = 200 };
             relogio.Tick += delegate
             {
@@ -77,7 +78,7 @@ namespace EmissorMDFe.Tests
                 if (dialogo == null)
                     return;
                 relogio.Stop();
-                aberto = true;
+                aberto = dialogo;
                 try { pacoes(dialogo); }
                 catch (Exception e) { falha = e; }
                 if (!dialogo.IsDisposed) dialogo.Close();
@@ -85,7 +86,8 @@ namespace EmissorMDFe.Tests
             relogio.Start();
             Tela.Clica(pform, pbotao);
             relogio.Dispose();
-            Assert.True(aberto, typeof(T).Name + " não abriu");
+            Assert.True(aberto != null, typeof(T).Name + " não abriu");
+            Assert.True(aberto.IsDisposed, typeof(T).Name + " fechado sem Dispose");
             if (falha != null)
                 throw new Exception(falha.Message, falha);
         }

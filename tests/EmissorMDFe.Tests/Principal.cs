@@ -50,12 +50,14 @@ namespace EmissorMDFe.Tests
         /// <summary>
         /// Runs pclique, which opens the dialog T modally, and pacoes on the dialog once it is
         /// shown; the dialog is closed if pacoes leaves it open. The windows behind it must be
-        /// enabled again once it is closed (they are enabled here for the next tests).
+        /// enabled again once it is closed (they are enabled here for the next tests), and the
+        /// dialog disposed (left to the finalizer, Mono lays out its owner off the UI thread and the
+        /// program dies).
         /// </summary>
         public static void Dialogo<T>(Action pclique, Action<T> pacoes) where T : Form
         {
             Exception falha = null;
-            bool aberto = false;
+            T aberto = null;
             System.Windows.Forms.Timer relogio = new System.Windows.Forms.Timer { Interval = 200 };
             relogio.Tick += delegate
             {
@@ -63,7 +65,7 @@ namespace EmissorMDFe.Tests
                 if (dialogo == null)
                     return;
                 relogio.Stop();
-                aberto = true;
+                aberto = dialogo;
                 try { pacoes(dialogo); }
                 catch (Exception e) { falha = e; }
                 if (!dialogo.IsDisposed) dialogo.Close();
@@ -75,7 +77,8 @@ namespace EmissorMDFe.Tests
             Form[] desabilitadas = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.Enabled).ToArray();
             foreach (Form f in desabilitadas)
                 f.Enabled = true;
-            Assert.True(aberto, typeof(T).Name + " não abriu");
+            Assert.True(aberto != null, typeof(T).Name + " não abriu");
+            Assert.True(aberto.IsDisposed, typeof(T).Name + " fechado sem Dispose");
             Assert.True(desabilitadas.Length == 0, "desabilitadas depois de " + typeof(T).Name + ": " + string.Join(", ", desabilitadas.Select(f => f.Name)));
             if (falha != null)
                 throw new Exception(falha.Message, falha);

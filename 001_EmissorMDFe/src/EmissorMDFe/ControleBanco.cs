@@ -150,6 +150,7 @@ namespace EmissorMDFe
                 {
                     FrmParametrosGerais frmG = new FrmParametrosGerais();
                     frmG.ShowDialog();
+                    frmG.Dispose();
                     if (abreConexao(ref msgErro)) {
                         return true;
                     } else {

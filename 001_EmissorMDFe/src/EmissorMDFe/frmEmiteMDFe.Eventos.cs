@@ -237,6 +237,7 @@ namespace EmissorMDFe
         {
             FrmExportaXml frmExportaXml = new FrmExportaXml(idMDFe, txtChaveAcesso.Text.Trim(), txtNumero.Text.Trim(), Convert.ToString(cbSerieMDFe.SelectedValue));
             frmExportaXml.ShowDialog(this);
+            frmExportaXml.Dispose();
         }
 
         /// <summary>IMPRIME MDFE: the DAMDFE in PDF.</summary>

@@ -419,6 +419,7 @@ void BtEncerrarMDeClick(object sender, EventArgs e)
 			
 			FrmEncerramento frmEncerraMdfe = new FrmEncerramento(idMDFe, strChave, LastRetorno,strNumero, intSerie, ufFim, true);			
 		    frmEncerraMdfe.ShowDialog();
+		    frmEncerraMdfe.Dispose();
 
 		    if (encerrouMDFe)
 		    	selecionaMDFe(idMDFe);
@@ -529,6 +530,7 @@ void BtCancelarMDFeClick(object sender, EventArgs e)
 			cancelouMDFe = false;
 			FrmCancela frmCancelaMdfe = new FrmCancela(idMDFe, strChave, strNumero, intSerie);			
 	        frmCancelaMdfe.ShowDialog();      
+	        frmCancelaMdfe.Dispose();
 			if (cancelouMDFe)
 		    	selecionaMDFe(idMDFe);
 			
@@ -558,6 +560,7 @@ void BtIncluiCondutorClick(object sender, EventArgs e)
 			this.Cursor = Cursors.WaitCursor;
 		    FrmIncluiCondutor frmIncluirCondutor = new FrmIncluiCondutor(idMDFe, strChave, strNumero, intSerie);			
 		    frmIncluirCondutor.ShowDialog();
+		    frmIncluirCondutor.Dispose();
 
 		}
 		finally
@@ -583,6 +586,7 @@ void BtEventoInfPagClick(object sender, EventArgs e)
 			// The emission date is passed exactly as displayed in the grid cell.
 			frmInformaPagto = new FrmEventoPag(idMDFe, strNumero, strChave, intSerie,dtaEmissao);
 			frmInformaPagto.ShowDialog();
+			frmInformaPagto.Dispose();
 		}
 		finally
         {
@@ -611,6 +615,7 @@ void BtStatusServicoClick(object sender, EventArgs e)
 			{
 				FrmConStatusResp frmRetornoStatus = new FrmConStatusResp(vcStatus,xMotivo,dhRecbto);
 				frmRetornoStatus.ShowDialog();
+				frmRetornoStatus.Dispose();
 			}
 			else
 			{
@@ -944,6 +949,7 @@ void BtNFeClick(object sender, EventArgs e)
 			
 			FrmNFeMDFe frmNotasFiscaisMDFe = new FrmNFeMDFe(lstNfe, chave, serieNF, numNF);
 			frmNotasFiscaisMDFe.ShowDialog();
+			frmNotasFiscaisMDFe.Dispose();
 
 		}
 		finally
@@ -974,6 +980,7 @@ void BtExportarClick(object sender, EventArgs e)
 			string strchave = dgvMDFe.CurrentRow.Cells["ChaveAcesso"].Value.ToString();
 			FrmExportaXml frmExportaXml = new FrmExportaXml(idMDFe, strchave, dgvMDFe.CurrentRow.Cells["Numero"].Value.ToString().Trim(), dgvMDFe.CurrentRow.Cells["Serie"].Value.ToString().Trim());
 			frmExportaXml.ShowDialog(this);
+			frmExportaXml.Dispose();
 		}
 		finally
         {
@@ -1010,6 +1017,7 @@ void BtDuplicarClick(object sender, EventArgs e)
 			this.Cursor = Cursors.WaitCursor;
 			FrmDuplica frm_Duplica = new FrmDuplica(idMDFe);
 			frm_Duplica.ShowDialog();
+			frm_Duplica.Dispose();
 				this.Cursor = Cursors.WaitCursor;
 			// Refreshes using the current filter, so the duplicate appears only if it matches that
 			// filter.

@@ -290,6 +290,7 @@ namespace EmissorMDFe
             // Modal dialog, so it is not an MDI child and FecharFormulariosFilhos never closes it.
             FrmParametrosGerais frmParametros = new FrmParametrosGerais();
             frmParametros.ShowDialog();
+            frmParametros.Dispose();
         }
 
         //Consulta MDFe
@@ -298,6 +299,7 @@ namespace EmissorMDFe
             // Opened modally, outside the single-instance MDI tracking used by the other screens.
             FrmConMDFeNaoEncerradas FrmConMDFeNaoEncerradas = new FrmConMDFeNaoEncerradas();
             FrmConMDFeNaoEncerradas.ShowDialog();
+            FrmConMDFeNaoEncerradas.Dispose();
         }
 
         void FrmPrincipalLoad(object sender, EventArgs e)
@@ -423,6 +425,7 @@ namespace EmissorMDFe
         {
             FrmParametrosGerais frmParametros = new FrmParametrosGerais();
             frmParametros.ShowDialog();
+            frmParametros.Dispose();
         }
 
         private void EmitenteToolStripMenuItemClick(object sender, EventArgs e)
