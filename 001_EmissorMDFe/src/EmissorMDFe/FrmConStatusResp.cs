@@ -5,8 +5,7 @@ namespace EmissorMDFe
 {
 	/// <summary>
 	/// Opened by frmGerenciaMDFe (CONSULTAR STATUS SERVIÇO) with the answer ConsultarSatus.ConsultarStatus
-	/// got from the SEFAZ: cStat, xMotivo and, in the third place, dhRecbto (the caller's variable
-	/// is named cUF, but ConsultarStatus fills that slot with the reception date and time).
+	/// got from the SEFAZ: cStat, xMotivo and dhRecbto.
 	/// </summary>
 	public partial class FrmConStatusResp : Form
 	{
