@@ -15,6 +15,21 @@ namespace EmissorMDFe
     public class EnviaEvento
     {
         /// <summary>
+        /// The next nSeqEvento of ptpEvento for the MDF-e, as MDFe_api gives it (the event dialogs
+        /// show it before sending); "" after telling the user when MDFe_api gives an error.
+        /// </summary>
+        public static string ProximaSequencia(int pidMDFe, int ptpEvento)
+        {
+            api.Entidades.TcRetorno.Retorno seq = api.Entidades.TcRetorno.Deserializa(Genericos.apiMDFe.BuscaProxNseqEvento(Genericos.dadosEmitente.Cnpj, pidMDFe, ptpEvento));
+            if (seq.MgsErro != null && seq.MgsErro != "")
+            {
+                System.Windows.Forms.MessageBox.Show("Erro ao buscar próxima sequência de Evento '" + seq.MgsErro + "'!", "Alerta", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                return "";
+            }
+            return seq.Codigo;
+        }
+
+        /// <summary>
         /// Buffer and writer are fields, so each call to enviaSefaz replaces them; one instance
         /// should not run two sends at once.
         /// </summary>

@@ -28,11 +28,7 @@ namespace EmissorMDFe
 			txtSerie.Text = pserie;
 			mkbDataEncerramento.Text = DateTime.Now.ToString("dd/MM/yyyy");
 
-			TcRetorno.Retorno seq = TcRetorno.Deserializa(Genericos.apiMDFe.BuscaProxNseqEvento(Genericos.dadosEmitente.Cnpj, idMDFe, Genericos.ENCERRAMENTO));
-			if (seq.MgsErro != null && seq.MgsErro != "")
-				MessageBox.Show("Erro ao buscar próxima sequência de Evento '" + seq.MgsErro + "'!", "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-			else
-				txtNumSequencia.Text = seq.Codigo;
+			txtNumSequencia.Text = EnviaEvento.ProximaSequencia(idMDFe, Genericos.ENCERRAMENTO);
 
 			cbMunicipio.DisplayMember = "MunicipioDes";
 			cbMunicipio.ValueMember = "MunicipioCod";

@@ -25,11 +25,7 @@ namespace EmissorMDFe
 			TcHistEvenRetorno prot = TcHistEvenRetorno.Deserializa(Genericos.apiMDFe.OpRetornaUltParam(Genericos.dadosEmitente.Cnpj, idMDFe, "nProt"));
 			if (prot != null)
 				txtProtocolo.Text = prot.pParam;
-			TcRetorno.Retorno seq = TcRetorno.Deserializa(Genericos.apiMDFe.BuscaProxNseqEvento(Genericos.dadosEmitente.Cnpj, idMDFe, Genericos.INCLUSAO_CONDUTOR));
-			if (seq.MgsErro != null && seq.MgsErro != "")
-				MessageBox.Show("Erro ao buscar próxima sequência de Evento '" + seq.MgsErro + "'!", "Alerta", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-			else
-				txtNumSequencia.Text = seq.Codigo;
+			txtNumSequencia.Text = EnviaEvento.ProximaSequencia(idMDFe, Genericos.INCLUSAO_CONDUTOR);
 		}
 
 		#region Enviar
