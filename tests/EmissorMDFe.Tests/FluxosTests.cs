@@ -131,17 +131,23 @@ namespace EmissorMDFe.Tests
         [Fact]
         public void MDFe_enviado_e_autorizado()
         {
-            // two NF-es, each with a transport unit holding a seal and a sealed load unit
+            // two NF-es, each with a transport unit holding a seal and a sealed load unit; the first NF-e also with a
+            // second load unit and a second transport unit, each with its own seal; decimal shares and toll value
             int id = Autorizado(m =>
             {
                 m.gravadadosmdfe.TotalNFe = "2";
+                m.gravavalepedagio[0].vvaleped = "150,75";
+                m.gravauntrans.Add(new TcUnidTransp { seq_nfe = "1", seq_unidtranspnfe = "2", tpunidtransp = "1", idunidtransp = "UT3", qtdrat = "7,5" });
+                m.gravalacrestrans.Add(new TcLacresTransp { seq_nfe = 1, seq_unidtransp = 2, nlacre = "'LT3'" });
+                m.gravaunicarga.Add(new TcUnidadeCarga.UnidCarga { seq_nfe = 1, seq_unidtransp = 1, seq_unidcarga = 2, tpUnidCarga = 1, idUnidCarga = "UC3", qtdRat = 1 });
+                m.gravaunilaccarga.Add(new TcUnidadeCarga.LacresCarga { seq_nfe = 1, seq_unidtransp = 1, seq_UnidCarga = 2, nlacre = "LC3" });
                 m.gravanfe.Add(new TcNfe { cMunDescarga = "3550308", ChaveAcesso = m.gravanfe[0].ChaveAcesso.Substring(0, 35) + "200000000",
                     Emissao = m.gravanfe[0].Emissao, Destinatario = "11222333000181", valor = "200,00", indreentrega = "0" });
                 for (int n = 1; n <= 2; n++)
                 {
-                    m.gravauntrans.Add(new TcUnidTransp { seq_nfe = n.ToString(), seq_unidtranspnfe = "1", tpunidtransp = "1", idunidtransp = "UT" + n, qtdrat = "10,00" });
+                    m.gravauntrans.Add(new TcUnidTransp { seq_nfe = n.ToString(), seq_unidtranspnfe = "1", tpunidtransp = "1", idunidtransp = "UT" + n, qtdrat = "10,5" });
                     m.gravalacrestrans.Add(new TcLacresTransp { seq_nfe = n, seq_unidtransp = 1, nlacre = "'LT" + n + "'" });
-                    m.gravaunicarga.Add(new TcUnidadeCarga.UnidCarga { seq_nfe = n, seq_unidtransp = 1, seq_unidcarga = 1, tpUnidCarga = 1, idUnidCarga = "UC" + n, qtdRat = 5 });
+                    m.gravaunicarga.Add(new TcUnidadeCarga.UnidCarga { seq_nfe = n, seq_unidtransp = 1, seq_unidcarga = 1, tpUnidCarga = 1, idUnidCarga = "UC" + n, qtdRat = 5.25m });
                     m.gravaunilaccarga.Add(new TcUnidadeCarga.LacresCarga { seq_nfe = n, seq_unidtransp = 1, seq_UnidCarga = 1, nlacre = "LC" + n });
                 }
             });
@@ -165,9 +171,15 @@ namespace EmissorMDFe.Tests
             Assert.Contains("<RNTRC>12345678</RNTRC>", xml[0]);
             string[] documentos = System.Text.RegularExpressions.Regex.Matches(xml[0], "<infNFe>.*?</infNFe>").Cast<System.Text.RegularExpressions.Match>().Select(d => d.Value).ToArray();
             Assert.Equal(2, documentos.Length);
-            for (int n = 1; n <= 2; n++)
-                Assert.Matches("<idUnidTransp>UT" + n + "</idUnidTransp><lacUnidTransp><nLacre>LT" + n + "</nLacre></lacUnidTransp><infUnidCarga><tpUnidCarga>1</tpUnidCarga>"
-                    + "<idUnidCarga>UC" + n + "</idUnidCarga><lacUnidCarga><nLacre>LC" + n + "</nLacre></lacUnidCarga><qtdRat>5\\.000</qtdRat></infUnidCarga><qtdRat>10\\.000</qtdRat>", documentos[n - 1]);
+            // each transport unit with only its own seals, load units (with their own seals) and share; rows come in any order
+            Func<string, string[]> unidades = d => System.Xml.Linq.XElement.Parse(d).Elements("infUnidTransp").Select(u => string.Join(" ",
+                u.Element("idUnidTransp").Value, string.Join(",", u.Elements("lacUnidTransp").Select(l => l.Value)),
+                string.Join(",", u.Elements("infUnidCarga").Select(c => string.Join(":", c.Element("idUnidCarga").Value,
+                    string.Join("/", c.Elements("lacUnidCarga").Select(l => l.Value)), c.Element("qtdRat").Value)).OrderBy(c => c)),
+                u.Element("qtdRat").Value)).OrderBy(u => u).ToArray();
+            Assert.Equal(new[] { "UT1 LT1 UC1:LC1:5.250,UC3:LC3:1.000 10.500", "UT3 LT3  7.500" }, unidades(documentos[0]));
+            Assert.Equal(new[] { "UT2 LT2 UC2:LC2:5.250 10.500" }, unidades(documentos[1]));
+            Assert.Contains("<vValePed>150.75</vValePed>", xml[0]);
             Assert.Contains("<nProt>" + autorizacao["nProt"] + "</nProt>", xml[1]);
         }
 

@@ -60,7 +60,7 @@ namespace EmissorMDFe.Tests
             m.gravanfe.Add(new TcNfe
             {
                 cMunDescarga = "3550308", ChaveAcesso = "31" + agora.ToString("yyMM") + "11222333000181550010" + id.ToString("000000000") + "100000000",
-                Emissao = agora.ToString("yyyyMMdd"), Destinatario = "11222333000181", valor = "1500,50", indreentrega = "0"
+                Emissao = agora.ToString("dd/MM/yyyy"), Destinatario = "11222333000181", valor = "1500,50", indreentrega = "0"
             });
             m.gravavalepedagio.Add(new TcValePedagio { cnpjforn = "11222333000181", cpf_cnpjpg = Cliente.Cnpj, ncompra = "'777'", vvaleped = "50,00" });
             m.gravaseguracarga.Add(new TcSeguroCargas { respseg = "1", cpf_cnpj_resp = Cliente.Cnpj, xseg = "Seguradora X", cnpj_seguradora = "11222333000181", nApol = "AP123" });

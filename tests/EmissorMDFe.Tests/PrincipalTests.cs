@@ -63,6 +63,7 @@ namespace EmissorMDFe.Tests
                     new[] { "lbRazaoSocial", "lbNroCNPJ", "lbNroIE", "lbCertificadoVencimento" }.Select(c => Tela.Campo<Label>(janela, c).Text));
                 Assert.True(Tela.Campo<ToolStripMenuItem>(janela, "gerenciarMDFeToolStripMenuItem").Enabled);
                 Assert.Contains("Emitente CNPJ " + Cliente.Cnpj + " selecionado.", Tela.Campo<Label>(janela.frm_mensagemhint, "lbMensagem").Text);
+                Assert.Single(janela.MdiChildren.OfType<FrmMensagemHint>());
 
                 // Emitente > Dados Emitente, closed without a choice: the emitter stays
                 Principal.Menu(janela, "dadosEmitenteToolStripMenuItem");

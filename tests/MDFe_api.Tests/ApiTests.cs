@@ -120,7 +120,20 @@ namespace MDFe_api.Tests
         [Fact]
         public void GravaDadosMdfes_completo_e_SelecionaMdfes_devolve_o_manifesto()
         {
-            int id = Manifesto.Grava();
+            // decimal shares; the second NF-e's unit with its seal; a second insurance with its endorsement
+            System.Action<TcGravaMdfe> ajuste = m =>
+            {
+                m.gravauntrans[0].qtdrat = "1,5";
+                m.gravaunicarga[0].qtdRat = 5.25m;
+                m.gravauntrans.Add(new TcUnidTransp { seq_nfe = "2", seq_unidtranspnfe = "1", tpunidtransp = "1", idunidtransp = "DEF5678", qtdrat = "2" });
+                m.gravalacrestrans.Add(new TcLacresTransp { seq_nfe = 2, seq_unidtransp = 1, nlacre = "'LT2'" });
+                m.gravaseguracarga.Add(new TcSeguroCargas { respseg = "1", cpf_cnpj_resp = "12345678000195", xseg = "Seguradora Y", cnpj_seguradora = "11222333000181", nApol = "AP456" });
+                m.gravaaverbseguro.Add(new TcSeguroCarga.AverbacaoSeguro { seq_seguro = 2, seq_averb = 1, nAverb = "AV003" });
+            };
+            int id = Manifesto.Grava(ajuste);
+            System.Func<int[]> linhas = () => System.Array.ConvertAll(new[] { "mdfeunidtranspnfe", "mdfelacunidtransp", "mdfeunidcarganfe", "mdfelacunidcarganfe", "mdfeaverbseg" },
+                t => System.Convert.ToInt32(Servico.Valor("select count(*) from " + t + " where idmdfe = " + id)));
+            Assert.Equal(new[] { 2, 2, 1, 1, 3 }, linhas());
 
             TcMdfe lido = TcMdfe.Deserializa(Servico.Chama("SelecionaMdfes", "cnpj", Servico.Cnpj, "numeroMDFeParmetro", id));
             Assert.Equal(Manifesto.Chave(id), lido.mdfe.ChaveAcesso);
@@ -137,19 +150,25 @@ namespace MDFe_api.Tests
             Assert.Equal("AP123", lido.segurocarga[0].nApol);
             Assert.Equal("Pecas automotivas", lido.prodpre.desc_prod);
             Assert.Equal("Carga fragil", lido.mdfe.mdfeinfcpl);
-            Assert.Equal(new[] { "AV001", "AV002" }, lido.averbseguro.ConvertAll(a => a.nAverb).ToArray());
+            Assert.Equal(new[] { "AV001", "AV002", "AV003" }, lido.averbseguro.ConvertAll(a => a.nAverb).ToArray());
             Assert.Equal("1", lido.nfe.Find(n => n.seq_nfe == "1").qtdUnidTransp);
-            Assert.Equal("0", lido.nfe.Find(n => n.seq_nfe == "2").qtdUnidTransp);
+            Assert.Equal("1", lido.nfe.Find(n => n.seq_nfe == "2").qtdUnidTransp);
             Assert.Equal(1200.1234m, System.Convert.ToDecimal(Servico.Valor("select qcarga from mdfe where idmdfe = " + id)));
+            // the site reads and writes decimals as the pt-BR client does
+            Assert.Equal(1.5m, System.Convert.ToDecimal(Servico.Valor("select qtdrat from mdfeunidtranspnfe where seq_nfe = 1 and idmdfe = " + id)));
+            Assert.Equal("1,5", lido.unidtransp.Find(u => u.seq_nfe == "1").qtdrat);
+            Assert.Equal(5.25m, lido.unidcarga[0].qtdRat);
 
             // a second save of the same id updates the manifest and replaces its lists
             TcGravaMdfe m = Manifesto.Completo(id);
+            ajuste(m);
             m.gravatracaomdfe.Placa = "'XYZ9876'";
             Assert.Equal("", TcRetorno.Deserializa(Servico.Chama("GravaDadosMdfes", "cnpj", Servico.Cnpj, "xml", TcGravaMdfe.Serializa(m))).MgsErro);
             lido = TcMdfe.Deserializa(Servico.Chama("SelecionaMdfes", "cnpj", Servico.Cnpj, "numeroMDFeParmetro", id));
             Assert.Equal("XYZ9876", lido.mdfe.Placa);
             Assert.Equal(2, lido.nfe.Count);
             Assert.Single(lido.condutor);
+            Assert.Equal(new[] { 2, 2, 1, 1, 3 }, linhas());
 
             // a failing child row (seal longer than its column) undoes the whole save
             m.gravatracaomdfe.Placa = "'AAA0000'";

@@ -10,7 +10,7 @@ namespace MDFe_api.Tests
         [Fact]
         public void DuplicaMDfe_copia_o_manifesto_com_proprietario_sob_novo_numero()
         {
-            int id = Manifesto.Grava();
+            int id = Manifesto.Grava(m => { m.gravatracaomdfe.CodigoInternoVeiculo = "'V001'"; m.gravatracaomdfe.Renavam = "'00123456789'"; });
             TcDuplicaMdfe dup = TcDuplicaMdfe.Deserializa(Servico.Chama("DuplicaMDfe", "cnpj", Cnpj, "serieMdfe", 2, "idMdfe", id, "Uf", "SP", "FormaEmissao", "2"));
             Assert.Null(dup.MsgErro);
             Assert.NotEqual(id.ToString(), dup.CodigoId);
@@ -23,6 +23,8 @@ namespace MDFe_api.Tests
             Assert.Equal("2", copia.mdfe.ChaveAcesso.Substring(34, 1));
             Assert.Equal("1", copia.mdfe.idStatus);
             Assert.Equal("ABC1234", copia.mdfe.Placa);
+            Assert.Equal(new[] { "V001", "00123456789", "03", "02", "12345678" }, new[] { copia.tracao.CodigoInternoVeiculo, copia.tracao.Renavam,
+                copia.tracao.TipoRodado, copia.tracao.TipoCarroceria, copia.tracao.Rntrc });
             Assert.Equal("Dono Ltda", copia.prop.NomeProprietario);
             Assert.Equal("11222333000181", copia.prop.CnpjCpfProprietario);
             Assert.Equal("123456789012", copia.ciots[0].CIOT);

@@ -42,7 +42,13 @@ namespace MDFe_api.Tests
             List<TcMdfeNfe> comNfe = TcMdfeNfe.Deserializa(Servico.Chama("OpRetornaiMDFeComNFe", "cnpj", Cnpj, "chnfe", Manifesto.ChaveNFe(id, 2)));
             Assert.Equal(id, Assert.Single(comNfe).idMDFe);
             Assert.Equal(2, comNfe[0].nfeSeq);
-            Assert.NotNull(TcDadosTrans.Deserializa(Servico.Chama("DadosTransMDFe", "cnpj", Cnpj, "pidMDFe", id)));
+            TcDadosTrans trans = TcDadosTrans.Deserializa(Servico.Chama("DadosTransMDFe", "cnpj", Cnpj, "pidMDFe", id));
+            Assert.Equal(Manifesto.Chave(id), trans.mdfe.ChaveAcesso);
+            Assert.Equal(2, trans.nfe.Count);
+            Assert.Equal("ABC1234", trans.tracao[0].Placa);
+            Assert.Equal("LT1", trans.lacrestransp[0].nlacre);
+            Assert.Equal("RJ", trans.mdfemunperc[0].UF);
+            Assert.Equal(new[] { "AV001", "AV002" }, trans.averbseguro.ConvertAll(a => a.nAverb).ToArray());
 
             // GravaCondutor adds the driver once and keeps the latest name
             Assert.Equal("", Servico.Retorno("GravaCondutor", "cnpj", Cnpj, "idmdfe", id, "CPF", "98765432100", "Nome", "Maria").MgsErro);

@@ -119,6 +119,11 @@ namespace MDFe_api.Tests
             Assert.Equal("1 11222333000181 800.00", Servico.Valor("select seq_pagfrete || ' ' || cpf_cnpj || ' ' || vcontrato from mdfepagfrete where idevento = " + evento));
             Assert.Equal("1 99 Carga e descarga", Servico.Valor("select seq_comppag || ' ' || tpcomp || ' ' || desc_outros from mdfecomppag where idevento = " + evento));
             Assert.Equal("1 2027-02-01 800.00", Servico.Valor("select seq_parcpag || ' ' || dt_vencimento || ' ' || vparcpag from mdfeparcpag where idevento = " + evento));
+
+            // a failing step undoes the event's payment and answers its error as a Retorno
+            pag.gravapagfrete[0].nome_resp = new string('x', 61);
+            Assert.StartsWith("ERRO gravaMdfePagamentosFrete(): ", Servico.Retorno("GravaEvInfPag", "cnpj", Cnpj, "idMdfe", id.ToString(), "xml", TcGravaEvInfPag.Serializa(pag)).MgsErro);
+            Assert.Equal("1 11222333000181 800.00", Servico.Valor("select seq_pagfrete || ' ' || cpf_cnpj || ' ' || vcontrato from mdfepagfrete where idevento = " + evento));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace EmissorMDFe
 
 			foreach (TcNfe nfe in plistaNFe)
 			{
-				dgvNFe.Rows.Add(nfe.ChaveAcesso, nfe.Emissao, nfe.Destinatario, nfe.valor, nfe.indreentrega == "1" ? "Sim" : "Não");
+				dgvNFe.Rows.Add(nfe.ChaveAcesso, Genericos.ConvertData(nfe.Emissao), nfe.Destinatario, nfe.valor, nfe.indreentrega == "1" ? "Sim" : "Não");
 			}
 		}
 

@@ -867,7 +867,8 @@ namespace EmissorMDFe
                                                         {
                                                             for (int Contador4 = 0; Contador4 < dadosMDFe.lacrestransp.Count; Contador4++)
                                                             {
-                                                                if (dadosMDFe.lacrestransp[Contador4].seq_nfe.ToString().Trim() == dadosMDFe.nfe[Contador2].seq_nfe.ToString().Trim())
+                                                                if (dadosMDFe.lacrestransp[Contador4].seq_nfe.ToString().Trim() == dadosMDFe.nfe[Contador2].seq_nfe.ToString().Trim()
+                                                                    && dadosMDFe.lacrestransp[Contador4].seq_unidtransp.ToString() == dadosMDFe.unidtransp[Contador3].seq_unidtranspnfe.ToString().Trim())
                                                                 {
                                                                     DataWriter.WriteLine("<lacUnidTransp>");
                                                                     DataWriter.WriteLine("<nLacre>" + dadosMDFe.lacrestransp[Contador4].nlacre.ToString().Trim() + "</nLacre>");
@@ -888,7 +889,8 @@ namespace EmissorMDFe
                                                         {
                                                             for (int Contador4 = 0; Contador4 < dadosMDFe.unidcarga.Count; Contador4++)
                                                             {
-                                                                if (dadosMDFe.unidcarga[Contador4].seq_nfe.ToString().Trim() == dadosMDFe.nfe[Contador2].seq_nfe.ToString().Trim())
+                                                                if (dadosMDFe.unidcarga[Contador4].seq_nfe.ToString().Trim() == dadosMDFe.nfe[Contador2].seq_nfe.ToString().Trim()
+                                                                    && dadosMDFe.unidcarga[Contador4].seq_unidtransp.ToString() == dadosMDFe.unidtransp[Contador3].seq_unidtranspnfe.ToString().Trim())
                                                                 {
                                                                     DataWriter.WriteLine("<infUnidCarga>");
                                                                     DataWriter.WriteLine("<tpUnidCarga>" + dadosMDFe.unidcarga[Contador4].tpUnidCarga.ToString().Trim() + "</tpUnidCarga>");
@@ -900,7 +902,9 @@ namespace EmissorMDFe
                                                                     {
                                                                         for (int Contador5 = 0; Contador5 < dadosMDFe.lacrescarga.Count; Contador5++)
                                                                         {
-                                                                            if (dadosMDFe.lacrescarga[Contador5].seq_nfe.ToString().Trim() == dadosMDFe.nfe[Contador2].seq_nfe.ToString().Trim())
+                                                                            if (dadosMDFe.lacrescarga[Contador5].seq_nfe.ToString().Trim() == dadosMDFe.nfe[Contador2].seq_nfe.ToString().Trim()
+                                                                                && dadosMDFe.lacrescarga[Contador5].seq_unidtransp == dadosMDFe.unidcarga[Contador4].seq_unidtransp
+                                                                                && dadosMDFe.lacrescarga[Contador5].seq_UnidCarga == dadosMDFe.unidcarga[Contador4].seq_unidcarga)
                                                                             {
                                                                                 DataWriter.WriteLine("<lacUnidCarga>");
                                                                                 DataWriter.WriteLine("<nLacre>" + dadosMDFe.lacrescarga[Contador5].nlacre.ToString().Trim() + "</nLacre>");
@@ -908,7 +912,7 @@ namespace EmissorMDFe
                                                                             }
                                                                             else
                                                                             {
-                                                                                // Cargo seals of another document are skipped.
+                                                                                // Cargo seals of another document or unit are skipped.
                                                                                 continue;
                                                                             }
                                                                         }
@@ -934,7 +938,7 @@ namespace EmissorMDFe
                                                                 }
                                                                 else
                                                                 {
-                                                                    // Cargo units of another document are skipped.
+                                                                    // Cargo units of another document or transport unit are skipped.
                                                                     continue;
                                                                 }
 

@@ -212,6 +212,8 @@ namespace EmissorMDFe
             // Runs after the issuer screen closes, so the labels and menu enablement reflect
             // whatever issuer that screen saved. The issuer data is read from
             // Genericos.dadosEmitente, not from the CNPJ argument.
+            // Mono raises Disposed twice for a closed MDI child; one choice is handled once.
+            ((Form)sender).Disposed -= frm_emitentes_Disposed;
             this.DefineEmitente(Genericos.dadosEmitente.Cnpj);
             frm_emitentes = null;
             // The hint window opens each time the issuer screen is disposed, including when the

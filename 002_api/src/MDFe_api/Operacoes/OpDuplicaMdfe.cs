@@ -169,9 +169,9 @@ namespace MDFe_api.Operacoes
                     {
                         gravaMdfe.gravatracaomdfe = new TcTracao();
                         gravaMdfe.gravatracaomdfe.idMDFe = gsCodNumerico;
-                        // Empty or null numbers go through retSQLNumero("") so every vehicle field
-                        // gets the same empty-number form. Non-empty text is passed through that
-                        // same helper.
+                        // Empty or null fields go through retSQLNumero("") so every vehicle field
+                        // gets the same empty form. Filled text columns go as SQL literals, as the
+                        // client sends them to OpGravaMdfe.
                         if (atualizaMdfe.tracao.Capacidade == null || atualizaMdfe.tracao.Capacidade.Equals(""))
                             gravaMdfe.gravatracaomdfe.Capacidade = Funcoes.retSQLNumero("");
                         else
@@ -183,20 +183,20 @@ namespace MDFe_api.Operacoes
                         if (atualizaMdfe.tracao.CodAgPorto == null || atualizaMdfe.tracao.CodAgPorto.Equals(""))
                             gravaMdfe.gravatracaomdfe.CodAgPorto = Funcoes.retSQLNumero("");
                         else
-                            gravaMdfe.gravatracaomdfe.CodAgPorto = Funcoes.retSQLNumero(atualizaMdfe.tracao.CodAgPorto);
+                            gravaMdfe.gravatracaomdfe.CodAgPorto = Funcoes.retSQLString(atualizaMdfe.tracao.CodAgPorto);
                         if (atualizaMdfe.tracao.CodigoInternoVeiculo == null || atualizaMdfe.tracao.CodigoInternoVeiculo.Equals(""))
                             gravaMdfe.gravatracaomdfe.CodigoInternoVeiculo = Funcoes.retSQLNumero("");
                         else
-                            gravaMdfe.gravatracaomdfe.CodigoInternoVeiculo = Funcoes.retSQLNumero(atualizaMdfe.tracao.CodigoInternoVeiculo);
+                            gravaMdfe.gravatracaomdfe.CodigoInternoVeiculo = Funcoes.retSQLString(atualizaMdfe.tracao.CodigoInternoVeiculo);
                         gravaMdfe.gravatracaomdfe.Placa = Funcoes.retSQLString(atualizaMdfe.tracao.Placa);
                         if (atualizaMdfe.tracao.Renavam == null || atualizaMdfe.tracao.Renavam.Equals(""))
                             gravaMdfe.gravatracaomdfe.Renavam = Funcoes.retSQLNumero("");
                         else
-                            gravaMdfe.gravatracaomdfe.Renavam = Funcoes.retSQLNumero(atualizaMdfe.tracao.Renavam);
+                            gravaMdfe.gravatracaomdfe.Renavam = Funcoes.retSQLString(atualizaMdfe.tracao.Renavam);
                         if (atualizaMdfe.tracao.Rntrc == null || atualizaMdfe.tracao.Rntrc.Equals(""))
                             gravaMdfe.gravatracaomdfe.Rntrc = Funcoes.retSQLNumero("");
                         else
-                            gravaMdfe.gravatracaomdfe.Rntrc = Funcoes.retSQLNumero(atualizaMdfe.tracao.Rntrc);
+                            gravaMdfe.gravatracaomdfe.Rntrc = Funcoes.retSQLString(atualizaMdfe.tracao.Rntrc);
                         if (atualizaMdfe.tracao.Tara == null || atualizaMdfe.tracao.Tara.Equals(""))
                             gravaMdfe.gravatracaomdfe.Tara = Funcoes.retSQLNumero("");
                         else
@@ -204,11 +204,11 @@ namespace MDFe_api.Operacoes
                         if (atualizaMdfe.tracao.TipoCarroceria == null || atualizaMdfe.tracao.TipoCarroceria.Equals(""))
                             gravaMdfe.gravatracaomdfe.TipoCarroceria = Funcoes.retSQLNumero("");
                         else
-                            gravaMdfe.gravatracaomdfe.TipoCarroceria = Funcoes.retSQLNumero(atualizaMdfe.tracao.TipoCarroceria);
+                            gravaMdfe.gravatracaomdfe.TipoCarroceria = Funcoes.retSQLString(atualizaMdfe.tracao.TipoCarroceria);
                         if (atualizaMdfe.tracao.TipoRodado == null || atualizaMdfe.tracao.TipoRodado.Equals(""))
                             gravaMdfe.gravatracaomdfe.TipoRodado = Funcoes.retSQLNumero("");
                         else
-                            gravaMdfe.gravatracaomdfe.TipoRodado = Funcoes.retSQLNumero(atualizaMdfe.tracao.TipoRodado);
+                            gravaMdfe.gravatracaomdfe.TipoRodado = Funcoes.retSQLString(atualizaMdfe.tracao.TipoRodado);
                         gravaMdfe.gravatracaomdfe.UfVeiculoTracao = Funcoes.retSQLString(atualizaMdfe.tracao.UfVeiculoTracao);
                     }
                 }

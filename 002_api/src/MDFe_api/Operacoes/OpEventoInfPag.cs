@@ -37,19 +37,10 @@ namespace MDFe_api.Operacoes
                 GravaEvInfPag = TcGravaEvInfPag.Deserializa(xml);
                 Log.GravaLog("Passou TcGravaMdfe.Deserializa");
 
-                if (!gravaMdfePagamentosFrete(idMdfe, GravaEvInfPag, ref retorno))
+                if (gravaMdfePagamentosFrete(idMdfe, GravaEvInfPag, ref retorno)
+                    && gravaMdfeCompPag(idMdfe, GravaEvInfPag, ref retorno))
                 {
-                    return retorno;
-                }
-
-                if (!gravaMdfeCompPag(idMdfe, GravaEvInfPag, ref retorno))
-                {
-                    return retorno;
-                }
-
-                if (!gravaMdfeParcelaPagFrete(idMdfe, GravaEvInfPag, ref retorno))
-                {
-                    return retorno;
+                    gravaMdfeParcelaPagFrete(idMdfe, GravaEvInfPag, ref retorno);
                 }
 
             }

@@ -783,6 +783,14 @@ namespace MDFe_api.Operacoes
                 SqlNFE = "DELETE FROM MDFENFE WHERE IDMDFE = " + idmdfe;
                 dbCommandDMS.CommandText = SqlNFE;
                 dbCommandDMS.ExecuteNonQuery();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEUNIDTRANSPNFE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.ExecuteNonQuery();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEUNIDCARGANFE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.ExecuteNonQuery();
+                dbCommandDMS.CommandText = "DELETE FROM MDFELACUNIDTRANSP WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.ExecuteNonQuery();
+                dbCommandDMS.CommandText = "DELETE FROM MDFELACUNIDCARGANFE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravanfe.Count > 0)
                 {
                     int nSequencia = ControleBanco.BuscaSeq(idmdfe, "MDFENFE", transacao);
@@ -830,23 +838,6 @@ namespace MDFe_api.Operacoes
 
                 if (GravaMdfe.gravauntrans.Count > 0)
                 {
-                    if (Convert.ToInt32(GravaMdfe.gravauntrans[0].seq_nfe) == piNfeSeq)
-                    {
-                        dbCommandDMS.CommandText = "DELETE FROM MDFEUNIDTRANSPNFE WHERE IDMDFE = " + idmdfe +
-                        " and seq_nfe = " + piNfeSeq;
-                        dbCommandDMS.ExecuteNonQuery();
-                        dbCommandDMS.CommandText = "DELETE FROM MDFEUNIDCARGANFE WHERE IDMDFE = " + idmdfe +
-                        " and seq_nfe = " + piNfeSeq;
-                        dbCommandDMS.ExecuteNonQuery();
-                        dbCommandDMS.CommandText = "DELETE FROM MDFELACUNIDTRANSP WHERE IDMDFE = " + idmdfe +
-                        " and seq_nfe = " + piNfeSeq;
-                        dbCommandDMS.ExecuteNonQuery();
-                        dbCommandDMS.CommandText = "DELETE FROM MDFELACUNIDCARGANFE WHERE IDMDFE = " + idmdfe +
-                        " and seq_nfe = " + piNfeSeq;
-                        dbCommandDMS.ExecuteNonQuery();
-
-                    }
-
                     int nSeq_UnidTransp = 0;
                     for (int i=0;i < GravaMdfe.gravauntrans.Count;i++)
                     {
@@ -1106,6 +1097,8 @@ namespace MDFe_api.Operacoes
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
                 dbCommandDMS.CommandText = "DELETE FROM mdfesegurocarga WHERE IDMDFE = " + idmdfe;
                 dbCommandDMS.ExecuteNonQuery();
+                dbCommandDMS.CommandText = "DELETE FROM mdfeaverbseg WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaseguracarga.Count > 0)
                 {
                     int nsequencia = ControleBanco.BuscaSeq(idmdfe, "mdfesegurocarga", transacao);
@@ -1145,11 +1138,6 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;                
-                if (GravaMdfe.gravaaverbseguro.Count > 0 && GravaMdfe.gravaaverbseguro[0].seq_seguro == piSeq_Seguro)
-                {
-                    dbCommandDMS.CommandText = "DELETE FROM mdfeaverbseg WHERE IDMDFE = " + idmdfe + " and SEQ_SEGUROCARGA = " + piSeq_Seguro;
-                    dbCommandDMS.ExecuteNonQuery();
-                }
 
                 int sequencia = 0;
                 for (int i = 0; i < GravaMdfe.gravaaverbseguro.Count; i++)

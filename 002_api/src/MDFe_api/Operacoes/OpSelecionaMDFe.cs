@@ -1059,6 +1059,7 @@ namespace MDFe_api.Operacoes
                     mdfe.tracao.Tara = leitor["tara"].ToString().Trim();
                     mdfe.tracao.TipoCarroceria = leitor["tpcar"].ToString().Trim();
                     mdfe.tracao.TipoRodado = leitor["tprod"].ToString().Trim();
+                    mdfe.tracao.Rntrc = leitor["rntrc"].ToString().Trim();
                     mdfe.tracao.UfVeiculoTracao = leitor["uf"].ToString().Trim();
                 }
                 leitor.Close();
