@@ -46,7 +46,7 @@ namespace AssinaXML
                 XmlNodeList elio = doc.GetElementsByTagName(tagAssinar);
                 if (elio != null && elio.Count > 0)
                 {
-                    signedXml.ElementoId = (XmlElement)elio[0];
+                    signedXml.ElementoId = (XmlElement)embi[enviBi];
                 }
 
                 // The reference points at this element by its id attribute. For example, an
