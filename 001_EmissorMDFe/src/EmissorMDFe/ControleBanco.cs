@@ -284,10 +284,12 @@ namespace EmissorMDFe
             dbCommandDMS.CommandText = sql;
             try
             {
-                reAux = dbCommandDMS.ExecuteReader();
-                if (reAux.Read())
-                    return true;
-                return false;
+                using (reAux = dbCommandDMS.ExecuteReader())
+                {
+                    if (reAux.Read())
+                        return true;
+                    return false;
+                }
             }
             catch (Exception ex)
             {
@@ -335,13 +337,15 @@ namespace EmissorMDFe
             dbCommandDMS.CommandText = sql;
             int retSeq = 0;
             try{
-                reAux = dbCommandDMS.ExecuteReader();
-                // Sorting descending puts the maximum in the first row, so one Read is enough.
-                if (reAux.Read()) {
-                    retSeq = Convert.ToInt32(reAux[nomeColuna].ToString().Trim());
+                using (reAux = dbCommandDMS.ExecuteReader())
+                {
+                    // Sorting descending puts the maximum in the first row, so one Read is enough.
+                    if (reAux.Read()) {
+                        retSeq = Convert.ToInt32(reAux[nomeColuna].ToString().Trim());
+                        return retSeq;
+                    }
                     return retSeq;
                 }
-                return retSeq;
             } catch (Exception ex) {
                 Genericos.GravaLog(ex.ToString());
                 Genericos.GravaLog("BuscaSeq(" + psNomeTab + ") - SQL: " + sql);
@@ -368,13 +372,15 @@ namespace EmissorMDFe
             dbCommandDMS.CommandText = sql;
             try
             {
-                reAux = dbCommandDMS.ExecuteReader();
-                if (reAux.Read())
+                using (reAux = dbCommandDMS.ExecuteReader())
                 {
-                    nfeseq = Convert.ToInt32( reAux["nfeseq"].ToString().Trim() );
-                    return true;
+                    if (reAux.Read())
+                    {
+                        nfeseq = Convert.ToInt32( reAux["nfeseq"].ToString().Trim() );
+                        return true;
+                    }
+                    return false;
                 }
-                return false;
             }
             catch (Exception ex)
             {
