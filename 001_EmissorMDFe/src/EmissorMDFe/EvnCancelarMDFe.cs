@@ -62,9 +62,9 @@ namespace EmissorMDFe
             xmlWriter.WriteLine("<evCancMDFe>");
             xmlWriter.WriteLine("<descEvento>Cancelamento</descEvento>");
             xmlWriter.WriteLine("<nProt>" + dadosEvento.nProt + "</nProt>");
-            // Values are concatenated without XML escaping, so a justification containing '<' or
-            // '&' breaks the LoadXml call below.
-            xmlWriter.WriteLine("<xJust>" + dadosEvento.xJust + "</xJust>");
+            // Values are concatenated directly; the justification is XML-escaped so that '<' or
+            // '&' in it do not break the LoadXml call below.
+            xmlWriter.WriteLine("<xJust>" + System.Security.SecurityElement.Escape(dadosEvento.xJust) + "</xJust>");
             xmlWriter.WriteLine("</evCancMDFe>");
 
             xmlWriter.WriteLine("</detEvento>");
@@ -86,14 +86,14 @@ namespace EmissorMDFe
             XmlDocument cabXmlDocument = new XmlDocument();
             try
             {
-                // A load failure is only logged; execution continues and signs whatever the
-                // document then holds.
+                // A load failure is logged and the method returns false without signing.
                 cabXmlDocument.LoadXml(rXML);
             }
             catch (Exception ex)
             {
                 Genericos.GravaLog("Erro ao carregar xml Evento_Cancelamento: ");
                 Genericos.GravaLog(ex.Message);
+                return false;
             }
 
             //Pego o certificado
