@@ -112,17 +112,27 @@ namespace EmissorMDFe
 			}
 			else
 			{
-				// An empty number field is sent as 0. Non-digit text makes Convert.ToInt32 throw;
-				// MaxLength 9 keeps the digits within int range.
+				// An empty number field is sent as 0. Non-numeric text is reported and the search is
+				// not run; MaxLength 9 keeps the digits within int range.
 				int nNumeroIni = 0;
 				int nNumeroFinal = 0;
 				if (!txtNumeroIni.Text.Trim().Equals(""))
 				{
-					nNumeroIni = Convert.ToInt32(txtNumeroIni.Text.Trim());
+					if (!int.TryParse(txtNumeroIni.Text.Trim(), out nNumeroIni))
+					{
+						MessageBox.Show("Número Início inválido!\n", "Erro no campo Número", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+						txtNumeroIni.Focus();
+						return;
+					}
 				}
 				if (!txtNumeroFinal.Text.Trim().Equals(""))
 				{
-					nNumeroFinal = Convert.ToInt32(txtNumeroFinal.Text.Trim());
+					if (!int.TryParse(txtNumeroFinal.Text.Trim(), out nNumeroFinal))
+					{
+						MessageBox.Show("Número Final inválido!\n", "Erro no campo Número", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+						txtNumeroFinal.Focus();
+						return;
+					}
 				}
 				List<DadosNFe> lstNFe = new List<DadosNFe>();
 				Genericos.GravaLog(string.Concat(new object[]
