@@ -406,9 +406,20 @@ namespace EmissorMDFe
                     parTemp.tpAmb = System.Convert.ToInt32(cbAmbiente.SelectedValue);
                     parTemp.arquiterura = System.Convert.ToInt32(comboTipoArq.SelectedValue);
                     // A blank port leaves porta at the default of the new ParamGerais. A
-                    // non-numeric port makes Convert.ToInt32 throw.
+                    // non-numeric port is reported and nothing is saved.
                     if (!txtPorta.Text.Trim().Equals(""))
-                        parTemp.porta = System.Convert.ToInt32(txtPorta.Text.Trim());
+                    {
+                        int porta;
+                        if (!int.TryParse(txtPorta.Text.Trim(), out porta))
+                        {
+                            this.Cursor = Cursors.Default;
+                            MessageBox.Show("Campo " + lbPorta.Text + " inválido!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+                            SelectTabFocus(tabPage5);
+                            txtPorta.Focus();
+                            return;
+                        }
+                        parTemp.porta = porta;
+                    }
                     parTemp.webservice = txtWebService.Text.Trim();
                     parTemp.proxy = txtProxy.Text.Trim();
                     parTemp.usuarioproxy = txtUsuarioProxy.Text.Trim();
@@ -444,6 +455,8 @@ namespace EmissorMDFe
                     catch(Exception ex)
                     {
                         Genericos.GravaLog(ex.Message);
+                        this.Cursor = Cursors.Default;
+                        MessageBox.Show("Erro ao gravar os Parâmetros Gerais! " + ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
                     }
 
                     
