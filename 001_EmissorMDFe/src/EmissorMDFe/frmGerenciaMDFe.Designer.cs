@@ -377,9 +377,9 @@ namespace EmissorMDFe
 			// 
 			this.lbUFCarregamento.Font = new System.Drawing.Font("Neo Sans Pro", 8F);
 			this.lbUFCarregamento.ForeColor = System.Drawing.SystemColors.ControlText;
-			this.lbUFCarregamento.Location = new System.Drawing.Point(92, 19);
+			this.lbUFCarregamento.Location = new System.Drawing.Point(3, 19);
 			this.lbUFCarregamento.Name = "lbUFCarregamento";
-			this.lbUFCarregamento.Size = new System.Drawing.Size(22, 22);
+			this.lbUFCarregamento.Size = new System.Drawing.Size(111, 15);
 			this.lbUFCarregamento.TabIndex = 24;
 			this.lbUFCarregamento.Text = "UF Carregamento";
 			this.lbUFCarregamento.TextAlign = System.Drawing.ContentAlignment.TopRight;
