@@ -332,7 +332,7 @@ void BtnEditarClick(object sender, EventArgs e)
 
 			this.Cursor = Cursors.WaitCursor;
 			string numRow = "";
-			if (dgvMDFe.RowCount >= 0)
+			if (dgvMDFe.RowCount > 0 && dgvMDFe.CurrentRow != null)
 			{
 
 				numRow = dgvMDFe.CurrentRow.Cells["idMDFe"].Value.ToString();
