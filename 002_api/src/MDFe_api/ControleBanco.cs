@@ -303,12 +303,14 @@ namespace MDFe_api
             dbCommandDMS.CommandText = sql;
             try
             {
-                // The reader stays open in reAux. False covers both "no row" and an error.
-                reAux = dbCommandDMS.ExecuteReader();
-                if (reAux.Read())
-                    return true;
-                else
-                    return false;
+                // The reader is closed before returning. False covers both "no row" and an error.
+                using (reAux = dbCommandDMS.ExecuteReader())
+                {
+                    if (reAux.Read())
+                        return true;
+                    else
+                        return false;
+                }
             }
             catch (Exception ex)
             {
@@ -333,17 +335,19 @@ namespace MDFe_api
             dbCommandDMS.CommandText = sql;
             try
             {
-                reAux = dbCommandDMS.ExecuteReader();
-                if (reAux.Read())
+                using (reAux = dbCommandDMS.ExecuteReader())
                 {
-                    // The query must return a column named nfeseq. A NULL or non-numeric value
-                    // gives false and leaves nfeseq unchanged.
-                    nfeseq = Convert.ToInt32(reAux["nfeseq"].ToString().Trim());
-                    return true;
-                }
+                    if (reAux.Read())
+                    {
+                        // The query must return a column named nfeseq. A NULL or non-numeric value
+                        // gives false and leaves nfeseq unchanged.
+                        nfeseq = Convert.ToInt32(reAux["nfeseq"].ToString().Trim());
+                        return true;
+                    }
                     
-                else
-                    return false;
+                    else
+                        return false;
+                }
             }
             catch (Exception ex)
             {
@@ -431,20 +435,21 @@ namespace MDFe_api
             Int32 res = 0;
             try
             {
-                reAux = dbCommandDMS.ExecuteReader();
-
-                // Only the first row is read. With DESC ordering it holds the highest existing
-                // value, returned as is, not plus one: rows 1, 2 and 5 give 5. No rows, a bad id,
-                // an unknown table name or any error all give 0.
-                if (reAux.Read())
+                using (reAux = dbCommandDMS.ExecuteReader())
                 {
-                    // A NULL or non-numeric value makes Convert throw and ends in the catch with
-                    // 0. Where NULLs sort under DESC differs between engines.
-                    res = Convert.ToInt32(reAux[nomecampo].ToString().Trim());
-                    return res;
+                    // Only the first row is read. With DESC ordering it holds the highest existing
+                    // value, returned as is, not plus one: rows 1, 2 and 5 give 5. No rows, a bad id,
+                    // an unknown table name or any error all give 0.
+                    if (reAux.Read())
+                    {
+                        // A NULL or non-numeric value makes Convert throw and ends in the catch with
+                        // 0. Where NULLs sort under DESC differs between engines.
+                        res = Convert.ToInt32(reAux[nomecampo].ToString().Trim());
+                        return res;
+                    }
+                    else
+                        return res;
                 }
-                else
-                    return res;
             }
             catch (Exception ex)
             {
