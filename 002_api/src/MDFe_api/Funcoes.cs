@@ -32,10 +32,9 @@ namespace MDFe_api
                 }
                 else
                 {
-                    // The reverse branch reads the day from index 9, so it expects a one-character
-                    // gap before the day, for example "2024-01-?05" gives "05/01/2024". A plain
-                    // "yyyy-MM-dd" is only 10 characters and throws here.
-                    return dado.Substring(9, 2) + "/" + dado.Substring(6, 2) + "/" + dado.Substring(0, 4);
+                    // The reverse branch reads the day from index 8 and the month from index 5, so
+                    // "2024-01-05" gives "05/01/2024"; anything after the day is ignored.
+                    return dado.Substring(8, 2) + "/" + dado.Substring(5, 2) + "/" + dado.Substring(0, 4);
                 }
             }
             else
@@ -66,13 +65,18 @@ namespace MDFe_api
         }
 
         /// <summary>
-        /// Empty input becomes the SQL keyword null. Any other text is passed through trimmed and
-        /// is not checked to be numeric.
+        /// Empty input becomes the SQL keyword null. Any other text must read as an invariant-culture
+        /// number and is passed through trimmed; otherwise an exception is thrown.
         /// </summary>
         public static String retSQLNumero(string dado)
         {
             if (!dado.Equals(""))
+            {
+                decimal valor;
+                if (!decimal.TryParse(dado.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out valor))
+                    throw new ArgumentException("Erro retSQLNumero(): valor não numérico");
                 return dado.Trim();
+            }
             else return "null";
         }
 
