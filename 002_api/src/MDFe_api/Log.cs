@@ -91,7 +91,7 @@ namespace MDFe_api
             GravaLog("MDFe_api " + versao);
 
             // conta modifica Web.config log de trace *****************
-            String nomeArquivoTrace = "System.Net.trace_mdfe_api" + DateTime.Now.ToString("yyyyMMdd") + ".log";
+            String nomeArquivoTrace = "System.Net.trace." + DateTime.Now.ToString("yyyyMMdd") + ".log";
             String pathArquivoTrace = nomeDiretorio + "\\" + nomeArquivoTrace;
             if (!File.Exists(pathArquivoTrace))
             {
@@ -452,7 +452,7 @@ namespace MDFe_api
                 }
                 else
                 {
-                    return dado.Substring(9, 2) + "/" + dado.Substring(6, 2) + "/" + dado.Substring(0, 4);
+                    return dado.Substring(8, 2) + "/" + dado.Substring(5, 2) + "/" + dado.Substring(0, 4);
                 }
             }
             else
