@@ -58,7 +58,7 @@ namespace MDFe_api.Operacoes
             comm.CommandText = sql;
             try
             {
-                System.Data.Common.DbDataReader reader = comm.ExecuteReader();
+                using System.Data.Common.DbDataReader reader = comm.ExecuteReader();
 
                 if (reader.Read())
                 {
