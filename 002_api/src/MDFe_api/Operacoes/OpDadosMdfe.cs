@@ -80,6 +80,7 @@ namespace MDFe_api.Operacoes
 
                     deDadosMdfe.historico.Add(deMovimento);
                 }
+                leMDFe.Close();
                 return deDadosMdfe.historico;
             }
             catch (Exception EX)
@@ -133,6 +134,7 @@ namespace MDFe_api.Operacoes
 
                     deDadosMdfe.evento.Add(deMovimento);
                 }
+                leMDFe.Close();
                 return deDadosMdfe.evento;
             }
             catch (Exception EX)
