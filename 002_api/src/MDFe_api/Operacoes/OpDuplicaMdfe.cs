@@ -6,14 +6,19 @@ namespace MDFe_api.Operacoes
 {
     /// <summary>
     /// Duplicates a manifest under a new number, numeric code and access key. The fields below are
-    /// static and are overwritten on each call, so two calls at the same time share them.
+    /// kept per thread and are overwritten on each call.
     /// </summary>
     public class OpDuplicaMdfe
     {
+        [ThreadStatic]
         private static string gsCodNumerico = "";
+        [ThreadStatic]
         private static string NumeroMDFe = "";
+        [ThreadStatic]
         private static string gsEmissaoMDFe = "";
+        [ThreadStatic]
         private static string gsHoraMDFe = "";
+        [ThreadStatic]
         private static string gsChaveAcesso = "";
 
         /// <summary>
@@ -50,8 +55,8 @@ namespace MDFe_api.Operacoes
                 #region Seqüencial MDFe
                 string vstJson = OpTmdfe.TmdfeProxNumeroMDFe(cnpj, serieMdfe.ToString());
                 vrRetorno = TcRetorno.Deserializa(vstJson);
-                // A null MgsErro is treated like neither success nor failure. Then NumeroMDFe
-                // keeps the value from an earlier call, or "" on the first call.
+                // A null MgsErro is treated as a failure, like a non-empty one, and the copy
+                // stops.
                 if (vrRetorno.MgsErro != null)
                 {
                     if (!vrRetorno.MgsErro.Equals(""))
@@ -64,6 +69,8 @@ namespace MDFe_api.Operacoes
                         vrDeDuplicaMdfe.NumeroMdfe = vrRetorno.Codigo;
                     }
                 }
+                if (vrRetorno.MgsErro == null || !msgerro.Equals(""))
+                    throw new Exception("Seqüencial MDFe não obtido " + msgerro);
                 #endregion
 
                 #region Código Numérico MDFe
@@ -83,6 +90,8 @@ namespace MDFe_api.Operacoes
                         vrDeDuplicaMdfe.CodigoId = vrDeGravaRetorno.Codigo;
                     }
                 }
+                if (vrDeGravaRetorno.MgsErro == null || !msgerro.Equals(""))
+                    throw new Exception("Código Numérico MDFe não obtido " + msgerro);
                 #endregion
 
                 #region Chave de Acesso
