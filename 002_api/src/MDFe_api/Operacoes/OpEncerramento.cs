@@ -70,7 +70,7 @@ namespace MDFe_api.Operacoes
 
             try
             {
-                var ler = leConsultaComando.ExecuteReader();
+                using (var ler = leConsultaComando.ExecuteReader())
 
                 if (ler.Read())
                 {
