@@ -28,11 +28,12 @@ namespace MDFe_api.Operacoes
                                 " where idEvento = " + pidEvento;
                 cmd.CommandText = cmdSQL;
 
-                DbDataReader query = cmd.ExecuteReader();
-
-                iRet = 1;
-                if (query.Read())
-                    int.TryParse(query["idMax"].ToString(), out iRet);
+                using (DbDataReader query = cmd.ExecuteReader())
+                {
+                    iRet = 1;
+                    if (query.Read())
+                        int.TryParse(query["idMax"].ToString(), out iRet);
+                }
 
                 iRet = iRet + 1;
                 return iRet;
@@ -98,16 +99,17 @@ namespace MDFe_api.Operacoes
 
                 cmdSQL = "select paravalor from mdfeEvRetorno " +
                             " where idEvento = " + pidEvento +
-                            "   and paramcod = " + Funcoes.retSQLString(psParamCod) + " order by idEvento";
+                            "   and paramcod = " + Funcoes.retSQLString(psParamCod) + " order by seq";
                             
                 cmd.CommandText = cmdSQL;
 
-                DbDataReader query = cmd.ExecuteReader();
-
                 string psRetorno = "";
-                while (query.Read())
-                { 
-                    psRetorno = query["paravalor"].ToString();
+                using (DbDataReader query = cmd.ExecuteReader())
+                {
+                    while (query.Read())
+                    { 
+                        psRetorno = query["paravalor"].ToString();
+                    }
                 }
 
                 return psRetorno;
