@@ -14,7 +14,9 @@ namespace MDFe_api.Operacoes
     {
 
         //EventoInfPag
+        [ThreadStatic]
         private static DbCommand dbCommandDMS = ControleBanco.retornaConexao.CreateCommand();
+        [ThreadStatic]
         private static DbTransaction transacao;
 
         public OpEventoInfPag()
