@@ -36,29 +36,29 @@ namespace MDFe_api.Operacoes
 
             List<api.Entidades.Tmdfenfe.MDFe_NFe> lstMDFeIdNFe = new List<api.Entidades.Tmdfenfe.MDFe_NFe>();
 
-            string cmdSQL = "Select idmdfe, serie, numero, demi, hemi, ufini, uffim, '' as UFPercurso, tpemis as TipoEmissao, idstatus, chaveacesso from MDFe where cnpj = " + cnpj;
+            string cmdSQL = "Select idmdfe, serie, numero, demi, hemi, ufini, uffim, '' as UFPercurso, tpemis as TipoEmissao, idstatus, chaveacesso from MDFe where cnpj = '" + cnpj.Replace("'", "''") + "'";
 
             if (fg.dtPeriodoInicio != null)
-                retValidaXML = retValidaXML + " and demi >= " + fg.dtPeriodoInicio.Trim();
+                retValidaXML = retValidaXML + " and demi >= '" + fg.dtPeriodoInicio.Trim().Replace("'", "''") + "'";
 
             if (fg.dtPeriodoFim != null)
-                retValidaXML = retValidaXML + " and demi <= " + fg.dtPeriodoFim.Trim();
+                retValidaXML = retValidaXML + " and demi <= '" + fg.dtPeriodoFim.Trim().Replace("'", "''") + "'";
 
             if (fg.Serie != null)
-                retValidaXML = retValidaXML + " and serie = " + fg.Serie.Trim();
+                retValidaXML = retValidaXML + " and serie = '" + fg.Serie.Trim().Replace("'", "''") + "'";
 
             if (fg.NumeroInicio != null)
-                retValidaXML = retValidaXML + " and numero >= " + fg.NumeroInicio.Trim();
+                retValidaXML = retValidaXML + " and numero >= '" + fg.NumeroInicio.Trim().Replace("'", "''") + "'";
 
             if (fg.NumeroFim != null)
-                retValidaXML = retValidaXML + " and numero <= " + fg.NumeroFim.Trim();
+                retValidaXML = retValidaXML + " and numero <= '" + fg.NumeroFim.Trim().Replace("'", "''") + "'";
 
 
             if (fg.SituacaoMDFe != null && !fg.SituacaoMDFe.Trim().ToUpper().Equals("0"))
-                retValidaXML = retValidaXML + " and idstatus = " + fg.SituacaoMDFe.Trim();
+                retValidaXML = retValidaXML + " and idstatus = '" + fg.SituacaoMDFe.Trim().Replace("'", "''") + "'";
 
             if (fg.TipoEmissao != null && !fg.TipoEmissao.Trim().ToUpper().Equals("0"))
-                retValidaXML = retValidaXML + " and tpemis = " + fg.TipoEmissao.Trim();
+                retValidaXML = retValidaXML + " and tpemis = '" + fg.TipoEmissao.Trim().Replace("'", "''") + "'";
 
             if (fg.UFCarregamento != null && !fg.UFCarregamento.Trim().ToUpper().Equals("TODAS"))
                 retValidaXML = retValidaXML + " and ufini = " + Funcoes.retSQLString(fg.UFCarregamento.Trim());
@@ -117,6 +117,7 @@ namespace MDFe_api.Operacoes
 
                     // Pega os dados do percurso
                     ufAux = buscaUFPercurso(idMDFeAux, aUFPerPesq);
+                    resultado.UFPerc = ufAux;
                     resultado.UFPerc = ufAux;
 
                     // Se pesqUFPer == true e ufAux está em branco, não exibe aquele MDFe no resultado da pesquisa
