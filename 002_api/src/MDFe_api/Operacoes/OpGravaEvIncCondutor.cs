@@ -67,8 +67,7 @@ namespace MDFe_api.Operacoes
             comm.CommandText = mSql;
             try
             {
-                DbDataReader drConsulta = comm.ExecuteReader();
-
+                using (DbDataReader drConsulta = comm.ExecuteReader())
                 if (drConsulta.Read())
                 {
                     pxNome = drConsulta["xNome"].ToString().Trim();
