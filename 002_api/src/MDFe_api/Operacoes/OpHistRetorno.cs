@@ -12,10 +12,11 @@ namespace MDFe_api.Operacoes
     {
         /// <summary>
         /// Process-wide counter that remembers only the last history id seen; it is shared by all
-        /// requests and has no locking.
+        /// requests and is updated under a lock.
         /// </summary>
         private static class UltimoSequencial
         {
+            private static readonly object trava = new object();
             private static int idHistorico = 0;
             private static int iSeq = 0;
 
@@ -25,18 +26,21 @@ namespace MDFe_api.Operacoes
             /// </summary>
             public static int Calcula(int pidHistorico)
             {
-                if (idHistorico == pidHistorico)
+                lock (trava)
                 {
-                    idHistorico = pidHistorico;
-                    iSeq++;
-                }
-                else
-                {
-                    idHistorico = pidHistorico;
-                    iSeq = 1;
-                }
+                    if (idHistorico == pidHistorico)
+                    {
+                        idHistorico = pidHistorico;
+                        iSeq++;
+                    }
+                    else
+                    {
+                        idHistorico = pidHistorico;
+                        iSeq = 1;
+                    }
 
-                return iSeq;
+                    return iSeq;
+                }
             }
         }
 
@@ -102,12 +106,12 @@ namespace MDFe_api.Operacoes
                 /// Encontrando o próxima seq Historico Retorno ******************************
                 ///
                 iMax = OpHistRetorno.UltimoSequencial.Calcula(pidhistorico);
-                // The database is only asked when the counter restarts. Later calls for the same
-                // entry trust the in-memory count, so rows written by another process or before a
-                // restart are not seen.
-                if (iMax == 1)
+                // The database is asked on every call, and the larger of its next seq and the
+                // in-memory count is used, so rows already stored are not repeated.
+                int iMaxBanco = MaxSeqHistRetorno(pidMDFe, pidhistorico);
+                if (iMaxBanco > iMax)
                 {
-                    iMax = MaxSeqHistRetorno(pidMDFe, pidhistorico);
+                    iMax = iMaxBanco;
                 }
                 // Oracle marks the parameters with ':'; Firebird and SQL Server with '@'
                 string par = ControleBanco.dadosBD.TipoBD == 3 ? ":" : "@";
