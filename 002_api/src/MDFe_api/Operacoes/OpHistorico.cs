@@ -75,15 +75,17 @@ namespace MDFe_api.Operacoes
 
             try
             {
-                DbDataReader rsd_hist = comando.ExecuteReader();
-
-                if (rsd_hist.Read())
+                using (DbDataReader rsd_hist = comando.ExecuteReader())
                 {
-                    xxx = rsd_hist["xxx"].ToString().Trim();
-                    xxx = rsd_hist["xxx"].ToString().Trim();
-                    return true;
+
+                    if (rsd_hist.Read())
+                    {
+                        xxx = rsd_hist["xxx"].ToString().Trim();
+                        xxx = rsd_hist["xxx"].ToString().Trim();
+                        return true;
+                    }
+                    return false;
                 }
-                return false;
             }
             catch (Exception ex)
             {
