@@ -142,7 +142,8 @@ namespace MDFe_api.Operacoes
                     paramGeraisSefaz.senhacert = rsd_param["senhacert"].ToString().Trim();
                 }
                 else {
-                    // The reader is left open on this path.
+                    // The reader is closed before returning on this path.
+                    rsd_param.Close();
                     return null;
                 }
                 rsd_param.Close();
