@@ -22,9 +22,10 @@ namespace MDFe_api.Operacoes
             string retorno = "";
 
             comando.CommandText = sql;
+            DbDataReader rsmunicipio = null;
             try
             {
-                DbDataReader rsmunicipio = comando.ExecuteReader();
+                rsmunicipio = comando.ExecuteReader();
                 // With several unloading rows only the last one read is returned; with none, "" is
                 // returned.
                 while (rsmunicipio.Read())
@@ -39,6 +40,11 @@ namespace MDFe_api.Operacoes
             {
                 Log.GravaLog("Erro SelMunicipioDescarga(): " + ex.ToString());
                 Log.GravaLog("SQL: " + sql);
+            }
+            finally
+            {
+                if (rsmunicipio != null)
+                    rsmunicipio.Close();
             }
             return retorno;
         }
