@@ -53,7 +53,7 @@ namespace MDFe_api.Operacoes
                         {
                             DbCommand comando = ControleBanco.retornaConexao.CreateCommand();
                             comando.CommandText = sql;
-                            DbDataReader rsd_status = comando.ExecuteReader();
+                            using (DbDataReader rsd_status = comando.ExecuteReader())
                             if (rsd_status.Read())
                             {
                                 dadosretorno.Codigo = rsd_status["idStatus"].ToString();
@@ -115,7 +115,7 @@ namespace MDFe_api.Operacoes
                     {
                         DbCommand comando = ControleBanco.retornaConexao.CreateCommand();
                         comando.CommandText = sql;
-                        DbDataReader rsd_status = comando.ExecuteReader();
+                        using (DbDataReader rsd_status = comando.ExecuteReader())
                         if (rsd_status.Read())
                         {
                             dadosretorno.MgsErro = rsd_status["descricao"].ToString();
