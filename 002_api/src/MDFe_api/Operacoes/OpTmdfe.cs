@@ -4,6 +4,7 @@ using api.Entidades;
 using MDFe_api;
 using bancodados;
 using System.Data.Common;
+using System.Runtime.CompilerServices;
 
 namespace MDFe_api.Operacoes
 {
@@ -133,8 +134,9 @@ namespace MDFe_api.Operacoes
         /// Hands out the next manifest id as a serialized Retorno with Codigo set. The counter row
         /// is used when it holds a value. Otherwise the id is recomputed from max(idmdfe) and the
         /// counter row is seeded with it. Reading and then writing the counter are separate
-        /// statements with no lock.
+        /// statements, so calls in this process run one at a time.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static string TmdfeProxId()
         {
             TcRetorno.Retorno retorno = new TcRetorno.Retorno();
@@ -180,6 +182,7 @@ namespace MDFe_api.Operacoes
                             retorno.Codigo = (Convert.ToInt32(dread["idmdfe"].ToString()) + 1).ToString();
                         }
                     }
+                    dread.Close();
                     // First tries to create the counter row. If the insert reports an error, the
                     // row is assumed to exist and is updated instead.
                     if (OpTmdfe.TmdfeGravaChaveInsert(Convert.ToInt32(retorno.Codigo)) != "")
@@ -265,8 +268,9 @@ namespace MDFe_api.Operacoes
                 if (dreader.Read())
                 {
                     if (!dreader["idMDFe"].ToString().Trim().Equals(""))
-                        return dreader["idMDFe"].ToString().Trim();
+                        resp = dreader["idMDFe"].ToString().Trim();
                 }
+                dreader.Close();
                 return resp;
             }
             catch (Exception e)
@@ -434,6 +438,7 @@ namespace MDFe_api.Operacoes
 					if (!dr["idstatus"].ToString().Trim().Equals(""))
 						retorno.Codigo = dr["idstatus"].ToString().Trim();
 				}
+				dr.Close();
 			}
 			catch (Exception e)
 			{
