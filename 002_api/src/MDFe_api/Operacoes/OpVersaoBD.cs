@@ -193,6 +193,9 @@ namespace MDFe_api.Operacoes
             {
                 psErro = psErro + "Versão da base esta desatualizada e não foi possível realizar a atualização correta da base!";
                 bRetorno = false;
+                transacao.Rollback();
+                transacao = null;
+                dbCommandDMS.Transaction = null;
             }
             return bRetorno;
         }
