@@ -267,8 +267,8 @@ namespace MDFe_api.Operacoes
 
             try
             {
-                DbDataReader dr = cmd.ExecuteReader();
-
+                using (cmd)
+                using (DbDataReader dr = cmd.ExecuteReader())
                 if (dr.Read())
                 {
                     // Byte columns on these two engines require GetString; casting a text column
@@ -329,7 +329,7 @@ namespace MDFe_api.Operacoes
 
             try
             {
-                DbDataReader dr = cmd.ExecuteReader();
+                using (DbDataReader dr = cmd.ExecuteReader())
                 // If no rows match, an empty TcXmlMdfe is serialized with no error set, so callers
                 // can't tell a missing manifest from success by msgerro alone.
                 while (dr.Read())
@@ -338,10 +338,18 @@ namespace MDFe_api.Operacoes
                     ret.idevento = dr["idevento"].ToString().Trim();
                     ret.idstatus = dr["idstatus"].ToString().Trim();
                     ret.tpevento = dr["tpevento"].ToString().Trim();
-                    // These columns are read with ToString rather than GetString, so on
-                    // byte-stored engines the text is the array's type name, not the XML.
-                    ret.xmlMdfe = dr["xmlMdfe"].ToString().Trim();
-                    ret.xmlret = dr["xmlret"].ToString().Trim();
+                    // On byte-stored engines these columns are decoded with GetString; other
+                    // engines read them with ToString.
+                    if (ControleBanco.dadosBD.TipoBD == 3 || ControleBanco.dadosBD.TipoBD == 4)
+                    {
+                        ret.xmlMdfe = dr.IsDBNull(4) ? "" : Funcoes.GetString((byte[])dr["xmlMdfe"]);
+                        ret.xmlret = dr.IsDBNull(5) ? "" : Funcoes.GetString((byte[])dr["xmlret"]);
+                    }
+                    else
+                    {
+                        ret.xmlMdfe = dr["xmlMdfe"].ToString().Trim();
+                        ret.xmlret = dr["xmlret"].ToString().Trim();
+                    }
                 }
 
                 retorno_serializado = api.Entidades.TcXmlMdfe.Serializa(ret);
