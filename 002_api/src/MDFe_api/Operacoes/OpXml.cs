@@ -327,9 +327,9 @@ namespace MDFe_api.Operacoes
 
             try
             {
-                // The reader is not closed here, so it stays open on the shared connection after
-                // return.
-                DbDataReader dr = cmd.ExecuteReader();
+                // The reader is disposed when the using block exits, so it does not stay open on
+                // the shared connection after return.
+                using (DbDataReader dr = cmd.ExecuteReader())
 
                 if (dr.Read())
                 {
