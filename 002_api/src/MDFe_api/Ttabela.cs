@@ -14,9 +14,10 @@ namespace MDFe_api
             System.Data.Common.DbCommand cmd = retornaConexao.CreateCommand();
             cmd.CommandText = psSelect;
 
+            using (cmd)
             try
             {
-                System.Data.Common.DbDataReader dr = cmd.ExecuteReader();
+                using (System.Data.Common.DbDataReader dr = cmd.ExecuteReader())
                 if (dr.Read())
                 {
                     return true;
