@@ -44,21 +44,27 @@ public class ParamBD
         XmlSerializer _xmlSerial = new XmlSerializer(typeof(ParamBD));
 
         ParamBD _lidoParamBD = (ParamBD)_xmlSerial.Deserialize(_strXMl);
-        ParamBD _nparamBD = new ParamBD();
+        ParamBD _nparamBD = this;
 
         // A file with no filial elements still counts as a successful read.
         if (_lidoParamBD.Items == null)
         {
             return true;
         }
-        // Builds a separate array of the same length. Only cnpj is copied into each entry.
+        // Builds a separate array of the same length. Every field is copied into each entry.
         _nparamBD.Items = new paramBDFilial[_lidoParamBD.Items.Length];
 
         for (int i = 0; i < _lidoParamBD.Items.Length; i = i + 1)
         {
             _nparamBD.Items[i] = new paramBDFilial();
             _nparamBD.Items[i].cnpj = _lidoParamBD.Items[i].cnpj;
-            _nparamBD.Items[i].cnpj = _lidoParamBD.Items[i].cnpj;
+            _nparamBD.Items[i].url = _lidoParamBD.Items[i].url;
+            _nparamBD.Items[i].TipoBD = _lidoParamBD.Items[i].TipoBD;
+            _nparamBD.Items[i].DLL = _lidoParamBD.Items[i].DLL;
+            _nparamBD.Items[i].Host = _lidoParamBD.Items[i].Host;
+            _nparamBD.Items[i].Database = _lidoParamBD.Items[i].Database;
+            _nparamBD.Items[i].Usuario = _lidoParamBD.Items[i].Usuario;
+            _nparamBD.Items[i].Senha = _lidoParamBD.Items[i].Senha;
         }
         return true;
     }
