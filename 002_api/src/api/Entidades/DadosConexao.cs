@@ -170,7 +170,7 @@ namespace api.Entidades
             // XML.
             byte[] bytes = new byte[stream.Length];
             stream.Read(bytes, 0, Convert.ToInt32(stream.Length));
-            string xmlRetorno = Encoding.UTF8.GetString(bytes);
+            string xmlRetorno = Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF');
 
             return xmlRetorno;
         }
