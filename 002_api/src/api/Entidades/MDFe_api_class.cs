@@ -127,7 +127,7 @@ namespace api.Entidades
             // property changes the expected tag and breaks exchange with documents made before the
             // rename.
             var xmlserclasse = new XmlSerializer(typeof(TcMdfe));
-            var classe = (TcMdfe)xmlserclasse.Deserialize(mem_file);
+            var classe = (TcMdfe)xmlserclasse.Deserialize(new StreamReader(mem_file, Encoding.UTF8));
             return classe;
         }
 
@@ -186,6 +186,7 @@ namespace api.Entidades
         public string chnfe { get { return _chnfe; } set { _chnfe = value; } }
         private string _msgerro;
         public string msgerro { get { return _msgerro; } set { _msgerro = value; } }
+        private static readonly XmlSerializer _xmlserlista = new XmlSerializer(typeof(List<TcMdfeNfe>), new XmlRootAttribute("ListaDadosTcMdfeNfe"));
         public static List<TcMdfeNfe> Deserializa(string xml)
         {
             var xd = new XmlDocument();
@@ -198,8 +199,7 @@ namespace api.Entidades
             // The root name must be the same here and in Serializa. Without it the serializer
             // would expect its default list root, and lists written by Serializa could not be read
             // back.
-            var xmlserclasse = new XmlSerializer(typeof(List<TcMdfeNfe>), new XmlRootAttribute("ListaDadosTcMdfeNfe"));
-            var classe = (List<TcMdfeNfe>)xmlserclasse.Deserialize(mem_file);
+            var classe = (List<TcMdfeNfe>)_xmlserlista.Deserialize(mem_file);
             return classe;
         }
 
@@ -207,8 +207,7 @@ namespace api.Entidades
         {
             Stream mem_file = new MemoryStream(512000);
             // Must stay equal to the root name in Deserializa above.
-            var xmlserclasse = new XmlSerializer(typeof(List<TcMdfeNfe>), new XmlRootAttribute("ListaDadosTcMdfeNfe"));
-            xmlserclasse.Serialize(mem_file, mdfe_nfe);
+            _xmlserlista.Serialize(mem_file, mdfe_nfe);
             mem_file.Seek(0L, System.IO.SeekOrigin.Begin);
             var xml_bytes = new byte[mem_file.Length];
             mem_file.Read(xml_bytes, 0, (int)mem_file.Length);
@@ -253,6 +252,7 @@ namespace api.Entidades
         public string unidadesTransp { get { return _unidadesTransp; } set { _unidadesTransp = value; } }
         private string _msgerro;
         public string msgerro { get { return _msgerro; } set { _msgerro = value; } }
+        private static readonly XmlSerializer _xmlserlista = new XmlSerializer(typeof(List<TcNfe>), new XmlRootAttribute("ListaDadosNfe"));
         public static List<TcNfe> Deserializa(string xml)
         {
             var xd = new XmlDocument();
@@ -264,8 +264,7 @@ namespace api.Entidades
             mem_file.Seek(0L, System.IO.SeekOrigin.Begin);
             // The root name "ListaDadosNfe" must match the one in Serializa. A list with any other
             // root is rejected.
-            var xmlserclasse = new XmlSerializer(typeof(List<TcNfe>), new XmlRootAttribute("ListaDadosNfe"));
-            var classe = (List<TcNfe>)xmlserclasse.Deserialize(mem_file);
+            var classe = (List<TcNfe>)_xmlserlista.Deserialize(mem_file);
             return classe;
         }
 
@@ -273,8 +272,7 @@ namespace api.Entidades
         {
             Stream mem_file = new MemoryStream(512000);
             // Keep in step with the root used in Deserializa.
-            var xmlserclasse = new XmlSerializer(typeof(List<TcNfe>), new XmlRootAttribute("ListaDadosNfe"));
-            xmlserclasse.Serialize(mem_file, nfe);
+            _xmlserlista.Serialize(mem_file, nfe);
             mem_file.Seek(0L, System.IO.SeekOrigin.Begin);
             var xml_bytes = new byte[mem_file.Length];
             mem_file.Read(xml_bytes, 0, (int)mem_file.Length);
