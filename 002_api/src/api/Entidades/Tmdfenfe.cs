@@ -26,23 +26,24 @@ namespace api.Entidades
             try
             {
 
-                System.Data.Common.DbDataReader dr = cmd.ExecuteReader();
-
-                // A row whose idMDFe or nfeSeq is not numeric throws, and the catch below ends the
-                // loop.
-                while (dr.Read())
+                using (System.Data.Common.DbDataReader dr = cmd.ExecuteReader())
                 {
-                    MDFe_NFe mdfe = new MDFe_NFe();
+                    // A row whose idMDFe or nfeSeq is not numeric throws, and the catch below ends the
+                    // loop.
+                    while (dr.Read())
+                    {
+                        MDFe_NFe mdfe = new MDFe_NFe();
 
-                    mdfe.idMDFe = Convert.ToInt32(dr["idMDFe"].ToString().Trim());
-                    mdfe.nfeSeq = Convert.ToInt32(dr["nfeSeq"].ToString().Trim());
-                    mdfe.chnfe = dr["chnfe"].ToString().Trim();
+                        mdfe.idMDFe = Convert.ToInt32(dr["idMDFe"].ToString().Trim());
+                        mdfe.nfeSeq = Convert.ToInt32(dr["nfeSeq"].ToString().Trim());
+                        mdfe.chnfe = dr["chnfe"].ToString().Trim();
 
-                    lista.Add(mdfe);
+                        lista.Add(mdfe);
+                    }
+                    // The reader is closed on success and on error. After an error, the rows read so
+                    // far are returned and the error is not recorded.
+                    dr.Close();
                 }
-                // Close only runs on success. After an error, the rows read so far are returned
-                // and the error is not recorded.
-                dr.Close();
             }
             catch (Exception)
             {
