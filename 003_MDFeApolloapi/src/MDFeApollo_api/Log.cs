@@ -88,7 +88,7 @@ namespace MDFeApollo_api
             {
                 GravaLog(msg);
             }
-            string arq = "System.Net.trace_Apollo_api" + DateTime.Now.ToString("yyyyMMdd") + ".log";
+            string arq = "System.Net.trace." + DateTime.Now.ToString("yyyyMMdd") + ".log";
             string caminhoCompletoArq = folder + "\\" + arq;
 
             // The Web.config rewrite runs only while today's trace file is absent from the log
