@@ -271,7 +271,7 @@ namespace EmissorMDFe
                     xmlWriter.WriteLine("<evCancMDFe>");
                     xmlWriter.WriteLine("<descEvento>" + dadosEvento.descEvento + "</descEvento>");
                     xmlWriter.WriteLine("<nProt>" + dadosEvento.nProt + "</nProt>");
-                    xmlWriter.WriteLine("<xJust>" + dadosEvento.xJust + "</xJust>");
+                    xmlWriter.WriteLine("<xJust>" + System.Security.SecurityElement.Escape(dadosEvento.xJust) + "</xJust>");
                     xmlWriter.WriteLine("</evCancMDFe>");
 
                 }
@@ -452,14 +452,15 @@ namespace EmissorMDFe
 
                 try
                 {
-                    // A load failure is only logged; signing and sending still proceed with the
-                    // document as it stands.
+                    // A load failure is logged and nothing is signed or sent.
                     documentoXmlLoad.LoadXml(result);
                 }
                 catch(Exception e)
                 {
                     Genericos.GravaLog("Erro ao carregar xml Evento: ");
                     Genericos.GravaLog(e.Message);
+                    psErro = "Erro ao carregar xml Evento: " + e.Message;
+                    return false;
                 }
 
                 X509Certificate2 certificado = Genericos.carregaCertificado();
