@@ -62,7 +62,7 @@ namespace MDFe_api.Operacoes
                       "   and idhistorico = " + pidhistorico;
 
                 comando.CommandText = sql;
-                DbDataReader rsd_hist = comando.ExecuteReader();
+                using DbDataReader rsd_hist = comando.ExecuteReader();
                 // If the max is null, TryParse sets iMax to 0 and the result is 1, not 2, so the 1
                 // set here takes effect only if no row is read.
                 iMax = 1;
@@ -152,8 +152,8 @@ namespace MDFe_api.Operacoes
         }
 
         /// <summary>
-        /// Returns the serialized value of the last matching row by idhistorico order; if nothing
-        /// matches, pParam keeps its default.
+        /// Returns the serialized value of the last matching row by idhistorico and seq order; if
+        /// nothing matches, pParam keeps its default.
         /// </summary>
         public static string UltParam(int pidMDFe, string psParamCod)
         {
@@ -167,12 +167,12 @@ namespace MDFe_api.Operacoes
                 sql = "select paravalor from mdfeHistRetorno " +
                       " where idmdfe = " + pidMDFe +
                       "   and paramcod = " + Funcoes.retSQLString(psParamCod)+
-                      " order by idhistorico";
+                      " order by idhistorico, seq";
 
                 comando.CommandText = sql;
-                DbDataReader rsd_hist = comando.ExecuteReader();
-                // Each row overwrites the last, so the highest idhistorico wins. Rows that share
-                // an idhistorico have no seq order, so which of them wins is not fixed.
+                using DbDataReader rsd_hist = comando.ExecuteReader();
+                // Each row overwrites the last, so the highest idhistorico, and within it the
+                // highest seq, wins.
                 while (rsd_hist.Read())
                 {
                     dadosHistEvenRet.pParam = rsd_hist["paravalor"].ToString();
