@@ -15,6 +15,11 @@ namespace Apollo_api
 {
     public static class ApolloWeb
     {
+        private static readonly XmlSerializer serListaMunicipios = new XmlSerializer(typeof(List<DadosMunicipio>), new XmlRootAttribute("ListaMunicipios"));
+        private static readonly XmlSerializer serListaSeries = new XmlSerializer(typeof(List<DadosSerie>), new XmlRootAttribute("ListaSeries"));
+        private static readonly XmlSerializer serListaEmitentes = new XmlSerializer(typeof(List<DadosEmitente>), new XmlRootAttribute("Lista"));
+        private static readonly XmlSerializer serListaNotas = new XmlSerializer(typeof(List<DadosNotasFiscais>), new XmlRootAttribute("ListaNotas"));
+
         /// <summary>
         /// Saves the connection settings received as XML and then validates them. The connection is
         /// opened first with the settings already stored, so if those fail, the new envelope is
@@ -234,10 +239,9 @@ namespace Apollo_api
 
                 // The root element is renamed to ListaMunicipios, and the caller reads the list
                 // under that name.
-                XmlSerializer ser = new XmlSerializer(typeof(List<DadosMunicipio>), new XmlRootAttribute("ListaMunicipios"));
                 using (StringWriter writer = new StringWriter())
                 {
-                    ser.Serialize(writer, listaDadosMunicipio);
+                    serListaMunicipios.Serialize(writer, listaDadosMunicipio);
                     xmldoc.LoadXml(writer.ToString());
                 }
 
@@ -307,10 +311,9 @@ namespace Apollo_api
                 }
                 rdr.Close();
 
-                XmlSerializer ser = new XmlSerializer(typeof(List<DadosSerie>), new XmlRootAttribute("ListaSeries"));
                 using (StringWriter writer = new StringWriter())
                 {
-                    ser.Serialize(writer, listaSeries);
+                    serListaSeries.Serialize(writer, listaSeries);
                     xmldoc.LoadXml(writer.ToString());
                 }
 
@@ -410,10 +413,9 @@ namespace Apollo_api
                 }
                 rdr.Close();
 
-                XmlSerializer ser = new XmlSerializer(typeof(List<DadosEmitente>), new XmlRootAttribute("Lista"));
                 using (StringWriter writer = new StringWriter())
                 {
-                    ser.Serialize(writer, listaEmitente);
+                    serListaEmitentes.Serialize(writer, listaEmitente);
                     xmldoc.LoadXml(writer.ToString());
                 }
 
@@ -548,10 +550,9 @@ namespace Apollo_api
                 }
                 rdr.Close();
 
-                XmlSerializer ser = new XmlSerializer(typeof(List<DadosNotasFiscais>), new XmlRootAttribute("ListaNotas"));
                 using (StringWriter writer = new StringWriter())
                 {
-                    ser.Serialize(writer, listaDadosNotasFiscais);
+                    serListaNotas.Serialize(writer, listaDadosNotasFiscais);
                     xmldoc.LoadXml(writer.ToString());
                 }
 

@@ -14,6 +14,7 @@ namespace api.Entidades
     /// </summary>
     public class TcDadosGer
     {
+        private static readonly XmlSerializer _xmlSerialLista = new XmlSerializer(typeof(List<DadosGerencia>), new XmlRootAttribute("ListaDadosGerencia"));
         /// <summary>
         /// Throws if the text is not well-formed XML or does not match the list shape; nothing is
         /// caught here.
@@ -41,9 +42,7 @@ namespace api.Entidades
 
             // The root name has to match the one Serializa writes, or the XML it produces cannot
             // be read back.
-            XmlSerializer _xmlSerial = new XmlSerializer(typeof(List<DadosGerencia>), new XmlRootAttribute("ListaDadosGerencia"));
-
-            List<DadosGerencia> lista = (List<DadosGerencia>)_xmlSerial.Deserialize(_strXMl);
+            List<DadosGerencia> lista = (List<DadosGerencia>)_xmlSerialLista.Deserialize(_strXMl);
             return lista;
         }
 
@@ -55,9 +54,7 @@ namespace api.Entidades
         {
             Stream _strXMl = new System.IO.MemoryStream(512000);
 
-            XmlSerializer _xmlSerial = new XmlSerializer(typeof(List<DadosGerencia>), new XmlRootAttribute("ListaDadosGerencia"));
-
-            _xmlSerial.Serialize(_strXMl, lista);
+            _xmlSerialLista.Serialize(_strXMl, lista);
 
             _strXMl.Seek(0, SeekOrigin.Begin);
             byte[] byteTemp = new byte[_strXMl.Length];
