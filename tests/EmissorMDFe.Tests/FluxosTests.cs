@@ -246,6 +246,13 @@ namespace EmissorMDFe.Tests
             string idEvento = ConfereEvento(id, Genericos.CANCELAMENTO, 4);
             Assert.Equal("Erro na digitacao do manifesto", Cliente.Linhas("select xjust from mdfeevcancelamento where idevento = @p0", idEvento)[0][0]);
             Assert.Equal(5, Manifesto.Status(id));
+
+            // a justification with "&" goes out escaped and is stored as typed
+            id = Autorizado();
+            cancelamento = Evento(id, Genericos.CANCELAMENTO);
+            cancelamento.xJust = "Carga & descarga canceladas";
+            Assert.True(new EnviaEvento().enviaSefaz(cancelamento, ref erro, null, null, null), erro);
+            Assert.Equal("Carga & descarga canceladas", Cliente.Linhas("select xjust from mdfeevcancelamento where idevento = @p0", ConfereEvento(id, Genericos.CANCELAMENTO, 4))[0][0]);
         }
 
         [Fact]
@@ -266,6 +273,14 @@ namespace EmissorMDFe.Tests
             string idEvento = ConfereEvento(id, Genericos.CANCELAMENTO, 1);
             Assert.Equal("Manifesto emitido em duplicidade", Cliente.Linhas("select xjust from mdfeevcancelamento where idevento = @p0", idEvento)[0][0]);
             Assert.Single(Cliente.Linhas("select paravalor from mdfeevretorno where idevento = @p0 and paramcod = 'dhRegEvento'", idEvento));
+
+            // a justification with "&" goes out escaped
+            cancelamento.idMDFe = Autorizado();
+            cancelamento.chMDFe = Manifesto.Chave(cancelamento.idMDFe);
+            cancelamento.nProt = TcHistEvenRetorno.Deserializa(Genericos.apiMDFe.OpRetornaUltParam(Cliente.Cnpj, cancelamento.idMDFe, "nProt")).pParam;
+            cancelamento.xJust = "Carga & descarga canceladas";
+            Assert.True(new EvnCancelarMDFe().enviaSefaz(cancelamento));
+            ConfereEvento(cancelamento.idMDFe, Genericos.CANCELAMENTO, 1);
         }
 
         [Fact]

@@ -45,6 +45,10 @@ namespace MDFe_api.Tests
             Assert.Equal("", Servico.Retorno("GravaHistRetorno", "cnpj", Cnpj, "xml", HistRetorno(id, 1, "nRec", "351000000000001")).MgsErro);
             Assert.Equal("", Servico.Retorno("GravaHistRetorno", "cnpj", Cnpj, "xml", HistRetorno(id, 2, "nRec", "351000000000002")).MgsErro);
             Assert.Equal("", Servico.Retorno("GravaHistRetorno", "cnpj", Cnpj, "xml", HistRetorno(id, 2, "xMotivo", "Autorizado o uso do MDF-e")).MgsErro);
+            // back under entry 1, which already has a stored row: no seq is repeated
+            Assert.Equal("", Servico.Retorno("GravaHistRetorno", "cnpj", Cnpj, "xml", HistRetorno(id, 1, "cStat", "103")).MgsErro);
+            Assert.Equal("", Servico.Retorno("GravaHistRetorno", "cnpj", Cnpj, "xml", HistRetorno(id, 1, "xMotivo", "Lote recebido com sucesso")).MgsErro);
+            Assert.Equal(3, System.Convert.ToInt32(Servico.Valor("select count(distinct seq) from mdfehistretorno where idhistorico = 1 and idmdfe = " + id)));
 
             Assert.Equal("351000000000002", UltParam(id, "nRec"));
             Assert.Null(UltParam(id, "nProt"));
