@@ -301,11 +301,11 @@ namespace EmissorMDFe
                     string database = textDatabase.Text;
                     string usuario = textUsuario.Text;
                     string senha = textSenha.Text;
-                    string urlERP = textUrlApi.Text;
-                    string urlApi = textUrlErp.Text;
+                    string urlApi = textUrlApi.Text;
+                    string urlERP = textUrlErp.Text;
                     int arquitetura = int.Parse(comboTipoArq.SelectedValue.ToString());
 
-                    Genericos.AtualizaDadosBD(tipoBD, dll, host, database, usuario, senha, urlERP, arquitetura, urlApi);
+                    Genericos.AtualizaDadosBD(tipoBD, dll, host, database, usuario, senha, urlApi, arquitetura, urlERP);
 
                     // The check ignores letter case and adds the extension only when it is absent.
                     // For example "driver" becomes "driver.dll", while "driver.DLL" is left
