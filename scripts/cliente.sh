@@ -30,11 +30,11 @@ if [ -z "$DISPLAY" ]; then
 fi
 
 # the program and the plug-in
-dotnet build "$ROOT/001_EmissorMDFe/EmissorMDFe.csproj" -c Release -v q -nologo >/dev/null
-dotnet build "$ROOT/003_MDFeApolloapi/plugin/MDFe.Apollo.csproj" -c Release -v q -nologo >/dev/null
+dotnet build "$ROOT/EmissorMDFe/EmissorMDFe.csproj" -c Release -v q -nologo >/dev/null
+dotnet build "$ROOT/MDFeApollo_api/plugin/MDFe.Apollo.csproj" -c Release -v q -nologo >/dev/null
 mkdir -p "$PASTA"
-cp -r "$ROOT/001_EmissorMDFe/bin/Release/net48/." "$PASTA/"
-cp "$ROOT/003_MDFeApolloapi/plugin/bin/Release/net48/"{MDFe.Apollo.dll,MDFeApollo_api.dll} "$PASTA/"
+cp -r "$ROOT/EmissorMDFe/bin/Release/net48/." "$PASTA/"
+cp "$ROOT/MDFeApollo_api/plugin/bin/Release/net48/"{MDFe.Apollo.dll,MDFeApollo_api.dll} "$PASTA/"
 
 # MDF-e.ini: the services on 127.0.0.1 and the database they use
 le_ini() { sed -n "s/^$1=//p" "$SITE_INI" | tr -d '\r'; }

@@ -42,12 +42,12 @@ cria_banco() { # $1 = database file, then the scripts that fill it
   (cd /tmp && { echo "CONNECT 'localhost:$banco' USER 'MDFE' PASSWORD 'mdfe';"; cat "$@"; } | isql-fb -q -b)
   NOVO=1
 }
-cria_banco "$DB" "$ROOT/002_api/db/mdfe_firebird.sql" "$ROOT/stubs/apollo/apollo_firebird.sql"
+cria_banco "$DB" "$ROOT/MDFe_api/db/mdfe_firebird.sql" "$ROOT/stubs/apollo/apollo_firebird.sql"
 
 # build and deploy the site: markup, Web.config, bin/ with the assemblies and MDF-e.ini
 stop_host
-dotnet build "$ROOT/002_api/MDFe_api.csproj" -c Release -v q -nologo >/dev/null
-APOLLO="$ROOT/003_MDFeApolloapi/MDFeApollo_api.csproj"
+dotnet build "$ROOT/MDFe_api/MDFe_api.csproj" -c Release -v q -nologo >/dev/null
+APOLLO="$ROOT/MDFeApollo_api/MDFeApollo_api.csproj"
 [ -f "$APOLLO" ] && dotnet build "$APOLLO" -c Release -v q -nologo >/dev/null
 deploy() { # $1 = site name, $2 = folder with the markup, $3 = build output, $4 = its database
   mkdir -p "$RUN/sites/$1/bin"
@@ -56,10 +56,10 @@ deploy() { # $1 = site name, $2 = folder with the markup, $3 = build output, $4 
   [ -f "$RUN/sites/$1/bin/MDF-e.ini" ] || sed "s|^Database=.*|Database=$4|; s|127.0.0.1:8088|127.0.0.1:$PORT|" \
     "$2/MDF-e.ini" >"$RUN/sites/$1/bin/MDF-e.ini"
 }
-deploy MDFe_api "$ROOT/002_api/site" "$ROOT/002_api/bin/Release/net48" "$DB"
+deploy MDFe_api "$ROOT/MDFe_api/site" "$ROOT/MDFe_api/bin/Release/net48" "$DB"
 APPS=/MDFe_api:$RUN/sites/MDFe_api
 if [ -f "$APOLLO" ]; then
-  deploy MDFeApollo_api "$ROOT/003_MDFeApolloapi/site" "$ROOT/003_MDFeApolloapi/bin/Release/net48" "$DB"
+  deploy MDFeApollo_api "$ROOT/MDFeApollo_api/site" "$ROOT/MDFeApollo_api/bin/Release/net48" "$DB"
   APPS=$APPS,/MDFeApollo_api:$RUN/sites/MDFeApollo_api
 fi
 
