@@ -435,7 +435,7 @@ void BtEncerrarMDeClick(object sender, EventArgs e)
 #region transmissao
 void BtTransmitirClick(object sender, EventArgs e)
 	{
-		int intSatatus = 0;
+		int intStatus = 0;
     	int intMdfe = 0;
     	try
 		{
@@ -448,11 +448,11 @@ void BtTransmitirClick(object sender, EventArgs e)
 	    	Int32.TryParse(dgvMDFe.CurrentRow.Cells["idMDFe"].Value.ToString(), out intMdfe);
 	    	// The status is read from the cell after formatting may have turned it into text such
 	    	// as "Pendente", which the string overload accepts.
-	    	intSatatus = StatusMDFe(dgvMDFe.CurrentRow.Cells["idstatus"].Value.ToString());
+	    	intStatus = StatusMDFe(dgvMDFe.CurrentRow.Cells["idstatus"].Value.ToString());
 	    	enviaMDFe enviaMDFe = new enviaMDFe(intMdfe);
 			// The status is passed by ref and may be changed by the send. The result is ignored
 			// because the finally block always refreshes the grid.
-			if(enviaMDFe.enviaSefaz(ref intSatatus))
+			if(enviaMDFe.enviaSefaz(ref intStatus))
 			{}
 		}
         finally
@@ -478,7 +478,7 @@ public Color cor(bool habilitado)
 void BtConsultarClick(object sender, EventArgs e)
 	{
 		
-		int intSatatus = 0;
+		int intStatus = 0;
 		int intMdfe = 0;
 		try
 		{
@@ -488,14 +488,14 @@ void BtConsultarClick(object sender, EventArgs e)
 			btConsultar.Enabled = false;
 			btConsultar.BackColor = cor(false);
 			Int32.TryParse(dgvMDFe.CurrentRow.Cells["idMDFe"].Value.ToString(), out intMdfe);
-			intSatatus = StatusMDFe(dgvMDFe.CurrentRow.Cells["idstatus"].Value.ToString());
+			intStatus = StatusMDFe(dgvMDFe.CurrentRow.Cells["idstatus"].Value.ToString());
 			
 			string strChave = "";
 			string strNomeArquivo="";
 			mdfeRetRecepcao enviaMDFe = new mdfeRetRecepcao(intMdfe);
 			// A failed query shows strNomeArquivo as the error detail. On success it is shown only
 			// when non-empty.
-			if(!enviaMDFe.Envia(ref strChave, ref intSatatus, ref strNomeArquivo))
+			if(!enviaMDFe.Envia(ref strChave, ref intStatus, ref strNomeArquivo))
 			{
 				MessageBox.Show("Erro no envio de MDF-e '!\n\n"+strNomeArquivo,"Erro",MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
