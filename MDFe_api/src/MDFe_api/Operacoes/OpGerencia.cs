@@ -118,7 +118,6 @@ namespace MDFe_api.Operacoes
                     // Pega os dados do percurso
                     ufAux = buscaUFPercurso(idMDFeAux, aUFPerPesq);
                     resultado.UFPerc = ufAux;
-                    resultado.UFPerc = ufAux;
 
                     // Se pesqUFPer == true e ufAux está em branco, não exibe aquele MDFe no resultado da pesquisa
                     if (pesqUFPer && ufAux.Trim().Equals(""))
