@@ -102,7 +102,7 @@ namespace MDFeApollo_api
 
                     // Each dot in the pattern matches any character, so any eight characters
                     // between "trace." and ".log" are swapped for today's date.
-                    conteudoArq = Regex.Replace(conteudoArq, @"System.Net.trace\.........\.log", "System.Net.trace." + DateTime.Now.ToString("yyyyMMdd") + ".log"); 
+                    conteudoArq = Regex.Replace(conteudoArq, @"System.Net.trace\.........\.log", arq);
 
                     sr.Close();
 

@@ -105,7 +105,7 @@ namespace MDFe_api
                     // ".log", so an existing name such as "System.Net.trace.20240101.log" is
                     // swapped for today's. Rewriting Web.config usually restarts the ASP.NET
                     // application.
-                    VA_Texto = Regex.Replace(VA_Texto, @"System.Net.trace\.........\.log", "System.Net.trace." + DateTime.Now.ToString("yyyyMMdd") + ".log");
+                    VA_Texto = Regex.Replace(VA_Texto, @"System.Net.trace\.........\.log", nomeArquivoTrace);
                     VA_Arquivo.Close();
                     StreamWriter VA_escreverArquivo = new StreamWriter(@"..\Web.config");
                     VA_escreverArquivo.Write(VA_Texto);
