@@ -340,10 +340,8 @@ namespace EmissorMDFe
                 using (reAux = dbCommandDMS.ExecuteReader())
                 {
                     // Sorting descending puts the maximum in the first row, so one Read is enough.
-                    if (reAux.Read()) {
+                    if (reAux.Read())
                         retSeq = Convert.ToInt32(reAux[nomeColuna].ToString().Trim());
-                        return retSeq;
-                    }
                     return retSeq;
                 }
             } catch (Exception ex) {

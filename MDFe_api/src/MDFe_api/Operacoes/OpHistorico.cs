@@ -77,7 +77,6 @@ namespace MDFe_api.Operacoes
             {
                 using (DbDataReader rsd_hist = comando.ExecuteReader())
                 {
-
                     if (rsd_hist.Read())
                     {
                         xxx = rsd_hist["xxx"].ToString().Trim();

@@ -34,7 +34,6 @@ namespace MDFe_api.Operacoes
                     // value read before it.
                     retorno = rsmunicipio.GetString(0).Trim();
                 }
-                rsmunicipio.Close();
             }
             catch (Exception ex)
             {

@@ -40,9 +40,8 @@ namespace api.Entidades
 
                         lista.Add(mdfe);
                     }
-                    // The reader is closed on success and on error. After an error, the rows read so
-                    // far are returned and the error is not recorded.
-                    dr.Close();
+                    // The using closes the reader on success and on error. After an error, the rows
+                    // read so far are returned and the error is not recorded.
                 }
             }
             catch (Exception)
