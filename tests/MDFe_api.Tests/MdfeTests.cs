@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using api.Entidades;
 using Xunit;
 
@@ -55,6 +56,12 @@ namespace MDFe_api.Tests
             Assert.Equal("", Servico.Retorno("GravaCondutor", "cnpj", Cnpj, "idmdfe", id, "CPF", "98765432100", "Nome", "Maria Silva").MgsErro);
             TcMdfe lido = TcMdfe.Deserializa(Servico.Chama("SelecionaMdfes", "cnpj", Cnpj, "numeroMDFeParmetro", id));
             Assert.Equal("Maria Silva", Assert.Single(lido.condutor, c => c.Cpf == "98765432100").Nome);
+
+            // requests served at the same time each read the whole manifest
+            System.Net.ServicePointManager.DefaultConnectionLimit = 8;
+            string[] chaves = ParallelEnumerable.Range(0, 8).WithDegreeOfParallelism(8)
+                .Select(i => TcMdfe.Deserializa(Servico.Chama("SelecionaMdfes", "cnpj", Cnpj, "numeroMDFeParmetro", id)).mdfe.ChaveAcesso).ToArray();
+            Assert.All(chaves, c => Assert.Equal(Manifesto.Chave(id), c));
         }
 
         [Fact]

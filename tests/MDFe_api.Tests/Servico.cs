@@ -29,8 +29,8 @@ namespace MDFe_api.Tests
             }
         }
 
-        /// <summary>The last answer, for the ref parameters a method hands back beside its Result.</summary>
-        static XmlDocument resposta;
+        /// <summary>The thread's last answer, for the ref parameters a method hands back beside its Result.</summary>
+        [ThreadStatic] static XmlDocument resposta;
 
         /// <summary>Calls metodo with the (name, value) pairs; returns its Result text, null when absent.</summary>
         public static string Chama(string metodo, params object[] nomesValores)

@@ -19,13 +19,13 @@ namespace MDFe_api
         public enum DataBaseType { Firebird = 1, Oracle = 3 }
 
         /// <summary>
-        /// Every method and caller shares this one connection, command and reader. Each query
-        /// replaces dbCommandDMS and reAux, so finish reading one result before starting the next
-        /// query.
+        /// Each request thread has its own connection, command and reader, which every method it
+        /// calls shares. Each query replaces dbCommandDMS and reAux, so finish reading one result
+        /// before starting the next query.
         /// </summary>
-        private static DbConnection dbConnectionDMS = null; //conexão dms
-        private static DbCommand dbCommandDMS = null; //objeto para consulta banco de dados firebird
-        private static DbDataReader reAux = null; //objeto de leitura do banco de dados firebird
+        [ThreadStatic] private static DbConnection dbConnectionDMS = null; //conexão dms
+        [ThreadStatic] private static DbCommand dbCommandDMS = null; //objeto para consulta banco de dados firebird
+        [ThreadStatic] private static DbDataReader reAux = null; //objeto de leitura do banco de dados firebird
         public static DadosConexao.DadosBD dadosBD = new DadosConexao.DadosBD();
 
         //ler arquivo de configuração

@@ -9,12 +9,12 @@ using api.Entidades;
 namespace MDFe_api
 {
     /// <summary>
-    /// Holds a single shared log writer for the whole process, the manifest event codes, folder
-    /// settings and duplicate conversion and validation helpers.
+    /// Holds a log writer for each request thread, the manifest event codes, folder settings and
+    /// duplicate conversion and validation helpers.
     /// </summary>
     public class Log
     {
-        static StreamWriter log = null;
+        [ThreadStatic] static StreamWriter log = null;
         /// <summary>
         /// These event codes match the first three cases in DescricaoEvento.
         /// </summary>
@@ -76,8 +76,8 @@ namespace MDFe_api
                 Directory.CreateDirectory(nomeDiretorio);
             }
             // The file is opened in append mode with shared write access, so several openings on
-            // the same day add to one file. A writer opened earlier is replaced without being
-            // closed.
+            // the same day add to one file. A writer this thread opened earlier is replaced without
+            // being closed.
             log = new System.IO.StreamWriter(new FileStream(nomeDiretorio + nomeArquivo, FileMode.Append, FileAccess.Write, FileShare.Write));
 
             if (log != null)

@@ -11,12 +11,14 @@ namespace MDFe_api.Operacoes
         /// Shared by all methods. Only ExecutaAtualizacao1 assigns it, and VersaoBD commits it. It
         /// stays null on runs where step 1 does not apply.
         /// </summary>
+        [ThreadStatic]
         private static DbTransaction transacao;
         /// <summary>
         /// Created again at each VersaoBD call, on that request's connection. Every statement
         /// except the version query reuses this command, so its
         /// CommandText is overwritten on each call and its Transaction carries over between calls.
         /// </summary>
+        [ThreadStatic]
         private static DbCommand dbCommandDMS = ControleBanco.retornaConexao.CreateCommand();
 
         /// <summary>
