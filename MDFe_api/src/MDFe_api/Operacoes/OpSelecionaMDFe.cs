@@ -50,7 +50,7 @@ namespace MDFe_api.Operacoes
             // Each pass replaces the four unit and seal lists instead of adding to them. The
             // queries filter only on the manifest id, so each pass returns the units and seals of
             // every invoice in the manifest; each invoice's count keeps only its own seq_nfe.
-            if (DadosMDFeRetorno.nfe.Count > 0)
+            if (DadosMDFeRetorno.nfe != null && DadosMDFeRetorno.nfe.Count > 0)
             {
                 for (int i = 0; i < DadosMDFeRetorno.nfe.Count; i++)
                 {
