@@ -869,8 +869,8 @@ namespace EmissorMDFe
             }
         }
         /// <summary>
-        /// The slash branch appends the whole input after removing its colons, so the date digits
-        /// appear twice. The other branch expects "yyyy-MM-ddTHHmmss" after the colons are removed.
+        /// "dd/MM/yyyy HH:mm:ss" gives "yyyyMMddHHmmss". The other branch expects
+        /// "yyyy-MM-ddTHHmmss" after the colons are removed.
         /// </summary>
         public static String ConvertDataHora(String dado)
         {
@@ -878,7 +878,7 @@ namespace EmissorMDFe
             {
                 if (dado.Contains("/"))
                 {
-                    return dado.Substring(6, 4) + dado.Substring(3, 2) + dado.Substring(0, 2) + dado.Replace(":", "");
+                    return dado.Substring(6, 4) + dado.Substring(3, 2) + dado.Substring(0, 2) + dado.Substring(10).Replace(":", "").Trim();
                 }
                 else
                 {

@@ -525,9 +525,8 @@ namespace MDFe_api
         }
 
         /// <summary>
-        /// Slash input also appends the whole original string with its colons removed after the
-        /// date, not only the time part. The ISO branch expects "yyyy-MM-ddTHH:mm:ss", and the time
-        /// indexes are taken after the colons are stripped.
+        /// Slash input "dd/MM/yyyy HH:mm:ss" gives "yyyyMMddHHmmss". The ISO branch expects
+        /// "yyyy-MM-ddTHH:mm:ss", and the time indexes are taken after the colons are stripped.
         /// </summary>
         public static String ConvertDataHora(String dado)
         {
@@ -535,7 +534,7 @@ namespace MDFe_api
             {
                 if (dado.Contains("/"))
                 {
-                    return dado.Substring(6, 4) + dado.Substring(3, 2) + dado.Substring(0, 2) + dado.Replace(":", "");
+                    return dado.Substring(6, 4) + dado.Substring(3, 2) + dado.Substring(0, 2) + dado.Substring(10).Replace(":", "").Trim();
                 }
                 else
                 {
