@@ -121,10 +121,23 @@ namespace EmissorMDFe.Tests
                 for (int i = 0; i < 2; i++)
                 {
                     Tela.Clica(evento, "btIncluirInfPag");
-                    Pagamento(evento.frm_FrmPagamentosFrete, 0, "", "500,00");
+                    Pagamento(evento.frm_FrmPagamentosFrete, 1, "", "500,00");
+                    Tela.Clica(evento.frm_FrmPagamentosFrete, "BtIncluirPagamentoPrazo");
+                    Tela.Digita(evento.frm_FrmPagamentosFrete.frm_FrmPagamentoPrazoFrete, "mtbDataVencimento", "15/01/2027");
+                    Tela.Clica(evento.frm_FrmPagamentosFrete.frm_FrmPagamentoPrazoFrete, "btConfirma");
                     Tela.Clica(evento.frm_FrmPagamentosFrete, "btConfirma");
                 }
                 Assert.Equal(2, FrmEventoPag.listaPagFrete.Count);
+
+                // the second payment's component and instalment, both sequence 1 as the first's, deleted
+                DataGridView pagamentos = Tela.Campo<DataGridView>(evento, "dgvEvenPagamentosFrete");
+                pagamentos.CurrentCell = pagamentos.Rows[1].Cells["CPF_CNPJ_Resp"];
+                Tela.Clica(evento, "btEditarInfPag");
+                Tela.Clica(evento.frm_FrmPagamentosFrete, "BtExcluirComp");
+                Tela.Clica(evento.frm_FrmPagamentosFrete, "BtExcluirPagamento");
+                Assert.Equal(new[] { 1 }, FrmEventoPag.listaCompPag.Select(c => c.seq_pagfrete));
+                Assert.Equal(new[] { 1 }, FrmEventoPag.listaParcelaPag.Select(c => c.seq_pagamentofrete));
+                Tela.Clica(evento.frm_FrmPagamentosFrete, "btSair");
                 Tela.Clica(evento, "btSair");
             });
             Assert.Empty(FrmEventoPag.listaPagFrete);

@@ -395,12 +395,11 @@ namespace EmissorMDFe
             var count = dgvParcela.RowCount;
             if (count > 0)
             {
-                // The sequence in the hidden column identifies the list item. SingleOrDefault
-                // throws if two items share that sequence, so sequences must stay unique within
-                // the list.
+                // The sequence in the hidden column identifies the list item within this payment;
+                // the shared list also holds the other payments' installments.
                 if (!dgvParcela.CurrentRow.IsNewRow)
                 {
-                    var lista_Parcelas = listaParcelaPag.Where(r => r.seq_parcelafrete == Convert.ToInt32(dgvParcela.CurrentRow.Cells["Seq_Parcela"].Value.ToString().Trim())).SingleOrDefault();
+                    var lista_Parcelas = listaParcelaPag.Where(r => r.seq_pagamentofrete == _giseq_pagamentosfrete && r.seq_parcelafrete == Convert.ToInt32(dgvParcela.CurrentRow.Cells["Seq_Parcela"].Value.ToString().Trim())).SingleOrDefault();
                     if (lista_Parcelas != null)
                         listaParcelaPag.Remove(lista_Parcelas);
                     dgvParcela.Rows.Remove(dgvParcela.CurrentRow);
@@ -447,9 +446,9 @@ namespace EmissorMDFe
             {
                 if (!dgvCompPag.CurrentRow.IsNewRow)
                 {
-                    // A component is matched by seq_comppag alone, across every payment in the
-                    // shared list. Duplicates make SingleOrDefault throw.
-                    var lista_CompPag = listaCompPag.Where(r => r.seq_comppag == Convert.ToInt32(dgvCompPag.CurrentRow.Cells["Seq_Comp"].Value.ToString().Trim())).SingleOrDefault();
+                    // A component is matched by this payment and its seq_comppag, since the
+                    // shared list holds the components of every payment.
+                    var lista_CompPag = listaCompPag.Where(r => r.seq_pagfrete == _giseq_pagamentosfrete && r.seq_comppag == Convert.ToInt32(dgvCompPag.CurrentRow.Cells["Seq_Comp"].Value.ToString().Trim())).SingleOrDefault();
                     if (lista_CompPag != null)
                         listaCompPag.Remove(lista_CompPag);
                     dgvCompPag.Rows.Remove(dgvCompPag.CurrentRow);
@@ -521,9 +520,8 @@ namespace EmissorMDFe
 
         /// <summary>
         /// Merges the installments returned by the child form into the grid and the shared list. An
-        /// item whose sequence matches a row overwrites that row and the list item at the same
-        /// index; any other item is appended. This assumes listaParcelaPag is in the same order as
-        /// the grid rows.
+        /// item whose sequence matches a row overwrites that row and this payment's list item with
+        /// the same sequence; any other item is appended.
         /// </summary>
         public void frm_FrmPagamentoPrazoFrete_Disposed(object sender, EventArgs e)
         {
@@ -544,10 +542,11 @@ namespace EmissorMDFe
                             dgvParcela.Rows[y].Cells["Data_Ven"].Value = frm_FrmPagamentoPrazoFrete.listaParcela[x].data_vencimento;
                             dgvParcela.Rows[y].Cells["Valor_Par"].Value = (frm_FrmPagamentoPrazoFrete.listaParcela[x].valor_parcela);
 
-                            listaParcelaPag[y].seq_parcelafrete = frm_FrmPagamentoPrazoFrete.listaParcela[x].seq_parcelafrete;
-                            listaParcelaPag[y].numero_parcela = frm_FrmPagamentoPrazoFrete.listaParcela[x].numero_parcela;
-                            listaParcelaPag[y].data_vencimento = frm_FrmPagamentoPrazoFrete.listaParcela[x].data_vencimento;
-                            listaParcelaPag[y].valor_parcela = frm_FrmPagamentoPrazoFrete.listaParcela[x].valor_parcela;
+                            var parcela = listaParcelaPag.Single(r => r.seq_pagamentofrete == _giseq_pagamentosfrete && r.seq_parcelafrete == frm_FrmPagamentoPrazoFrete.listaParcela[x].seq_parcelafrete);
+                            parcela.seq_parcelafrete = frm_FrmPagamentoPrazoFrete.listaParcela[x].seq_parcelafrete;
+                            parcela.numero_parcela = frm_FrmPagamentoPrazoFrete.listaParcela[x].numero_parcela;
+                            parcela.data_vencimento = frm_FrmPagamentoPrazoFrete.listaParcela[x].data_vencimento;
+                            parcela.valor_parcela = frm_FrmPagamentoPrazoFrete.listaParcela[x].valor_parcela;
 
                             teste = true;
                         }
@@ -580,8 +579,8 @@ namespace EmissorMDFe
         }
 
         /// <summary>
-        /// Merge of returned components, keyed on seq_comppag. New items are appended to the grid
-        /// and to the shared list, and the same index-alignment assumption applies.
+        /// Merge of returned components, keyed on this payment and seq_comppag. New items are
+        /// appended to the grid and to the shared list.
         /// </summary>
         public void frm_FrmComponentesPagamento_Disposed(object sender, EventArgs e)
         {
@@ -599,10 +598,11 @@ namespace EmissorMDFe
                             dgvCompPag.Rows[y].Cells["Desc_Outros"].Value = frm_FrmComponentesPagamento.listaCompPag[x].desc_outros;
                             dgvCompPag.Rows[y].Cells["V_Componente"].Value = frm_FrmComponentesPagamento.listaCompPag[x].valor_comp;
 
-                            listaCompPag[y].seq_comppag = frm_FrmComponentesPagamento.listaCompPag[x].seq_comppag;
-                            listaCompPag[y].tpcomp_desc = frm_FrmComponentesPagamento.listaCompPag[x].tpcomp_desc;
-                            listaCompPag[y].desc_outros = frm_FrmComponentesPagamento.listaCompPag[x].desc_outros;
-                            listaCompPag[y].valor_comp = frm_FrmComponentesPagamento.listaCompPag[x].valor_comp;
+                            var componente = listaCompPag.Single(r => r.seq_pagfrete == _giseq_pagamentosfrete && r.seq_comppag == frm_FrmComponentesPagamento.listaCompPag[x].seq_comppag);
+                            componente.seq_comppag = frm_FrmComponentesPagamento.listaCompPag[x].seq_comppag;
+                            componente.tpcomp_desc = frm_FrmComponentesPagamento.listaCompPag[x].tpcomp_desc;
+                            componente.desc_outros = frm_FrmComponentesPagamento.listaCompPag[x].desc_outros;
+                            componente.valor_comp = frm_FrmComponentesPagamento.listaCompPag[x].valor_comp;
 
                             teste = true;
                         }
