@@ -103,10 +103,9 @@ namespace EmissorMDFe
             string retornoSeqEvento = Genericos.apiMDFe.BuscaProxNseqEvento(Genericos.dadosEmitente.Cnpj.Trim(), id_MDFe, INCLUI_PAGAMENTO);
             valorSeqEvento = api.Entidades.TcRetorno.Deserializa(retornoSeqEvento);
 
-            // The sequence box is filled only when MgsErro is null; a non-null message, even an
-            // empty one, leaves the box blank, and BtConfirmaClick later converts that box to an
-            // integer.
-            if (valorSeqEvento.MgsErro != null)
+            // An empty MgsErro, like a missing one, means success and fills the sequence box,
+            // which BtConfirmaClick later converts to an integer.
+            if (!string.IsNullOrEmpty(valorSeqEvento.MgsErro))
             {
                 if (!valorSeqEvento.MgsErro.Equals(""))
                 {
