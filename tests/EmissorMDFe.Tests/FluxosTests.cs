@@ -274,6 +274,11 @@ namespace EmissorMDFe.Tests
             Assert.Equal("Manifesto emitido em duplicidade", Cliente.Linhas("select xjust from mdfeevcancelamento where idevento = @p0", idEvento)[0][0]);
             Assert.Single(Cliente.Linhas("select paravalor from mdfeevretorno where idevento = @p0 and paramcod = 'dhRegEvento'", idEvento));
 
+            // cancelling it again is rejected
+            cancelamento.EvenSeq = 2;
+            Assert.False(new EvnCancelarMDFe().enviaSefaz(cancelamento));
+            cancelamento.EvenSeq = 1;
+
             // a justification with "&" goes out escaped
             cancelamento.idMDFe = Autorizado();
             cancelamento.chMDFe = Manifesto.Chave(cancelamento.idMDFe);

@@ -316,9 +316,8 @@ namespace EmissorMDFe
 
                 }
             }
-            // A true result means only that the storage steps and the call succeeded; the cStat
-            // that was returned is not checked.
-            return true;
+            // As in EnviaEvento, only cStat 135 or 136 means the cancellation was registered.
+            return intRetornoEvento == 135 || intRetornoEvento == 136;
 
         }
 
