@@ -898,7 +898,7 @@ namespace EmissorMDFe
 
 
                                                                     //Lacres unid carga
-                                                                    if (dadosMDFe.lacrescarga != null || bBancoInformix)
+                                                                    if (dadosMDFe.lacrescarga != null)
                                                                     {
                                                                         for (int Contador5 = 0; Contador5 < dadosMDFe.lacrescarga.Count; Contador5++)
                                                                         {
