@@ -40,6 +40,9 @@ namespace MDFe_api.Tests
             // a manifest without predominant product, owner, RNTRC or endorsement is copied too; an unknown id is an error
             int simples = Manifesto.Grava(m => { m.gravaprodpre = null; m.gravaprop = null; m.gravarodomdfe = null; m.gravaaverbseguro.Clear(); });
             Assert.Null(TcDuplicaMdfe.Deserializa(Servico.Chama("DuplicaMDfe", "cnpj", Cnpj, "serieMdfe", 1, "idMdfe", simples, "Uf", "SP", "FormaEmissao", "1")).MsgErro);
+            // so is one whose owner has no type (the client sends null for none)
+            int semTipo = Manifesto.Grava(m => m.gravaprop.TipoProprietário = "null");
+            Assert.Null(TcDuplicaMdfe.Deserializa(Servico.Chama("DuplicaMDfe", "cnpj", Cnpj, "serieMdfe", 1, "idMdfe", semTipo, "Uf", "SP", "FormaEmissao", "1")).MsgErro);
             Assert.NotNull(TcDuplicaMdfe.Deserializa(Servico.Chama("DuplicaMDfe", "cnpj", Cnpj, "serieMdfe", 1, "idMdfe", -1, "Uf", "SP", "FormaEmissao", "1")).MsgErro);
         }
 

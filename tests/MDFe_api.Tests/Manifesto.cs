@@ -5,7 +5,7 @@ namespace MDFe_api.Tests
 {
     /// <summary>
     /// A manifest with every part filled, values formatted as the client sends them (the columns
-    /// OpGravaMdfe concatenates raw come as ready SQL literals).
+    /// OpGravaMdfe reads as SQL literals come as ready SQL literals).
     /// </summary>
     static class Manifesto
     {

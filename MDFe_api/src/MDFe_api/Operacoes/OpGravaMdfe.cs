@@ -2,6 +2,7 @@ using System;
 using System.Data.Common;
 using api.Entidades;
 using System.Data;
+using System.Globalization;
 
 namespace MDFe_api.Operacoes
 {
@@ -9,6 +10,29 @@ namespace MDFe_api.Operacoes
     {
         static DbCommand dbCommandDMS = ControleBanco.retornaConexao.CreateCommand();
         static DbTransaction transacao;
+
+        // Adds pvalor, a value as the client sends it (a ready SQL literal), to dbCommandDMS as a
+        // parameter and returns its place in the SQL text; each statement clears the parameters first.
+        // Empty or null give NULL, 'texto' the text without its quotes; anything else must be a number.
+        private static string retSQLParametro(string pvalor)
+        {
+            string valor = (pvalor ?? "").Trim();
+            decimal numero;
+            DbParameter par = dbCommandDMS.CreateParameter();
+            par.ParameterName = "p" + dbCommandDMS.Parameters.Count;
+            if (valor.Equals("") || valor.Equals("null", StringComparison.OrdinalIgnoreCase))
+                par.Value = DBNull.Value;
+            else if (valor.Length >= 2 && valor.StartsWith("'") && valor.EndsWith("'"))
+                par.Value = Funcoes.retiraSQLString(valor);
+            else if (decimal.TryParse(valor, NumberStyles.Float, CultureInfo.InvariantCulture, out numero))
+                par.Value = numero;
+            else
+                throw new ArgumentException("Erro retSQLParametro(): valor inválido: " + pvalor);
+            dbCommandDMS.Parameters.Add(par);
+            if (ControleBanco.dadosBD.TipoBD == 2)
+                return "?";
+            return (ControleBanco.dadosBD.TipoBD == 3 ? ":" : "@") + par.ParameterName;
+        }
 
         public static string GravaDadosMdfes(string xml) 
         {
@@ -92,12 +116,14 @@ namespace MDFe_api.Operacoes
 
                 try
                 {
-                    SQlMDFe = "SELECT IDMDFE, IDSTATUS, VCARGA,  QCARGA FROM MDFE  WHERE IDMDFE = " + PsidMdfe;
+                    dbCommandDMS.Parameters.Clear();
+                    SQlMDFe = "SELECT IDMDFE, IDSTATUS, VCARGA,  QCARGA FROM MDFE  WHERE IDMDFE = " + retSQLParametro(PsidMdfe);
                     dbCommandDMS.CommandText = SQlMDFe;
                     DbDataReader DRMDFe = dbCommandDMS.ExecuteReader();
+                    dbCommandDMS.Parameters.Clear();
                     if (DRMDFe.Read())
                     {
-                        SQlMDFe = "UPDATE  MDFE  SET     IDSTATUS= " + gravamdfe.gravadadosmdfe.Status +
+                        SQlMDFe = "UPDATE  MDFE  SET     IDSTATUS= " + retSQLParametro(gravamdfe.gravadadosmdfe.Status) +
                             ",  CHAVEACESSO = " + Funcoes.retSQLString(gravamdfe.gravadadosmdfe.ChaveAcesso) +
                             ",  SERIE = " + Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.SerieMDFe) +
                             ",  NUMERO = " + Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.Numero) +
@@ -113,18 +139,18 @@ namespace MDFe_api.Operacoes
                         else
                             SQlMDFe = SQlMDFe + " TPTRANSP = " + Funcoes.retSQLString(gravamdfe.gravadadosmdfe.TipoTransportador) + ", ";
 
-                        SQlMDFe = SQlMDFe + " TPEMIS = " + gravamdfe.gravadadosmdfe.FormaEmissao +
-                            ",  TPEMIT = " + gravamdfe.gravadadosmdfe.TipoEmitente +
-                            ",  UFINI= '" + gravamdfe.gravadadosmdfe.Ufini +
-                            "',  UFFIM= '" + gravamdfe.gravadadosmdfe.UfDescarregamento +
-                            "',  DINIVIAGEM= " + Funcoes.retSQLData(gravamdfe.gravadadosmdfe.dataIniViagem) +
+                        SQlMDFe = SQlMDFe + " TPEMIS = " + retSQLParametro(gravamdfe.gravadadosmdfe.FormaEmissao) +
+                            ",  TPEMIT = " + retSQLParametro(gravamdfe.gravadadosmdfe.TipoEmitente) +
+                            ",  UFINI= " + retSQLParametro("'" + gravamdfe.gravadadosmdfe.Ufini + "'") +
+                            ",  UFFIM= " + retSQLParametro("'" + gravamdfe.gravadadosmdfe.UfDescarregamento + "'") +
+                            ",  DINIVIAGEM= " + Funcoes.retSQLData(gravamdfe.gravadadosmdfe.dataIniViagem) +
                             ",  HINIVIAGEM= " + Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.horaIniViagem) +
                             ",  QNFE = " + Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.TotalNFe) +
                             ",  VCARGA = " + Funcoes.retSQLDecimal(gravamdfe.gravadadosmdfe.VlrTotalMercdTransp) +
-                            ",  CUNID = " + gravamdfe.gravadadosmdfe.CodMedida +
+                            ",  CUNID = " + retSQLParametro(gravamdfe.gravadadosmdfe.CodMedida) +
                             ",  QCARGA = " + Funcoes.retSQLDecimal4(gravamdfe.gravadadosmdfe.PBTMercTrans) +
                             ",  INDCANALVERDE = " + Convert.ToInt32(gravamdfe.gravadadosmdfe.indCanalVerde) +
-                            " WHERE IDMDFE = " + PsidMdfe;
+                            " WHERE IDMDFE = " + retSQLParametro(PsidMdfe);
                     }
                     else
                     {
@@ -142,8 +168,8 @@ namespace MDFe_api.Operacoes
                         }
                         SQlMDFe = SQlMDFe +
                          " TPEMIS,  TPEMIT,  UFINI,  UFFIM,  DINIVIAGEM,   HINIVIAGEM,   QNFE,  VCARGA,  CUNID,  QCARGA,  INDCANALVERDE)  VALUES ( " +
-                            Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.idMDFe) + ", " +
-                            gravamdfe.gravadadosmdfe.Status + ", " +
+                            retSQLParametro(gravamdfe.gravadadosmdfe.idMDFe) + ", " +
+                            retSQLParametro(gravamdfe.gravadadosmdfe.Status) + ", " +
                             Funcoes.retSQLString(gravamdfe.gravadadosmdfe.ChaveAcesso) + ", " +
                             Funcoes.retSQLString(gravamdfe.gravadadosmdfe.CNPJEmitente) + ", " + Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.SerieMDFe) + ", " +
                             Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.Numero) + ", " +
@@ -160,11 +186,11 @@ namespace MDFe_api.Operacoes
                             SQlMDFe = SQlMDFe + Funcoes.retSQLString(gravamdfe.gravadadosmdfe.TipoTransportador) + ", ";
                         }
 
-                        SQlMDFe = SQlMDFe + gravamdfe.gravadadosmdfe.FormaEmissao + ", " + gravamdfe.gravadadosmdfe.TipoEmitente +
-                             ", '" + gravamdfe.gravadadosmdfe.Ufini + "', '" +
-                            gravamdfe.gravadadosmdfe.UfDescarregamento + "', " + Funcoes.retSQLData(gravamdfe.gravadadosmdfe.dataIniViagem) + ", " +
+                        SQlMDFe = SQlMDFe + retSQLParametro(gravamdfe.gravadadosmdfe.FormaEmissao) + ", " + retSQLParametro(gravamdfe.gravadadosmdfe.TipoEmitente) +
+                             ", " + retSQLParametro("'" + gravamdfe.gravadadosmdfe.Ufini + "'") + ", " +
+                            retSQLParametro("'" + gravamdfe.gravadadosmdfe.UfDescarregamento + "'") + ", " + Funcoes.retSQLData(gravamdfe.gravadadosmdfe.dataIniViagem) + ", " +
                             Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.horaIniViagem) + ", " + Funcoes.retSQLNumero(gravamdfe.gravadadosmdfe.TotalNFe) + ", " + Funcoes.retSQLDecimal(gravamdfe.gravadadosmdfe.VlrTotalMercdTransp) + ", " +
-                            gravamdfe.gravadadosmdfe.CodMedida + ", " + Funcoes.retSQLDecimal4(gravamdfe.gravadadosmdfe.PBTMercTrans) + ", " + Convert.ToInt32(gravamdfe.gravadadosmdfe.indCanalVerde) + " )";
+                            retSQLParametro(gravamdfe.gravadadosmdfe.CodMedida) + ", " + Funcoes.retSQLDecimal4(gravamdfe.gravadadosmdfe.PBTMercTrans) + ", " + Convert.ToInt32(gravamdfe.gravadadosmdfe.indCanalVerde) + " )";
 
                     }
                     DRMDFe.Close();
@@ -190,14 +216,16 @@ namespace MDFe_api.Operacoes
             string PsidMdfe = gravamdfe.gravadadosmdfe.idMDFe;
             try
             {
-                dbCommandDMS.CommandText = "DELETE FROM MDFERODO WHERE IDMDFE = " + PsidMdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFERODO WHERE IDMDFE = " + retSQLParametro(PsidMdfe);
                 dbCommandDMS.ExecuteNonQuery();
 
                 if (gravamdfe.gravarodomdfe != null)
                 {
 
+                    dbCommandDMS.Parameters.Clear();
                     SQlRodo = "INSERT INTO MDFERODO ( IDMDFE, RNTRC ) "
-                        + "VALUES ( " + PsidMdfe + ", "
+                        + "VALUES ( " + retSQLParametro(PsidMdfe) + ", "
                         + Funcoes.retSQLNumero(gravamdfe.gravarodomdfe.Rntrc)
                         + " )";
 
@@ -224,36 +252,38 @@ namespace MDFe_api.Operacoes
 
                 try
                 {
-                    SQlTracao = "SELECT IDMDFE FROM MDFETRACAO WHERE IDMDFE = " + PsidMdfe;
+                    dbCommandDMS.Parameters.Clear();
+                    SQlTracao = "SELECT IDMDFE FROM MDFETRACAO WHERE IDMDFE = " + retSQLParametro(PsidMdfe);
                     dbCommandDMS.CommandText = SQlTracao;
                     DbDataReader DRMDFeTracao = dbCommandDMS.ExecuteReader();
+                    dbCommandDMS.Parameters.Clear();
                     if (DRMDFeTracao.Read())
                     {
-                        SQlTracao = "UPDATE  MDFETRACAO      SET CINT= " + gravamdfe.gravatracaomdfe.CodigoInternoVeiculo + 
-                            ",      PLACA= " + gravamdfe.gravatracaomdfe.Placa + 
-                            ",      RENAVAM= " + gravamdfe.gravatracaomdfe.Renavam + 
-                            ",      TARA= " + gravamdfe.gravatracaomdfe.Tara + 
-                            ",      CAPKG= " + gravamdfe.gravatracaomdfe.Capacidade +
-                            ",      CAPM3= " + gravamdfe.gravatracaomdfe.CapacidadeM3 + ", ";
-                        if (!gravamdfe.gravatracaomdfe.TipoRodado.Trim().Equals("")) SQlTracao = SQlTracao + "     TPROD= " + gravamdfe.gravatracaomdfe.TipoRodado + ", ";
-                        if (!gravamdfe.gravatracaomdfe.TipoCarroceria.Trim().Equals("")) SQlTracao = SQlTracao + "     TPCAR= " + gravamdfe.gravatracaomdfe.TipoCarroceria + ", ";
-                        SQlTracao = SQlTracao + "     UF = " + gravamdfe.gravatracaomdfe.UfVeiculoTracao +
-                            ",      CODAGPORTO = " + gravamdfe.gravatracaomdfe.CodAgPorto +
-                            ",      rntrc = " + gravamdfe.gravatracaomdfe.Rntrc +
-                            "     WHERE IDMDFE = " + PsidMdfe;
+                        SQlTracao = "UPDATE  MDFETRACAO      SET CINT= " + retSQLParametro(gravamdfe.gravatracaomdfe.CodigoInternoVeiculo) + 
+                            ",      PLACA= " + retSQLParametro(gravamdfe.gravatracaomdfe.Placa) + 
+                            ",      RENAVAM= " + retSQLParametro(gravamdfe.gravatracaomdfe.Renavam) + 
+                            ",      TARA= " + retSQLParametro(gravamdfe.gravatracaomdfe.Tara) + 
+                            ",      CAPKG= " + retSQLParametro(gravamdfe.gravatracaomdfe.Capacidade) +
+                            ",      CAPM3= " + retSQLParametro(gravamdfe.gravatracaomdfe.CapacidadeM3) + ", ";
+                        if (!gravamdfe.gravatracaomdfe.TipoRodado.Trim().Equals("")) SQlTracao = SQlTracao + "     TPROD= " + retSQLParametro(gravamdfe.gravatracaomdfe.TipoRodado) + ", ";
+                        if (!gravamdfe.gravatracaomdfe.TipoCarroceria.Trim().Equals("")) SQlTracao = SQlTracao + "     TPCAR= " + retSQLParametro(gravamdfe.gravatracaomdfe.TipoCarroceria) + ", ";
+                        SQlTracao = SQlTracao + "     UF = " + retSQLParametro(gravamdfe.gravatracaomdfe.UfVeiculoTracao) +
+                            ",      CODAGPORTO = " + retSQLParametro(gravamdfe.gravatracaomdfe.CodAgPorto) +
+                            ",      rntrc = " + retSQLParametro(gravamdfe.gravatracaomdfe.Rntrc) +
+                            "     WHERE IDMDFE = " + retSQLParametro(PsidMdfe);
                     }
                     else
                     {
                         SQlTracao = "INSERT INTO MDFETRACAO (IDMDFE, CINT, PLACA, RENAVAM,  TARA, CAPKG, CAPM3, ";
                         if (!gravamdfe.gravatracaomdfe.TipoRodado.Trim().Equals("")) SQlTracao = SQlTracao + "TPROD,   ";
                         if (!gravamdfe.gravatracaomdfe.TipoCarroceria.Trim().Equals("")) SQlTracao = SQlTracao + "TPCAR,   ";
-                        SQlTracao = SQlTracao + "UF,   CODAGPORTO, rntrc) VALUES ( " + PsidMdfe + ", " +
-                            gravamdfe.gravatracaomdfe.CodigoInternoVeiculo + ", " + gravamdfe.gravatracaomdfe.Placa + ", " +
-                            gravamdfe.gravatracaomdfe.Renavam + ", " + gravamdfe.gravatracaomdfe.Tara + ", " + gravamdfe.gravatracaomdfe.Capacidade + ", " + gravamdfe.gravatracaomdfe.CapacidadeM3 + ", ";
-                        if (!gravamdfe.gravatracaomdfe.TipoRodado.Trim().Equals("")) SQlTracao = SQlTracao + gravamdfe.gravatracaomdfe.TipoRodado + ", ";
-                        if (!gravamdfe.gravatracaomdfe.TipoCarroceria.Trim().Equals("")) SQlTracao = SQlTracao + gravamdfe.gravatracaomdfe.TipoCarroceria + ", ";
-                        SQlTracao = SQlTracao + gravamdfe.gravatracaomdfe.UfVeiculoTracao + ", " + gravamdfe.gravatracaomdfe.CodAgPorto + ", "
-                            + gravamdfe.gravatracaomdfe.Rntrc + " )";
+                        SQlTracao = SQlTracao + "UF,   CODAGPORTO, rntrc) VALUES ( " + retSQLParametro(PsidMdfe) + ", " +
+                            retSQLParametro(gravamdfe.gravatracaomdfe.CodigoInternoVeiculo) + ", " + retSQLParametro(gravamdfe.gravatracaomdfe.Placa) + ", " +
+                            retSQLParametro(gravamdfe.gravatracaomdfe.Renavam) + ", " + retSQLParametro(gravamdfe.gravatracaomdfe.Tara) + ", " + retSQLParametro(gravamdfe.gravatracaomdfe.Capacidade) + ", " + retSQLParametro(gravamdfe.gravatracaomdfe.CapacidadeM3) + ", ";
+                        if (!gravamdfe.gravatracaomdfe.TipoRodado.Trim().Equals("")) SQlTracao = SQlTracao + retSQLParametro(gravamdfe.gravatracaomdfe.TipoRodado) + ", ";
+                        if (!gravamdfe.gravatracaomdfe.TipoCarroceria.Trim().Equals("")) SQlTracao = SQlTracao + retSQLParametro(gravamdfe.gravatracaomdfe.TipoCarroceria) + ", ";
+                        SQlTracao = SQlTracao + retSQLParametro(gravamdfe.gravatracaomdfe.UfVeiculoTracao) + ", " + retSQLParametro(gravamdfe.gravatracaomdfe.CodAgPorto) + ", "
+                            + retSQLParametro(gravamdfe.gravatracaomdfe.Rntrc) + " )";
 
                     }
                     DRMDFeTracao.Close();
@@ -282,29 +312,34 @@ namespace MDFe_api.Operacoes
 
                 try
                 {
-                    SQlProp = "SELECT IDMDFE FROM MDFEPROP WHERE IDMDFE = " + PsidMdfe;
+                    dbCommandDMS.Parameters.Clear();
+                    SQlProp = "SELECT IDMDFE FROM MDFEPROP WHERE IDMDFE = " + retSQLParametro(PsidMdfe);
                     dbCommandDMS.CommandText = SQlProp;
                     DbDataReader DRMDFeProp = dbCommandDMS.ExecuteReader();
                     if (DRMDFeProp.Read())
                     {
+                        dbCommandDMS.Parameters.Clear();
                         if (gravamdfe.gravaprop.Proprietario.Equals("1"))
-                            SQlProp = "UPDATE  MDFEPROP      SET SEQ= 1,      TPPROP= " + gravamdfe.gravaprop.TipoProprietário + 
-                                ",      CNPJ_CPF= " + gravamdfe.gravaprop.CnpjCpfProprietario + 
-                                ",      RNTRC= " + gravamdfe.gravaprop.RntrcProprietario +
-                                ",      xNOME= " + gravamdfe.gravaprop.NomeProprietario + 
-                                ",      IE= " + gravamdfe.gravaprop.IEProprietario +
-                                ",      UF= " + gravamdfe.gravaprop.UfProprietario +  "     WHERE IDMDFE = " + PsidMdfe;
+                            SQlProp = "UPDATE  MDFEPROP      SET SEQ= 1,      TPPROP= " + retSQLParametro(gravamdfe.gravaprop.TipoProprietário) + 
+                                ",      CNPJ_CPF= " + retSQLParametro(gravamdfe.gravaprop.CnpjCpfProprietario) + 
+                                ",      RNTRC= " + retSQLParametro(gravamdfe.gravaprop.RntrcProprietario) +
+                                ",      xNOME= " + retSQLParametro(gravamdfe.gravaprop.NomeProprietario) + 
+                                ",      IE= " + retSQLParametro(gravamdfe.gravaprop.IEProprietario) +
+                                ",      UF= " + retSQLParametro(gravamdfe.gravaprop.UfProprietario) +  "     WHERE IDMDFE = " + retSQLParametro(PsidMdfe);
                         else
-                            SQlProp = "DELETE FROM MDFEPROP      WHERE IDMDFE = " + PsidMdfe;
+                            SQlProp = "DELETE FROM MDFEPROP      WHERE IDMDFE = " + retSQLParametro(PsidMdfe);
                     }
                     else
                     {
                         if (gravamdfe.gravaprop.Proprietario.Equals("1"))
+                        {
+                            dbCommandDMS.Parameters.Clear();
                             SQlProp = "INSERT INTO mdfeprop ( IDMDFE, SEQ, TPPROP, CNPJ_CPF, RNTRC, xNOME, IE, UF ) VALUES ( " +
-                            PsidMdfe + ", 1, " + gravamdfe.gravaprop.TipoProprietário + ", " +
-                            gravamdfe.gravaprop.CnpjCpfProprietario + ", " + gravamdfe.gravaprop.RntrcProprietario + ", " +
-                            gravamdfe.gravaprop.NomeProprietario + ", " + gravamdfe.gravaprop.IEProprietario +
-                            ", " + gravamdfe.gravaprop.UfProprietario + " )";
+                            retSQLParametro(PsidMdfe) + ", 1, " + retSQLParametro(gravamdfe.gravaprop.TipoProprietário) + ", " +
+                            retSQLParametro(gravamdfe.gravaprop.CnpjCpfProprietario) + ", " + retSQLParametro(gravamdfe.gravaprop.RntrcProprietario) + ", " +
+                            retSQLParametro(gravamdfe.gravaprop.NomeProprietario) + ", " + retSQLParametro(gravamdfe.gravaprop.IEProprietario) +
+                            ", " + retSQLParametro(gravamdfe.gravaprop.UfProprietario) + " )";
+                        }
                     }
                     DRMDFeProp.Close();
                     dbCommandDMS.CommandText = SQlProp;
@@ -329,7 +364,8 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM MDFEMUNCARREGA WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEMUNCARREGA WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravamuniciocar.Count > 0)
                 {
@@ -338,8 +374,9 @@ namespace MDFe_api.Operacoes
                         string cmuncarrega = GravaMdfe.gravamuniciocar[i].MunicipioCod;
                         string xmuncarrega = GravaMdfe.gravamuniciocar[i].MunicipioDes;
 
+                        dbCommandDMS.Parameters.Clear();
                         SqlMundCarrega = "INSERT INTO MDFEMUNCARREGA  (IDMDFE,  SEQ,  CMUNCARREGA,  XMUNCARREGA)  VALUES  ( "
-                           + idmdfe + ", " + (i + 1) + ", " + Funcoes.retSQLNumero(cmuncarrega) + ", " + Funcoes.retSQLString(xmuncarrega) + ")";
+                           + retSQLParametro(idmdfe) + ", " + (i + 1) + ", " + Funcoes.retSQLNumero(cmuncarrega) + ", " + Funcoes.retSQLString(xmuncarrega) + ")";
 
                         dbCommandDMS.CommandText = SqlMundCarrega;
                         dbCommandDMS.ExecuteNonQuery();
@@ -363,13 +400,15 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM MDFEPERCURSO WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEPERCURSO WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaufperc.Count > 0)
                 {
                     for (int i = 0; i < GravaMdfe.gravaufperc.Count; i++)
                     {
-                        SqlPercurso = SqlDb + idmdfe + ", " + (i + 1) + ", " + GravaMdfe.gravaufperc[i].UF + ")";
+                        dbCommandDMS.Parameters.Clear();
+                        SqlPercurso = SqlDb + retSQLParametro(idmdfe) + ", " + (i + 1) + ", " + retSQLParametro(GravaMdfe.gravaufperc[i].UF) + ")";
                         dbCommandDMS.CommandText = SqlPercurso;
                         dbCommandDMS.ExecuteNonQuery();
                     }
@@ -393,7 +432,8 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM MDFEMUNDESCARGA WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEMUNDESCARGA WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravamuniciodes.Count > 0)
                 {
@@ -402,7 +442,8 @@ namespace MDFe_api.Operacoes
                         string cmundescarga = GravaMdfe.gravamuniciodes[i].MunicipioCod;
                         string xmundescarga = GravaMdfe.gravamuniciodes[i].MunicipioDes;
 
-                        SqlMunDescarga = SqlDb + idmdfe + ", " + cmundescarga + ", " + xmundescarga + ")";
+                        dbCommandDMS.Parameters.Clear();
+                        SqlMunDescarga = SqlDb + retSQLParametro(idmdfe) + ", " + retSQLParametro(cmundescarga) + ", " + retSQLParametro(xmundescarga) + ")";
 
                         dbCommandDMS.CommandText = SqlMunDescarga;
                         dbCommandDMS.ExecuteNonQuery();
@@ -426,7 +467,8 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM MDFECONDUTOR WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFECONDUTOR WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravacondutor.Count > 0)
                 {
@@ -435,7 +477,8 @@ namespace MDFe_api.Operacoes
                         string cpf = GravaMdfe.gravacondutor[i].Cpf;
                         string nomeMotorista = GravaMdfe.gravacondutor[i].Nome;
 
-                        SqlCondutor = SqlDb + idmdfe + ", " + cpf + ")";
+                        dbCommandDMS.Parameters.Clear();
+                        SqlCondutor = SqlDb + retSQLParametro(idmdfe) + ", " + retSQLParametro(cpf) + ")";
                         dbCommandDMS.CommandText = SqlCondutor;
                         dbCommandDMS.ExecuteNonQuery();
 
@@ -456,7 +499,8 @@ namespace MDFe_api.Operacoes
 
         private static void gravaMdfeCondutorCad(string cpf, string nome, ref string MsgErro)
         {
-            string SqlCondCad = "DELETE FROM MDFECONDUTORCAD WHERE CPF = " + cpf.Trim();
+            dbCommandDMS.Parameters.Clear();
+            string SqlCondCad = "DELETE FROM MDFECONDUTORCAD WHERE CPF = " + retSQLParametro(cpf);
             dbCommandDMS.CommandText = SqlCondCad;
             try
             {
@@ -469,7 +513,8 @@ namespace MDFe_api.Operacoes
                 Log.GravaLog("SQL:" + SqlCondCad);    
             }
 
-            SqlCondCad = "INSERT INTO MDFECONDUTORCAD ( CPF, XNOME ) VALUES ( " + cpf + ", " + nome + " )";
+            dbCommandDMS.Parameters.Clear();
+            SqlCondCad = "INSERT INTO MDFECONDUTORCAD ( CPF, XNOME ) VALUES ( " + retSQLParametro(cpf) + ", " + retSQLParametro(nome) + " )";
             dbCommandDMS.CommandText = SqlCondCad;
             try
             {
@@ -491,7 +536,8 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM MDFECIOT WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFECIOT WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaciots.Count > 0)
                 {
@@ -504,7 +550,8 @@ namespace MDFe_api.Operacoes
                         string ciot = GravaMdfe.gravaciots[i].CIOT;
                         string cpf_cnpj = GravaMdfe.gravaciots[i].CPF_CNPJ;
 
-                        SqlCIOT = SqlDb + idmdfe + ", " + sequencia + ", " + ciot + ", " + cpf_cnpj + ")";
+                        dbCommandDMS.Parameters.Clear();
+                        SqlCIOT = SqlDb + retSQLParametro(idmdfe) + ", " + sequencia + ", " + retSQLParametro(ciot) + ", " + retSQLParametro(cpf_cnpj) + ")";
 
                         dbCommandDMS.CommandText = SqlCIOT;
                         dbCommandDMS.ExecuteNonQuery();
@@ -530,7 +577,8 @@ namespace MDFe_api.Operacoes
             {
                 int nsequencia = 0;
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM MDFEContratante WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEContratante WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravacontratantes.Count > 0)
                 {
@@ -542,7 +590,8 @@ namespace MDFe_api.Operacoes
 
                         string CpfCnpj = GravaMdfe.gravacontratantes[i].CPF_CNPJ;
 
-                        qSqlContratante = qSqlDb + idmdfe + ", " + nsequencia + ", " + CpfCnpj + ")";
+                        dbCommandDMS.Parameters.Clear();
+                        qSqlContratante = qSqlDb + retSQLParametro(idmdfe) + ", " + nsequencia + ", " + retSQLParametro(CpfCnpj) + ")";
 
                         dbCommandDMS.CommandText = qSqlContratante;
                         dbCommandDMS.ExecuteNonQuery();
@@ -569,7 +618,8 @@ namespace MDFe_api.Operacoes
                 {
                     try
                     {
-                        dbCommandDMS.CommandText = "DELETE FROM MDFEINFCPL WHERE IDMDFE = " + idmdfe;
+                        dbCommandDMS.Parameters.Clear();
+                        dbCommandDMS.CommandText = "DELETE FROM MDFEINFCPL WHERE IDMDFE = " + retSQLParametro(idmdfe);
                         dbCommandDMS.ExecuteNonQuery();
 
                         if (GravaMdfe.gravainfcpl != null)
@@ -577,6 +627,7 @@ namespace MDFe_api.Operacoes
                             if (!GravaMdfe.gravainfcpl.InfoCPL.Trim().Equals("") && !GravaMdfe.gravainfcpl.InfoCPL.Trim().Equals("''"))
                             {
                                 String infcpl = GravaMdfe.gravainfcpl.InfoCPL;
+                                dbCommandDMS.Parameters.Clear();
 
                                 if (ControleBanco.dadosBD.TipoBD == 3)
                                 {
@@ -612,8 +663,11 @@ namespace MDFe_api.Operacoes
                                 }
                                 else
                                 {
-                                    SQLInfCPL = SqlDb + idmdfe + ", " + infcpl + " )";
+                                    SQLInfCPL = SqlDb + retSQLParametro(idmdfe) + ", " + retSQLParametro(infcpl) + " )";
                                     dbCommandDMS.CommandText = SQLInfCPL;
+                                    // a binary BLOB, which the provider fills from bytes: UTF-8, as the literal was stored
+                                    if (dbCommandDMS.Parameters[1].Value is string)
+                                        dbCommandDMS.Parameters[1].Value = Funcoes.ToByteVarBinary((string)dbCommandDMS.Parameters[1].Value);
                                 }
                                 dbCommandDMS.ExecuteNonQuery();
                             }
@@ -646,13 +700,15 @@ namespace MDFe_api.Operacoes
                 {
                     try
                     {
-                        dbCommandDMS.CommandText = "DELETE FROM MDFEINFADFISCO WHERE IDMDFE = " + idmdfe;
+                        dbCommandDMS.Parameters.Clear();
+                        dbCommandDMS.CommandText = "DELETE FROM MDFEINFADFISCO WHERE IDMDFE = " + retSQLParametro(idmdfe);
                         dbCommandDMS.ExecuteNonQuery();
                         if (GravaMdfe.gravainfadfisco != null)
                         {
                             if (!GravaMdfe.gravainfadfisco.InfoAdicionais.Trim().Equals("") && !GravaMdfe.gravainfadfisco.InfoAdicionais.Trim().Equals("''"))
                             {
                                 String infadfisco = GravaMdfe.gravainfadfisco.InfoAdicionais;
+                                dbCommandDMS.Parameters.Clear();
 
                                 if (ControleBanco.dadosBD.TipoBD == 3)
                                 {
@@ -688,8 +744,11 @@ namespace MDFe_api.Operacoes
                                 }
                                 else
                                 {
-                                    SQLInfAdFisco = SqlDb + idmdfe + ", " + infadfisco + " )";
+                                    SQLInfAdFisco = SqlDb + retSQLParametro(idmdfe) + ", " + retSQLParametro(infadfisco) + " )";
                                     dbCommandDMS.CommandText = SQLInfAdFisco;
+                                    // a binary BLOB, which the provider fills from bytes: UTF-8, as the literal was stored
+                                    if (dbCommandDMS.Parameters[1].Value is string)
+                                        dbCommandDMS.Parameters[1].Value = Funcoes.ToByteVarBinary((string)dbCommandDMS.Parameters[1].Value);
                                 }
                                 dbCommandDMS.ExecuteNonQuery();
                             }
@@ -719,14 +778,16 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM mdfelacre WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM mdfelacre WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravalacres.Count > 0)
                 {
                     for (int i = 0; i < GravaMdfe.gravalacres.Count; i++)
                     {
                         string cLacre = GravaMdfe.gravalacres[i].nLacre;
-                        SqlLacre = SqlDb + idmdfe + ", " + cLacre + " )";  
+                        dbCommandDMS.Parameters.Clear();
+                        SqlLacre = SqlDb + retSQLParametro(idmdfe) + ", " + retSQLParametro(cLacre) + " )";  
                         dbCommandDMS.CommandText = SqlLacre;                            
                         dbCommandDMS.ExecuteNonQuery();
                     }
@@ -749,7 +810,8 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM MDFEAUTXML WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEAUTXML WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaautxml.Count > 0)
                 {
@@ -757,7 +819,8 @@ namespace MDFe_api.Operacoes
                     {
                         string cpf_cnpj = GravaMdfe.gravaautxml[i].Cpf_Cnpj;
 
-                        SqlAutXml = SqlDb + idmdfe + ", " + cpf_cnpj + " )";
+                        dbCommandDMS.Parameters.Clear();
+                        SqlAutXml = SqlDb + retSQLParametro(idmdfe) + ", " + retSQLParametro(cpf_cnpj) + " )";
                         dbCommandDMS.CommandText = SqlAutXml;
                         dbCommandDMS.ExecuteNonQuery();
                     }
@@ -780,16 +843,21 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                SqlNFE = "DELETE FROM MDFENFE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                SqlNFE = "DELETE FROM MDFENFE WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.CommandText = SqlNFE;
                 dbCommandDMS.ExecuteNonQuery();
-                dbCommandDMS.CommandText = "DELETE FROM MDFEUNIDTRANSPNFE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEUNIDTRANSPNFE WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
-                dbCommandDMS.CommandText = "DELETE FROM MDFEUNIDCARGANFE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEUNIDCARGANFE WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
-                dbCommandDMS.CommandText = "DELETE FROM MDFELACUNIDTRANSP WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFELACUNIDTRANSP WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
-                dbCommandDMS.CommandText = "DELETE FROM MDFELACUNIDCARGANFE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFELACUNIDCARGANFE WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravanfe.Count > 0)
                 {
@@ -804,9 +872,10 @@ namespace MDFe_api.Operacoes
                         string valor = GravaMdfe.gravanfe[i].valor.ToString();
                         int indreentrega = Convert.ToInt32(GravaMdfe.gravanfe[i].indreentrega);
                         nSequencia += 1;
+                        dbCommandDMS.Parameters.Clear();
                         SqlNFE = "INSERT INTO MDFENFE (IDMDFE, CMUNDESCARGA, CHNFE, INDREENTREGA, ";
                         if (!GravaMdfe.gravanfe[i].Emissao.Trim().Equals("")) SqlNFE += " DEMISSAO, ";
-                        SqlNFE = SqlNFE + " CPF_CNPJ_DEST,  VALOR, SEQ_NFE, MOD_NFE)  VALUES (" + idmdfe + ", " +
+                        SqlNFE = SqlNFE + " CPF_CNPJ_DEST,  VALOR, SEQ_NFE, MOD_NFE)  VALUES (" + retSQLParametro(idmdfe) + ", " +
                             cmundesc + ", " + Funcoes.retSQLString(chnfe) + ", " + indreentrega + ", ";
 
                         if (!GravaMdfe.gravanfe[i].Emissao.Trim().Equals("")) SqlNFE = SqlNFE + demissao + ", ";
@@ -847,9 +916,10 @@ namespace MDFe_api.Operacoes
                             string idunidtransp = GravaMdfe.gravauntrans[i].idunidtransp.Trim();
                             string qtdrat = Funcoes.retSQLDecimal(GravaMdfe.gravauntrans[i].qtdrat);
                             nSeq_UnidTransp = nSeq_UnidTransp + 1;
+                            dbCommandDMS.Parameters.Clear();
                             SqlDb = "INSERT INTO MDFEUNIDTRANSPNFE (IDMDFE,  seq_nfe,  seq_unidtranspnfe,  tpunidtransp,  idunidtransp";
                             if (!(Convert.ToString(GravaMdfe.gravauntrans[i].qtdrat)).Trim().Equals("")) SqlDb += ",  qtdrat";
-                            SqlDb = SqlDb + ")  VALUES (" + idmdfe + ", " + piNfeSeq + ", " + nSeq_UnidTransp
+                            SqlDb = SqlDb + ")  VALUES (" + retSQLParametro(idmdfe) + ", " + piNfeSeq + ", " + nSeq_UnidTransp
                                 + ", " + ntipounidtransp + ", "
                                 + Funcoes.retSQLString(idunidtransp);
                             if (!(Convert.ToString(GravaMdfe.gravauntrans[i].qtdrat)).Trim().Equals("")) SqlDb = SqlDb + ", " + qtdrat.ToString().Replace(",", ".");
@@ -888,10 +958,11 @@ namespace MDFe_api.Operacoes
                         {
                             string cLacre = GravaMdfe.gravalacrestrans[i].nlacre.Trim();
                             nSeqLac = nSeqLac + 1;
+                            dbCommandDMS.Parameters.Clear();
                             SqlDb = "INSERT INTO MDFELACUNIDTRANSP (IDMDFE,  seq_nfe,  seq_unidtranspnfe,  seq_lacunidtransp,  nlacre) "
                                  + " VALUES ("
-                                 + idmdfe + ", " + piNfeSeq + ", " + piSeqTranspAtu + ", " + nSeqLac
-                                 + ", " + cLacre + ")";
+                                 + retSQLParametro(idmdfe) + ", " + piNfeSeq + ", " + piSeqTranspAtu + ", " + nSeqLac
+                                 + ", " + retSQLParametro(cLacre) + ")";
                             dbCommandDMS.CommandText = SqlDb;
                             dbCommandDMS.ExecuteNonQuery();
                         }
@@ -925,9 +996,10 @@ namespace MDFe_api.Operacoes
                             Int32 ntipounidcarga = GravaMdfe.gravaunicarga[i].tpUnidCarga;
                             string idunidcarga = GravaMdfe.gravaunicarga[i].idUnidCarga.Trim();
                             string qtdrat = Funcoes.retSQLDecimal(GravaMdfe.gravaunicarga[i].qtdRat.ToString());
+                            dbCommandDMS.Parameters.Clear();
                             SqlDb = "INSERT INTO MDFEUNIDCARGANFE (IDMDFE,  seq_nfe,  seq_unidtranspnfe,  seq_unidcarganfe,  tpunidcarga,  idunidcarga";
                             if (!(Convert.ToString(GravaMdfe.gravaunicarga[i].qtdRat)).Trim().Equals("")) SqlDb += ",  qtdrat";
-                            SqlDb = SqlDb + ")  VALUES (" + idmdfe + ", " + piNfeSeq + ", " + piSeqTranspAtu + ", " + nSeq_UnidCarga
+                            SqlDb = SqlDb + ")  VALUES (" + retSQLParametro(idmdfe) + ", " + piNfeSeq + ", " + piSeqTranspAtu + ", " + nSeq_UnidCarga
                                 + ", " + ntipounidcarga + ", " + Funcoes.retSQLString(idunidcarga);
                             if (!(Convert.ToString(GravaMdfe.gravaunicarga[i].qtdRat)).Trim().Equals(""))
                                 SqlDb = SqlDb + ", " + qtdrat.ToString().Replace(",", ".");
@@ -964,8 +1036,9 @@ namespace MDFe_api.Operacoes
                         {
                             nSeq_UnidCarga_Lac = nSeq_UnidCarga_Lac + 1;
                             string nLacre = GravaMdfe.gravaunilaccarga[i].nlacre.Trim();
+                            dbCommandDMS.Parameters.Clear();
                             SqlDb = "INSERT INTO MDFELACUNIDCARGANFE (IDMDFE,  seq_nfe,  seq_unidtranspnfe,  seq_unidcarganfe,  seq_lacunidcarganfe,  nlacre)  VALUES ("
-                                + idmdfe + ", " + piNfeSeq + ", " + piSeqTranspAtu + ", " + piSeqCargaAtu + ", " 
+                                + retSQLParametro(idmdfe) + ", " + piNfeSeq + ", " + piSeqTranspAtu + ", " + piSeqCargaAtu + ", " 
                                 + nSeq_UnidCarga_Lac + ", " + Funcoes.retSQLString(nLacre) + ")";
                             dbCommandDMS.CommandText = SqlDb;
                             dbCommandDMS.ExecuteNonQuery();
@@ -988,7 +1061,8 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM MDFEVEICREBOQUE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEVEICREBOQUE WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravareboque.Count > 0)
                 {
@@ -1015,13 +1089,14 @@ namespace MDFe_api.Operacoes
                         Int32 tipoCarr = Convert.ToInt32(GravaMdfe.gravareboque[i].tpcar);
                         string UfVeic = GravaMdfe.gravareboque[i].ufveic.Trim();                        
 
+                        dbCommandDMS.Parameters.Clear();
                         SqlReboque = "INSERT INTO MDFEVEICREBOQUE  (idmdfe,   seq_veicreboque,   placa,   tara,   capkg,   tpcar,   ufveic ";
 
                         if (!cInt.Trim().Equals("")) SqlReboque += ", cint";
                         if (!RENAVAM.Trim().Equals("")) SqlReboque += ", renavam";
                         if (capM3 != null) SqlReboque += ", capm3";
                         if (!cpf_cnpj.Trim().Equals("")) SqlReboque += ", cpf_cnpj, xnome, ie, rntrc, uf, tpprop";
-                        SqlReboque += ")  VALUES  ( " + idmdfe + ", " + nSequencia + ", " + Funcoes.retSQLString(Placa) + ", " + tara + ", " + capKg +
+                        SqlReboque += ")  VALUES  ( " + retSQLParametro(idmdfe) + ", " + nSequencia + ", " + Funcoes.retSQLString(Placa) + ", " + tara + ", " + capKg +
                             ", " + tipoCarr + ", " + Funcoes.retSQLString(UfVeic);
                         if (!cInt.Trim().Equals("")) SqlReboque = SqlReboque + ", " + Funcoes.retSQLString(cInt);
                         if (!RENAVAM.Trim().Equals("")) SqlReboque = SqlReboque + ", " + Funcoes.retSQLString(RENAVAM);
@@ -1055,7 +1130,8 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM mdfeValePed WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM mdfeValePed WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravavalepedagio.Count > 0)
                 {
@@ -1069,8 +1145,9 @@ namespace MDFe_api.Operacoes
                         string nCompra = GravaMdfe.gravavalepedagio[i].ncompra.Trim();
                         string valorVale = GravaMdfe.gravavalepedagio[i].vvaleped.ToString();
 
-                        SqlValePedagio = SqlDb + idmdfe + ", " + nsequencia + ", " + Funcoes.retSQLString(cnpfoForn) + ", " + Funcoes.retSQLString(cpfcnpjTran) + ", " +
-                            nCompra + ", " + Funcoes.retSQLDecimal(valorVale) + ")";
+                        dbCommandDMS.Parameters.Clear();
+                        SqlValePedagio = SqlDb + retSQLParametro(idmdfe) + ", " + nsequencia + ", " + Funcoes.retSQLString(cnpfoForn) + ", " + Funcoes.retSQLString(cpfcnpjTran) + ", " +
+                            retSQLParametro(nCompra) + ", " + Funcoes.retSQLDecimal(valorVale) + ")";
 
                         dbCommandDMS.CommandText = SqlValePedagio;
                         dbCommandDMS.ExecuteNonQuery();
@@ -1095,9 +1172,11 @@ namespace MDFe_api.Operacoes
             try
             {
                 string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
-                dbCommandDMS.CommandText = "DELETE FROM mdfesegurocarga WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM mdfesegurocarga WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
-                dbCommandDMS.CommandText = "DELETE FROM mdfeaverbseg WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM mdfeaverbseg WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaseguracarga.Count > 0)
                 {
@@ -1112,7 +1191,8 @@ namespace MDFe_api.Operacoes
                         string cnpjSeguradora = GravaMdfe.gravaseguracarga[i].cnpj_seguradora.Trim();
                         string nApolice = GravaMdfe.gravaseguracarga[i].nApol.Trim();
 
-                        SqlSeguroCarga = SqlDb + idmdfe + ", " + nsequencia + ", " + respSeg + ", " + Funcoes.retSQLString(cpfcnpjResp) + ", " +
+                        dbCommandDMS.Parameters.Clear();
+                        SqlSeguroCarga = SqlDb + retSQLParametro(idmdfe) + ", " + nsequencia + ", " + respSeg + ", " + Funcoes.retSQLString(cpfcnpjResp) + ", " +
                              Funcoes.retSQLString(xsg) + ", " + Funcoes.retSQLString(cnpjSeguradora) +
                              ", " + Funcoes.retSQLString(nApolice) + ")";
 
@@ -1146,8 +1226,9 @@ namespace MDFe_api.Operacoes
                     {
                         string nAverb = GravaMdfe.gravaaverbseguro[i].nAverb.Trim();
                         sequencia = sequencia + 1;
+                        dbCommandDMS.Parameters.Clear();
                         SqlDb = "INSERT INTO mdfeaverbseg (IDMDFE,  SEQ_SEGUROCARGA,  SEQ_AVERBSEG,  NAVER)  VALUES ("
-                            + idmdfe + ", " + piSeq_Seguro + ", " + sequencia + ", " + Funcoes.retSQLString(nAverb) + ")";
+                            + retSQLParametro(idmdfe) + ", " + piSeq_Seguro + ", " + sequencia + ", " + Funcoes.retSQLString(nAverb) + ")";
 
                         dbCommandDMS.CommandText = SqlDb;
                         dbCommandDMS.ExecuteNonQuery();
@@ -1171,7 +1252,8 @@ namespace MDFe_api.Operacoes
             string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
             try
             {
-                dbCommandDMS.CommandText = "DELETE FROM MDFEPAGFRETE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEPAGFRETE WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravapagfrete.Count > 0)
                 {
@@ -1196,6 +1278,7 @@ namespace MDFe_api.Operacoes
                             IdEvento = GravaMdfe.gravapagfrete[i].idevento.ToString();
                         }
 
+                        dbCommandDMS.Parameters.Clear();
                         SqlPagFrete = "INSERT INTO MDFEPAGFRETE  (idMDFe,   seq_PagFrete,   xNome,   vContrato,   tpForPag ";
                         if (!cpfcnpj_Des.Trim().Equals("")) SqlPagFrete += ", cpf_cnpj";
                         if (!NumBco.Trim().Equals("")) SqlPagFrete += ", num_banco";
@@ -1204,7 +1287,7 @@ namespace MDFe_api.Operacoes
                         if (!idEstrangeiro.Trim().Equals("")) SqlPagFrete += ", id_estrang";
                         if (!IdEvento.Trim().Equals("")) SqlPagFrete += ", idevento";
                         SqlPagFrete += ", vadiant";
-                        SqlPagFrete += ")  VALUES  ( " + idmdfe + ", " + nsequencia + ", " + Nome + ", " + ValorContrato + ", "
+                        SqlPagFrete += ")  VALUES  ( " + retSQLParametro(idmdfe) + ", " + nsequencia + ", " + Nome + ", " + ValorContrato + ", "
                             + formaPgt;
                         if (!cpfcnpj_Des.Trim().Equals("")) SqlPagFrete = SqlPagFrete + ", " + Funcoes.retSQLString(cpfcnpj_Des);
                         if (!NumBco.Trim().Equals("")) SqlPagFrete = SqlPagFrete + ", " + Funcoes.retSQLString(NumBco);
@@ -1235,7 +1318,8 @@ namespace MDFe_api.Operacoes
             string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
             try
             {
-                dbCommandDMS.CommandText = "DELETE FROM MDFECOMPPAG WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFECOMPPAG WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravacomppag.Count > 0)
                 {
@@ -1258,10 +1342,11 @@ namespace MDFe_api.Operacoes
                             IdEvento = GravaMdfe.gravacomppag[i].idevento.ToString();
                         }
 
+                        dbCommandDMS.Parameters.Clear();
                         SqlCompPag = "INSERT INTO MDFECOMPPAG  (idMDFe,   seq_PagFrete,   seq_CompPag,   tpComp,   vComp ";
                         if (!DescOutr.Trim().Equals("")) SqlCompPag += ", desc_outros";
                         if (!IdEvento.Trim().Equals("")) SqlCompPag += ", idevento";
-                        SqlCompPag += ")  VALUES  ( " + idmdfe + ", " + seqPagFrete + ", " + nsequencia + ", " + Funcoes.retSQLString(TpComp) +
+                        SqlCompPag += ")  VALUES  ( " + retSQLParametro(idmdfe) + ", " + seqPagFrete + ", " + nsequencia + ", " + Funcoes.retSQLString(TpComp) +
                             ", " + VComp;
                         if (!DescOutr.Trim().Equals("")) SqlCompPag = SqlCompPag + ", " + Funcoes.retSQLString(DescOutr);
                         if (!IdEvento.Trim().Equals("")) SqlCompPag = SqlCompPag + ", " + Funcoes.retSQLNumero(IdEvento);
@@ -1287,7 +1372,8 @@ namespace MDFe_api.Operacoes
             string SqlDb = "";
             try
             {
-                dbCommandDMS.CommandText = "DELETE FROM MDFEPARCPAG WHERE IDMDFE = " + SqlParcPag;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEPARCPAG WHERE IDMDFE = " + retSQLParametro(SqlParcPag);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaparcpag.Count > 0)
                 {
@@ -1306,9 +1392,10 @@ namespace MDFe_api.Operacoes
                             IdEvento = GravaMdfe.gravaparcpag[i].idevento.ToString();
                         }
 
+                        dbCommandDMS.Parameters.Clear();
                         SqlDb = "INSERT INTO MDFEPARCPAG  (idMDFe,   seq_PagFrete,   seq_ParcPag,   num_parc,   dt_vencimento,   vParcPag ";
                         if (!IdEvento.Trim().Equals("")) SqlDb += ", idevento";
-                        SqlDb = SqlDb + ")  VALUES  ( " + SqlParcPag + ", " + seqPagFrete + ", " + nsequencia + ", " + 
+                        SqlDb = SqlDb + ")  VALUES  ( " + retSQLParametro(SqlParcPag) + ", " + seqPagFrete + ", " + nsequencia + ", " + 
                             numero_parcela + ", " + data_vencimento +
                             ", " + Funcoes.retSQLDecimal(valor_parcela);
                         if (!IdEvento.Trim().Equals("")) SqlDb = SqlDb + ", " + Funcoes.retSQLNumero(IdEvento);
@@ -1334,7 +1421,8 @@ namespace MDFe_api.Operacoes
             string idmdfe = GravaMdfe.gravadadosmdfe.idMDFe;
             try
             {
-                dbCommandDMS.CommandText = "DELETE FROM MDFEPRODPRE WHERE IDMDFE = " + idmdfe;
+                dbCommandDMS.Parameters.Clear();
+                dbCommandDMS.CommandText = "DELETE FROM MDFEPRODPRE WHERE IDMDFE = " + retSQLParametro(idmdfe);
                 dbCommandDMS.ExecuteNonQuery();
                 if (GravaMdfe.gravaprodpre != null)
                 {
@@ -1351,6 +1439,7 @@ namespace MDFe_api.Operacoes
                         string Hy = GravaMdfe.gravaprodpre.lat_desc;
                         string Hx = GravaMdfe.gravaprodpre.long_desc;
 
+                        dbCommandDMS.Parameters.Clear();
                         SqlProdPred = "INSERT INTO MDFEPRODPRE  (idMDFe,   tpcarga,   xProd ";
                         if (!cEAN.Trim().Equals("")) SqlProdPred += ", gtin";
                         if (!ncm.Trim().Equals("")) SqlProdPred += ", ncm";
@@ -1360,7 +1449,7 @@ namespace MDFe_api.Operacoes
                         if (!HxCep.Trim().Equals("")) SqlProdPred += ", cep_desc";
                         if (!Hy.Trim().Equals("")) SqlProdPred += ", lat_desc";
                         if (!Hx.Trim().Equals("")) SqlProdPred += ", long_desc";
-                        SqlProdPred += ")  VALUES  ( " + idmdfe + ", " + cregiao + ", " + gtin;
+                        SqlProdPred += ")  VALUES  ( " + retSQLParametro(idmdfe) + ", " + cregiao + ", " + gtin;
                         if (!cEAN.Trim().Equals("")) SqlProdPred = SqlProdPred + ", " + Funcoes.retSQLString(cEAN);
                         if (!ncm.Trim().Equals("")) SqlProdPred = SqlProdPred + ", " + Funcoes.retSQLString(ncm);
                         if (!DxCep.Trim().Equals("")) SqlProdPred = SqlProdPred + ", " + Funcoes.retSQLString(DxCep);
