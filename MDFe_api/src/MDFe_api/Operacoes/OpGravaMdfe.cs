@@ -8,7 +8,9 @@ namespace MDFe_api.Operacoes
 {
     public class OpGravaMdfe
     {
+        [ThreadStatic]
         static DbCommand dbCommandDMS = ControleBanco.retornaConexao.CreateCommand();
+        [ThreadStatic]
         static DbTransaction transacao;
 
         // Adds pvalor, a value as the client sends it (a ready SQL literal), to dbCommandDMS as a
