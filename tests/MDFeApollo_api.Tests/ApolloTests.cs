@@ -71,6 +71,26 @@ namespace MDFeApollo_api.Tests
             Assert.Equal("MDF-E FILIAL MG", Servico.Valores(Servico.Chama("SelecionaSeries", "cnpj", Filial), "ListaSeries/DadosSerie/SerieDes"));
             Assert.Equal("", Servico.Valores(Servico.Chama("SelecionaSeries", "cnpj", "99999999000199"), "ListaSeries/DadosSerie/SerieCod"));
             Assert.Equal("Cnpj não informado.", Servico.Chama("SelecionaSeries", "cnpj", ""));
+
+            // requests without and with a CNPJ at the same time: each logs whole into its own file
+            string pasta = Path.GetDirectoryName(Servico.IniSite), dia = System.DateTime.Now.ToString("yyyyMMdd");
+            string logGeral = Path.Combine(pasta, "log", "mdfe_Apollo_api__" + dia + ".log"), logMatriz = Path.Combine(pasta, "log_" + Matriz, "mdfe_Apollo_api_" + Matriz + "_" + dia + ".log");
+            long inicioGeral = new FileInfo(logGeral).Exists ? new FileInfo(logGeral).Length : 0, inicioMatriz = new FileInfo(logMatriz).Length;
+            System.Threading.Tasks.Parallel.Invoke(
+                () => { for (int i = 0; i < 30; i++) Assert.Equal("Cnpj não informado.", Servico.Chama("SelecionaSeries", "cnpj", "")); },
+                () => { for (int i = 0; i < 30; i++) Assert.Equal("1,2", Servico.Valores(Servico.Chama("SelecionaSeries", "cnpj", Matriz), "ListaSeries/DadosSerie/SerieCod")); });
+            Assert.DoesNotContain("Tipo de conexao", Trecho(logGeral, inicioGeral));
+            Assert.Equal(30, Regex.Matches(Trecho(logMatriz, inicioMatriz), "Tipo de conexao").Count);
+        }
+
+        /// <summary>The text the service appended to its log file from byte inicio on.</summary>
+        static string Trecho(string arquivo, long inicio)
+        {
+            using (FileStream f = new FileStream(arquivo, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                f.Position = inicio;
+                return new StreamReader(f).ReadToEnd();
+            }
         }
 
         [Fact]

@@ -7,12 +7,13 @@ using System.Collections;
 namespace MDFeApollo_api
 {
     /// <summary>
-    /// Static logging and configuration state shared by every request in the process; one open
-    /// writer at a time, held in log.
+    /// Static logging and configuration state shared by every request in the process; the open
+    /// writer, held in log, is one per thread, so each request writes to and closes its own.
     /// </summary>
     public class Log
     {
         public static ArrayList arEstados;
+        [ThreadStatic]
         public static StreamWriter log = null;
         public static int CANCELAMENTO = 110111;
         public static int ENCERRAMENTO = 110112;

@@ -19,7 +19,7 @@ namespace MDFeApollo_api
             Log.AbreLog(cnpj, "INI: Conexaovalida");
             string result = Apollo_api.ApolloWeb.ValidaConexao(cnpj);
             // Closing happens only if the call returns normally; an exception leaves the writer
-            // open until the next AbreLog replaces it.
+            // open until the next AbreLog on the same thread replaces it.
             Log.GravaFecha("FIM: Conexaovalida");
             return result;
         }
