@@ -46,6 +46,12 @@ namespace MDFeApollo_api.Tests
                 Assert.Contains("Host=localhost", ini);
                 Assert.Contains("UrlApi=http://127.0.0.1/MDFe_api/MDFe_api.asmx", ini);
                 Assert.Contains("Arquitetura=1", ini);
+
+                // stored settings that fail do not keep the right ones from being stored and validated
+                File.WriteAllText(Servico.IniSite, ini.Replace("Senha=mdfe", "Senha=errada"));
+                Assert.Equal("", Servico.Chama("GravaDadosConexao", "cnpj", Matriz, "xml", xml));
+                Assert.Contains("Senha=mdfe", File.ReadAllText(Servico.IniSite));
+                Assert.StartsWith("Erro na conexão!", Servico.Chama("GravaDadosConexao", "cnpj", Matriz, "xml", xml.Replace("<Senha>mdfe", "<Senha>errada")));
             });
         }
 

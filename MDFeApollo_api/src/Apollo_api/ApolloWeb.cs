@@ -22,8 +22,8 @@ namespace Apollo_api
 
         /// <summary>
         /// Saves the connection settings received as XML and then validates them. The connection is
-        /// opened first with the settings already stored, so if those fail, the new envelope is
-        /// never saved.
+        /// opened first with the settings already stored; if those fail, the error is only logged,
+        /// so right settings can still be saved in their place.
         /// </summary>
         public static string ConexaoGravaDadosBD(string cnpj, string xml)
         {
@@ -35,7 +35,6 @@ namespace Apollo_api
             if (!InicializaConexaoBanco(ref MsgErro_param))
             {
                 Log.GravaLog("Erro ao abrir conexão: " + MsgErro_param);
-                return MsgErro_param;
             }
 
             try
