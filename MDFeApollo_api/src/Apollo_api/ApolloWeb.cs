@@ -471,9 +471,14 @@ namespace Apollo_api
                     if (!DataEmisFin.Replace("/", "").Trim().Equals("")) pDataFin = ParametroData(cmd, "@DataEmisFin", DataEmisFin);
                 }
 
-                // Only SQL Server (4), Oracle (3) and Firebird (1) build a date expression. For
-                // Informix (2) with a date filled in, pDataIni stays empty and the appended
-                // condition ends in ">=", which fails at execution.
+                if (ControleBanco.dadosBD.TipoBD == 2) //Informix: through ODBC, parameters go by position, each marked "?"
+                {
+                    if (!DataEmisIni.Replace("/", "").Trim().Equals("")) pDataIni = ParametroData(cmd, "?", DataEmisIni);
+                    if (!DataEmisFin.Replace("/", "").Trim().Equals("")) pDataFin = ParametroData(cmd, "?", DataEmisFin);
+                }
+
+                // Each of the four database types builds its date expression, so a date filled in
+                // never leaves the appended condition ending in ">=" or "<=".
                 if (ControleBanco.dadosBD.TipoBD == 3) //Oracle
                 {
                     if (!DataEmisIni.Replace("/", "").Trim().Equals(""))
