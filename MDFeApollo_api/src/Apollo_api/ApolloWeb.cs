@@ -586,9 +586,9 @@ namespace Apollo_api
 
         /// <summary>
         /// Reads the Firebird system tables for four value columns and, when a column's scale is
-        /// zero, drops it and adds it again with a decimal scale. Dropping the column discards
-        /// every value it held, so this only keeps data when the tables are empty or the values can
-        /// be rebuilt. It uses whatever connection is already open and opens none of its own.
+        /// zero, adds a column with a decimal scale, copies the values into it, drops the old one
+        /// and gives the new one its name, so the stored values are kept. It uses whatever
+        /// connection is already open and opens none of its own.
         /// </summary>
         public static void AcertaCasasDecimais()
         {
@@ -605,16 +605,10 @@ namespace Apollo_api
                 // decimals is left alone, which means running this again does nothing.
                 if (rdr.GetInt32(2) == 0)
                 {
-                    // The DDL runs while the reader on the same command is still open; the drop
-                    // comes before the add because Firebird will not add a column whose name
-                    // already exists.
-                    string sql = "ALTER TABLE MDFENFE drop VALOR";
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
-
-                    sql = "ALTER TABLE MDFENFE ADD VALOR NUMERIC (13, 2)";
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
+                    // The new column takes the old one's name only after that is dropped, because
+                    // Firebird will not have two columns of the same name.
+                    ExecutaSql(cmd, "ALTER TABLE MDFENFE ADD VALOR_NOVO NUMERIC (13, 2)", "UPDATE MDFENFE SET VALOR_NOVO = VALOR",
+                        "ALTER TABLE MDFENFE drop VALOR", "ALTER TABLE MDFENFE ALTER VALOR_NOVO TO VALOR");
                 }
             }
             rdr.Close();
@@ -626,13 +620,8 @@ namespace Apollo_api
 
                 if (rdr.GetInt32(2) == 0)
                 {
-                    string sql = "ALTER TABLE MDFE drop VCARGA";
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
-
-                    sql = "ALTER TABLE MDFE ADD VCARGA NUMERIC (13, 2)";
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
+                    ExecutaSql(cmd, "ALTER TABLE MDFE ADD VCARGA_NOVO NUMERIC (13, 2)", "UPDATE MDFE SET VCARGA_NOVO = VCARGA",
+                        "ALTER TABLE MDFE drop VCARGA", "ALTER TABLE MDFE ALTER VCARGA_NOVO TO VCARGA");
                 }
             }
             rdr.Close();
@@ -644,16 +633,11 @@ namespace Apollo_api
 
                 if (rdr.GetInt32(2) == 0)
                 {
-                    string sql = "ALTER TABLE MDFE drop QCARGA";
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
-
                     // Quantity keeps four decimals with precision 11, so the largest value is
                     // 9999999.9999; the money columns use (13, 2), which allows up to
                     // 99999999999.99.
-                    sql = "ALTER TABLE MDFE ADD QCARGA NUMERIC (11, 4)";
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
+                    ExecutaSql(cmd, "ALTER TABLE MDFE ADD QCARGA_NOVO NUMERIC (11, 4)", "UPDATE MDFE SET QCARGA_NOVO = QCARGA",
+                        "ALTER TABLE MDFE drop QCARGA", "ALTER TABLE MDFE ALTER QCARGA_NOVO TO QCARGA");
                 }
             }
             rdr.Close();
@@ -665,16 +649,24 @@ namespace Apollo_api
 
                 if (rdr.GetInt32(2) == 0)
                 {
-                    string sql = "ALTER TABLE MDFEVALEPED drop VVALEPED";
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
-
-                    sql = "ALTER TABLE MDFEVALEPED ADD VVALEPED NUMERIC (13, 2)";
-                    cmd.CommandText = sql;
-                    cmd.ExecuteNonQuery();
+                    ExecutaSql(cmd, "ALTER TABLE MDFEVALEPED ADD VVALEPED_NOVO NUMERIC (13, 2)", "UPDATE MDFEVALEPED SET VVALEPED_NOVO = VVALEPED",
+                        "ALTER TABLE MDFEVALEPED drop VVALEPED", "ALTER TABLE MDFEVALEPED ALTER VVALEPED_NOVO TO VVALEPED");
                 }
             }
             rdr.Close();
+        }
+
+        /// <summary>
+        /// Runs the statements of pSqls on cmd, in order. Setting CommandText makes FirebirdClient
+        /// close a reader still open on cmd, so the DDL can follow the read of the system tables.
+        /// </summary>
+        private static void ExecutaSql(DbCommand cmd, params string[] pSqls)
+        {
+            foreach (string sql in pSqls)
+            {
+                cmd.CommandText = sql;
+                cmd.ExecuteNonQuery();
+            }
         }
     }
 }
