@@ -87,6 +87,11 @@ namespace MDFeApollo_api.Tests
                 () => { for (int i = 0; i < 30; i++) Assert.Equal("1,2", Servico.Valores(Servico.Chama("SelecionaSeries", "cnpj", Matriz), "ListaSeries/DadosSerie/SerieCod")); });
             Assert.DoesNotContain("Tipo de conexao", Trecho(logGeral, inicioGeral));
             Assert.Equal(30, Regex.Matches(Trecho(logMatriz, inicioMatriz), "Tipo de conexao").Count);
+
+            // two companies read their series at the same time, each through its own connection
+            System.Threading.Tasks.Parallel.Invoke(
+                () => { for (int i = 0; i < 30; i++) Assert.Equal("1,2", Servico.Valores(Servico.Chama("SelecionaSeries", "cnpj", Matriz), "ListaSeries/DadosSerie/SerieCod")); },
+                () => { for (int i = 0; i < 30; i++) Assert.Equal("3", Servico.Valores(Servico.Chama("SelecionaSeries", "cnpj", Filial), "ListaSeries/DadosSerie/SerieCod")); });
         }
 
         /// <summary>The text the service appended to its log file from byte inicio on.</summary>

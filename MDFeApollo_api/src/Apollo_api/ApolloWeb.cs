@@ -21,6 +21,13 @@ namespace Apollo_api
         private static readonly XmlSerializer serListaNotas = new XmlSerializer(typeof(List<DadosNotasFiscais>), new XmlRootAttribute("ListaNotas"));
 
         /// <summary>
+        /// The connection InicializaConexaoBanco opened for the request on this thread, so
+        /// concurrent requests each use and close their own.
+        /// </summary>
+        [ThreadStatic]
+        private static DbConnection conexao;
+
+        /// <summary>
         /// Saves the connection settings received as XML and then validates them. The connection is
         /// opened first with the settings already stored; if those fail, the error is only logged,
         /// so right settings can still be saved in their place.
@@ -61,8 +68,8 @@ namespace Apollo_api
 
 
         /// <summary>
-        /// Loads the stored settings and opens the shared connection. On success msgErro holds the
-        /// confirmation text instead of an error. TipoBD 1 to 4 picks the provider letter; any
+        /// Loads the stored settings and opens this thread's connection. On success msgErro holds
+        /// the confirmation text instead of an error. TipoBD 1 to 4 picks the provider letter; any
         /// other value passes a null type to Conecta.
         /// </summary>
         private static bool InicializaConexaoBanco(ref string msgErro)
@@ -87,7 +94,7 @@ namespace Apollo_api
                     case 4: tipo = "S"; break; //SQL Server
                 }
 
-                bancodados.BancoDados.Conecta(tipo, ControleBanco.dadosBD.Host, ControleBanco.dadosBD.Database,
+                conexao = bancodados.BancoDados.Conecta(tipo, ControleBanco.dadosBD.Host, ControleBanco.dadosBD.Database,
                     ControleBanco.dadosBD.Usuario, ControleBanco.dadosBD.Senha, null);
 
                 msgErro = "Conexão estabelecida como BD.";
@@ -106,14 +113,14 @@ namespace Apollo_api
 
 
         /// <summary>
-        /// Closes the shared connection if there is one. For a non-empty error text, the known
+        /// Closes this thread's connection if there is one. For a non-empty error text, the known
         /// driver messages are mapped to friendly ones and the message is returned.
         /// </summary>
         private static string FinalizaConexaoBanco(string Erro)
         {
-            if (bancodados.BancoDados.Conexao != null)
+            if (conexao != null)
             {
-                bancodados.BancoDados.Conexao.Close();
+                conexao.Close();
             }
 
             if (Erro != "")
@@ -157,8 +164,8 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
-                cmd.Connection = bancodados.BancoDados.Conexao;
+                DbCommand cmd = conexao.CreateCommand();
+                cmd.Connection = conexao;
                 // Any reachable ger_revenda table is enough; the count itself is never used, so an
                 // error from the query is the only failure this detects.
                 cmd.CommandText = "select count(*) from ger_revenda";
@@ -201,9 +208,9 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
+                DbCommand cmd = conexao.CreateCommand();
 
-                cmd.Connection = bancodados.BancoDados.Conexao;
+                cmd.Connection = conexao;
                 cmd.CommandText =
                     "select distinct(COD_MUNICIPIO), MUNICIPIO from FAT_COD_MUNICIPIO " +
                     " where UF = '" + Escapa(UF) + "' " +
@@ -281,9 +288,9 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
+                DbCommand cmd = conexao.CreateCommand();
 
-                cmd.Connection = bancodados.BancoDados.Conexao;
+                cmd.Connection = conexao;
                 cmd.CommandText =
                     "select f.serie, f.des_formulario " +
                     "  from ger_formulario_capa f," +
@@ -346,8 +353,8 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
-                cmd.Connection = bancodados.BancoDados.Conexao;
+                DbCommand cmd = conexao.CreateCommand();
+                cmd.Connection = conexao;
                 cmd.CommandText =
                     "SELECT filial.CNPJ, " +
                     "        filial.INSC_ESTADUAL, " +
@@ -447,7 +454,7 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
+                DbCommand cmd = conexao.CreateCommand();
                 string pDataIni = "";
                 string pDataFin = "";
 
@@ -492,7 +499,7 @@ namespace Apollo_api
                     }
                 }
 
-                cmd.Connection = bancodados.BancoDados.Conexao;
+                cmd.Connection = conexao;
                 cmd.CommandText =
                     " select CAPA.NFE_CHAVE_ACESSO, " +
                     "        CAPA.SERIE_NOTA_FISCAL, " +
