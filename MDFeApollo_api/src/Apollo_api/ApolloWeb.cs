@@ -21,13 +21,6 @@ namespace Apollo_api
         private static readonly XmlSerializer serListaNotas = new XmlSerializer(typeof(List<DadosNotasFiscais>), new XmlRootAttribute("ListaNotas"));
 
         /// <summary>
-        /// The connection InicializaConexaoBanco opened for the request on this thread, so
-        /// concurrent requests each use and close their own.
-        /// </summary>
-        [ThreadStatic]
-        private static DbConnection conexao;
-
-        /// <summary>
         /// Saves the connection settings received as XML and then validates them. The connection is
         /// opened first with the settings already stored; if those fail, the error is only logged,
         /// so right settings can still be saved in their place.
@@ -94,7 +87,7 @@ namespace Apollo_api
                     case 4: tipo = "S"; break; //SQL Server
                 }
 
-                conexao = bancodados.BancoDados.Conecta(tipo, ControleBanco.dadosBD.Host, ControleBanco.dadosBD.Database,
+                bancodados.BancoDados.Conecta(tipo, ControleBanco.dadosBD.Host, ControleBanco.dadosBD.Database,
                     ControleBanco.dadosBD.Usuario, ControleBanco.dadosBD.Senha, null);
 
                 msgErro = "Conexão estabelecida como BD.";
@@ -118,9 +111,9 @@ namespace Apollo_api
         /// </summary>
         private static string FinalizaConexaoBanco(string Erro)
         {
-            if (conexao != null)
+            if (bancodados.BancoDados.Conexao != null)
             {
-                conexao.Close();
+                bancodados.BancoDados.Conexao.Close();
             }
 
             if (Erro != "")
@@ -164,8 +157,8 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = conexao.CreateCommand();
-                cmd.Connection = conexao;
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 // Any reachable ger_revenda table is enough; the count itself is never used, so an
                 // error from the query is the only failure this detects.
                 cmd.CommandText = "select count(*) from ger_revenda";
@@ -208,9 +201,9 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = conexao.CreateCommand();
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
 
-                cmd.Connection = conexao;
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 cmd.CommandText =
                     "select distinct(COD_MUNICIPIO), MUNICIPIO from FAT_COD_MUNICIPIO " +
                     " where UF = '" + Escapa(UF) + "' " +
@@ -288,9 +281,9 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = conexao.CreateCommand();
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
 
-                cmd.Connection = conexao;
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 cmd.CommandText =
                     "select f.serie, f.des_formulario " +
                     "  from ger_formulario_capa f," +
@@ -353,8 +346,8 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = conexao.CreateCommand();
-                cmd.Connection = conexao;
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 cmd.CommandText =
                     "SELECT filial.CNPJ, " +
                     "        filial.INSC_ESTADUAL, " +
@@ -454,7 +447,7 @@ namespace Apollo_api
 
             try
             {
-                DbCommand cmd = conexao.CreateCommand();
+                DbCommand cmd = bancodados.BancoDados.Conexao.CreateCommand();
                 string pDataIni = "";
                 string pDataFin = "";
 
@@ -499,7 +492,7 @@ namespace Apollo_api
                     }
                 }
 
-                cmd.Connection = conexao;
+                cmd.Connection = bancodados.BancoDados.Conexao;
                 cmd.CommandText =
                     " select CAPA.NFE_CHAVE_ACESSO, " +
                     "        CAPA.SERIE_NOTA_FISCAL, " +

@@ -12,9 +12,11 @@ namespace bancodados
     public static class BancoDados
     {
         /// <summary>
-        /// The connection last opened by the six-argument Conecta (MDFeApollo_api's ApolloWeb).
+        /// The connection the six-argument Conecta (MDFeApollo_api's ApolloWeb) last opened on this
+        /// thread, so concurrent requests each use and close their own.
         /// </summary>
-        public static DbConnection Conexao { get; private set; }
+        public static DbConnection Conexao { get { return conexao; } private set { conexao = value; } }
+        [System.ThreadStatic] private static DbConnection conexao;
 
         /// <summary>
         /// Opens the connection as below and keeps it in Conexao. pComplemento is not used.
