@@ -515,6 +515,8 @@ namespace EmissorMDFe.Tests
             Tela.Digita(pag, "txtNomeResp", "Contratante SA");
             Tela.Digita(pag, "txtValorContrato", "1000,00");
             C<ComboBox>(pag, "cbFormaPagamento").SelectedValue = 0;
+            Tela.Digita(pag, "txtNumeroBanco", "001");
+            Tela.Digita(pag, "txtNumeroAgencia", "1234");
             Tela.Clica(pag, "btIncluirComp");
             C<ComboBox>(pag.frm_FrmComponentesPagamento, "cbTipoComponente").SelectedValue = 1;
             Tela.Digita(pag.frm_FrmComponentesPagamento, "txtValorComponente", "1000,00");

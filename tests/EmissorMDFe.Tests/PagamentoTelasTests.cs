@@ -17,7 +17,7 @@ namespace EmissorMDFe.Tests
             Cliente.Inicia();
         }
 
-        /// <summary>Fills the payment screen (responsible, contract, form of payment, bank) and adds a component of pvalor.</summary>
+        /// <summary>Fills the payment screen (responsible, contract, form of payment, bank, which is required) and adds a component of pvalor.</summary>
         static void Pagamento(FrmPagamentosFrete ppag, int pforma, string padiantamento, string pvalorComp)
         {
             Tela.Campo<RadioButton>(ppag, "rbCNPJ").PerformClick();
@@ -26,6 +26,7 @@ namespace EmissorMDFe.Tests
             Tela.Digita(ppag, "txtValorContrato", "1000,00");
             Tela.Campo<ComboBox>(ppag, "cbFormaPagamento").SelectedValue = pforma;
             Tela.Digita(ppag, "txtValorAdiantamento", padiantamento);
+            Tela.Clica(ppag, "btConfirma");
             Tela.Digita(ppag, "txtNumeroBanco", "001");
             Tela.Digita(ppag, "txtNumeroAgencia", "1234");
             Tela.Clica(ppag, "btIncluirComp");
@@ -34,7 +35,8 @@ namespace EmissorMDFe.Tests
             Tela.Campo<ComboBox>(comp, "cbTipoComponente").SelectedValue = 1;
             Tela.Digita(comp, "txtValorComponente", pvalorComp);
             Tela.Clica(comp, "btConfirma");
-            Assert.Equal(new[] { "Erro: Obrigatório o preenchimento do Campo Tipo Componente !" }, Cliente.Mensagens());
+            Assert.Equal(new[] { "Erro: Obrigatório o preenchimento do Número e Agência do Banco ou do CNPJ da Instituição de Pagamento Eletrônico do Frete''!",
+                "Erro: Obrigatório o preenchimento do Campo Tipo Componente !" }, Cliente.Mensagens());
         }
 
         [Fact]

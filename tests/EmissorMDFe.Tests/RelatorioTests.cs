@@ -1,6 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
 using api.Entidades;
@@ -76,6 +79,10 @@ namespace EmissorMDFe.Tests
             Assert.Contains("EMISSÃO EM CONTINGÊNCIA.", texto);
             Assert.DoesNotContain(Protocolo(id), texto);
             Assert.Contains(Manifesto.Chave(id), Regex.Replace(texto, "[^0-9]", ""));   // drawn under "Chave de Acesso"
+            // the QR code's sign is the key signed with the issuer's certificate (RSA-SHA1)
+            string sign = Regex.Match(Cliente.Linhas("select xmlmdfe from mdfexml where idmdfe = @p0", id).Single()[0], "sign=([A-Za-z0-9+/=]+)").Groups[1].Value;
+            Assert.True(Genericos.carregaCertificado().GetRSAPublicKey().VerifyData(Encoding.ASCII.GetBytes(Manifesto.Chave(id)), Convert.FromBase64String(sign),
+                HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1));
         }
 
         [Fact]

@@ -674,7 +674,7 @@ namespace EmissorMDFe
                 MessageBox.Show("Obrigatório o preenchimento do Campo Inf. Forma Pagamento'" + cbFormaPagamento.Text + "'!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 cbFormaPagamento.Focus();
             }
-            else if (txtNumeroBanco.Text.Trim().Equals("") && txtNumeroAgencia.Text.Trim().Equals("") && mktCNPJInstPagamentosFrete.Text.Trim().Equals(""))
+            else if (txtNumeroBanco.Text.Trim().Equals("") && txtNumeroAgencia.Text.Trim().Equals("") && Genericos.RetiraMascaraCPF_CNPJ_IE(mktCNPJInstPagamentosFrete.Text).Trim().Equals(""))
             {
                 MessageBox.Show("Obrigatório o preenchimento do Número e Agência do Banco ou do CNPJ da Instituição de Pagamento Eletrônico do Frete'" + txtNumeroBanco.Text + "'!", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 txtNumeroBanco.Focus();

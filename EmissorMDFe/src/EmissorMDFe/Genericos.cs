@@ -1376,9 +1376,9 @@ namespace EmissorMDFe
         }
 
         /// <summary>
-        /// Builds the QR-code inspection link. Issue type "2" adds sign, the Base64 of the ASCII
-        /// key. For example "12" becomes "MTI=". The key and environment are inserted without URL
-        /// encoding.
+        /// Builds the QR-code inspection link. Issue type "2" adds sign, the Base64 of the key's
+        /// RSA-SHA1 signature made with the issuer's certificate. The key and environment are
+        /// inserted without URL encoding.
         /// </summary>
         public static string QrCodMDFe(string ChaveAcesso, string Ambiente, string TipoEmissao)
         {
@@ -1389,8 +1389,8 @@ namespace EmissorMDFe
                     //Converte a chave em bytes para converter para base 64 
                     Byte[] bytesEncoded = System.Text.Encoding.ASCII.GetBytes(ChaveAcesso);
 
-                    //converte os bytes para base 64
-                    string sign = System.Convert.ToBase64String(bytesEncoded);
+                    //assina os bytes com o certificado do emitente (RSA-SHA1) e converte para base 64
+                    string sign = System.Convert.ToBase64String(carregaCertificado().GetRSAPrivateKey().SignData(bytesEncoded, HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1));
 
                     //Gera o link para contigência
                     string QrCode = "https://dfe-portal.svrs.rs.gov.br/mdfe/qrCode?chMDFe=" + ChaveAcesso + "&tpAmb=" + Ambiente + "&sign=" + sign;

@@ -584,7 +584,7 @@ namespace MDFe_api.Operacoes
             try
             {
                 TcLacresTransp n = new TcLacresTransp();
-                DbDataReader leitor = ControleBanco.ExecutaSQL(SQL);
+                using (DbDataReader leitor = ControleBanco.ExecutaSQL(SQL))
                 while (leitor.Read())
                 {
                     n = new TcLacresTransp();
@@ -600,7 +600,6 @@ namespace MDFe_api.Operacoes
                     n.nlacre = leitor["nlacre"].ToString().Trim();
                     mdfe.lacrestransp.Add(n);
                 }
-                leitor.Close();
                 return mdfe.lacrestransp;
             }
             catch (Exception e)
@@ -623,8 +622,8 @@ namespace MDFe_api.Operacoes
             try
             {
                 TcUnidadeCarga.UnidCarga dados = new TcUnidadeCarga.UnidCarga();
-                DbDataReader leitor = ControleBanco.ExecutaSQL(SQL);
                 string msgret = "";
+                using (DbDataReader leitor = ControleBanco.ExecutaSQL(SQL))
                 while (leitor.Read())
                 {
                     dados = new TcUnidadeCarga.UnidCarga();
@@ -661,7 +660,6 @@ namespace MDFe_api.Operacoes
                         dados.qtdRat = Convert.ToDecimal(leitor["qtdrat"].ToString().Trim());
                     mdfe.unidcarga.Add(dados);
                 }
-                leitor.Close();
                 return mdfe.unidcarga;
             }
             catch (Exception e)
@@ -685,7 +683,7 @@ namespace MDFe_api.Operacoes
             try
             {
                 TcUnidadeCarga.LacresCarga n = new TcUnidadeCarga.LacresCarga();
-                DbDataReader leitor = ControleBanco.ExecutaSQL(SQL);
+                using (DbDataReader leitor = ControleBanco.ExecutaSQL(SQL))
                 while (leitor.Read())
                 {
                     n = new TcUnidadeCarga.LacresCarga();
@@ -703,7 +701,6 @@ namespace MDFe_api.Operacoes
                     n.nlacre = leitor["nlacre"].ToString().Trim();
                     mdfe.lacrescarga.Add(n);
                 }
-                leitor.Close();
                 return mdfe.lacrescarga;
             }
             catch (Exception e)
@@ -799,7 +796,7 @@ namespace MDFe_api.Operacoes
             try
             {
                 TcReboque DadosVeicReboque = new TcReboque();
-                DbDataReader leitor = Comando.ExecuteReader();
+                using (DbDataReader leitor = Comando.ExecuteReader())
                 while (leitor.Read())
                 {
                     DadosVeicReboque = new TcReboque();
@@ -868,7 +865,6 @@ namespace MDFe_api.Operacoes
 
                     mdfe.reboque.Add(DadosVeicReboque);
                 }
-                leitor.Close();
                 return mdfe.reboque;
             }
             catch (Exception e)
@@ -970,7 +966,7 @@ namespace MDFe_api.Operacoes
                     " from mdfeParam where cnpj = '" + (cnpj ?? "").Replace("'", "''") + "'";
                 DbCommand Comando = ControleBanco.retornaConexao.CreateCommand();
                 Comando.CommandText = SQL;
-                DbDataReader leitor = Comando.ExecuteReader();
+                using (DbDataReader leitor = Comando.ExecuteReader())
 
                 // With no settings row for the cnpj, an empty ParamGerais is returned instead of
                 // null, so the masking step finds no passwords to replace.
@@ -989,7 +985,6 @@ namespace MDFe_api.Operacoes
                     mdfe.paramgerais.seriecertificado = leitor["seriecertificado"].ToString().Trim();
                     mdfe.paramgerais.senhacert = leitor["senhacert"].ToString().Trim();
                 }
-                leitor.Close();
                 return mdfe.paramgerais;
             }
             catch (Exception e)
@@ -1257,7 +1252,7 @@ namespace MDFe_api.Operacoes
             try
             {
                 TcPagFrete n = new TcPagFrete();
-                DbDataReader leitor = Comando.ExecuteReader();
+                using (DbDataReader leitor = Comando.ExecuteReader())
                 while (leitor.Read())
                 {
                     n = new TcPagFrete();
@@ -1294,7 +1289,6 @@ namespace MDFe_api.Operacoes
                         n.vadiant = leitor["vadiant"].ToString().Trim();
                     mdfe.pagfrete.Add(n);
                 }
-                leitor.Close();
                 return mdfe.pagfrete;
             }
             catch (Exception e)
@@ -1317,8 +1311,8 @@ namespace MDFe_api.Operacoes
             Comando.CommandText = SQL;
             try
             {
-                DbDataReader leitor = Comando.ExecuteReader();
                 TcParcPag n = new TcParcPag();
+                using (DbDataReader leitor = Comando.ExecuteReader())
                 while (leitor.Read())
                 {
                     n = new TcParcPag();
@@ -1339,7 +1333,6 @@ namespace MDFe_api.Operacoes
                         n.idevento = Convert.ToInt32(leitor["idevento"].ToString().Trim());
                     mdfe.parcpag.Add(n);
                 }
-                leitor.Close();
                 return mdfe.parcpag;
             }
             catch (Exception e)
@@ -1366,7 +1359,7 @@ namespace MDFe_api.Operacoes
             try
             {
                 TcCompPag n = new TcCompPag();
-                DbDataReader leitor = Comando.ExecuteReader();
+                using (DbDataReader leitor = Comando.ExecuteReader())
 
                 while (leitor.Read())
                 {
@@ -1402,7 +1395,6 @@ namespace MDFe_api.Operacoes
                         n.idevento = Convert.ToInt32(leitor["idevento"].ToString().Trim());
                     mdfe.comppag.Add(n);
                 }
-                leitor.Close();
                 return mdfe.comppag;
             }
             catch (Exception e)
@@ -1425,7 +1417,7 @@ namespace MDFe_api.Operacoes
             Comando.CommandText = SQL;
             try
             {                
-                DbDataReader leitor = Comando.ExecuteReader();
+                using (DbDataReader leitor = Comando.ExecuteReader())
 
                 // Only the first predominant product row is read. With no row, an empty TcProdPre
                 // is returned.
@@ -1474,7 +1466,6 @@ namespace MDFe_api.Operacoes
                         mdfe.prodpre.tpcarga_desc = tpcarga;
                     }
                 }
-                leitor.Close();
                 return mdfe.prodpre;
             }
             catch (Exception e)
