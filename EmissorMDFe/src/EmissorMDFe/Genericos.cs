@@ -1386,7 +1386,7 @@ namespace EmissorMDFe
                 if (TipoEmissao == "2")
                 {
 
-                    //Converte a chave em bytes para converter para base 64 
+                    //Converte a chave em bytes para assinar
                     Byte[] bytesEncoded = System.Text.Encoding.ASCII.GetBytes(ChaveAcesso);
 
                     //assina os bytes com o certificado do emitente (RSA-SHA1) e converte para base 64
